@@ -5,7 +5,7 @@ using bririlin.unity.ui;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
 		/// <summary>
 		/// TBody 25 uses BodyFaceUke for modes 16 and above, indexed at TMode-16. Those modes are

@@ -8,7 +8,7 @@ namespace form
 	using bririlin.unity.@base;
 	using bririlin.unity.util;
 
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
 		/// <summary>
 		/// Dispatches on TIndex. Only TIndex 1 reads TPara0, as the employee to seat.

@@ -7,7 +7,7 @@ using main;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, bririlin.IEventHandler
+	public partial class GameForm
 	{
 		public void SoundPlay(int TIndex, int TSound)
 		{

@@ -6,7 +6,7 @@ namespace form
 	/// <summary>
 	/// ゲーム画面
 	/// </summary>
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
         //①次に向かう地点を設定
         public void NextPoint(int t)

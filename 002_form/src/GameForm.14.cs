@@ -12,7 +12,7 @@ namespace form
 
 {
 
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 
 	{
 

@@ -18,7 +18,7 @@ using bios;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
 		public new void MainProcess()
 		{

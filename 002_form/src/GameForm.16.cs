@@ -4,7 +4,7 @@ using bririlin.unity.util;
 
 namespace form
 {
-    public partial class GameForm : MyFormBase, IEventHandler
+    public partial class GameForm
     {
         /// <summary>
         /// Runs at most one queued event per call. The first slot with EventMode above 0 is

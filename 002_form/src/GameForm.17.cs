@@ -7,7 +7,7 @@ using System;
 using UnityEngine.SceneManagement;
 
 namespace form {
-    public partial class GameForm : MyFormBase, IEventHandler {
+    public partial class GameForm {
         /// <summary>
         /// Copies length bytes starting at offset; offset+length must not exceed data.Length.
         /// </summary>
@@ -641,19 +641,17 @@ namespace form {
                 case 1376256:
                     if (SoundVolume[0] != value) {
                         SoundVolume[0] = value;
-                        // The volume applied is read at StatusY-1, not the slot just written, so
-                        // StatusY must be 1 or 2 here. Levels scale by 51, so 5 maps to 255, and 0
-                        // mutes.
-                        SoundPlayer.GetInstance().SetVolume(0, SoundVolume[StatusY - 1] * 51);
-                        SoundPlayer.GetInstance().SetMute(0, SoundVolume[StatusY - 1] == 0);
+                        // Levels scale by 51, so 5 maps to 255, and 0 mutes.
+                        SoundPlayer.GetInstance().SetVolume(0, SoundVolume[0] * 51);
+                        SoundPlayer.GetInstance().SetMute(0, SoundVolume[0] == 0);
                         SoundPlayer.GetInstance().ReflectVolumeAndMute();
                     }
                     return;
                 case 1441792:
                     if (SoundVolume[1] != value) {
                         SoundVolume[1] = value;
-                        SoundPlayer.GetInstance().SetVolume(1, SoundVolume[StatusY - 1] * 51);
-                        SoundPlayer.GetInstance().SetMute(1, SoundVolume[StatusY - 1] == 0);
+                        SoundPlayer.GetInstance().SetVolume(1, SoundVolume[1] * 51);
+                        SoundPlayer.GetInstance().SetMute(1, SoundVolume[1] == 0);
                         SoundPlayer.GetInstance().ReflectVolumeAndMute();
                         // Plays a sample sound so the new effect volume can be heard.
                         SoundPlay(1, 3);
@@ -715,7 +713,7 @@ namespace form {
         }
 
         public void OnEvent(string type, object data) {
-            if (type == IEventType.EVENT_ID_LOGOUT) {
+            if (type == bririlin.common.IEventType.EVENT_ID_LOGOUT) {
                 SoundPlayer.GetInstance().StopAll();
                 // Sound stops and both instances are reset before the scene change, so nothing
                 // from this session carries over.

@@ -8,7 +8,7 @@ using bririlin.unity.graphics;
 
 namespace form
 {
-    public partial class GameForm : MyFormBase, IEventHandler
+    public partial class GameForm
     {
         /// <summary>
         /// Restores every field of the form to its starting value so a new game or a reload begins
@@ -947,14 +947,8 @@ namespace form
 
             touchPanel_					=null;
             imgButtonEffect_			=null;
-            // New lock objects are created on every reset, so a thread already holding an old lock
-            // does not block code that uses the new one.
-            AutoSave_lock				= new object();
-            GameSave_lock				= new object();
             DrawScrollBarY_tmp			= new int[2];
             loadAnimeCount_				=(int)0;
-            AddKaiwa_lock				= new object();
-            SubKeyEvent_lock			= new object();
             sleepTime_					= 0L;
             // The sleep wait is set to 20 here; what the value means depends on code that reads
             // it.
@@ -1003,7 +997,7 @@ namespace form
                 });
             }, 12f, 0, TimerUnit.Minute);
             // Listens for logout so the form can react when the session ends.
-            EventManager.GetInstance().AddEventListener(IEventType.EVENT_ID_LOGOUT, this);
+            EventManager.GetInstance().AddEventListener(bririlin.common.IEventType.EVENT_ID_LOGOUT, this);
             return true;
         }
 

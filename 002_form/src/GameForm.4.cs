@@ -6,7 +6,7 @@ using bririlin.unity.util;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
 
 

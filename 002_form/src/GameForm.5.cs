@@ -16,7 +16,7 @@ using mw.def;
 
 namespace form 
 {
-	public partial class GameForm: MyFormBase, IEventHandler 
+	public partial class GameForm 
 	{
 		public override bool Resume() {
 			base.Resume();
@@ -44,7 +44,7 @@ namespace form
 			
 			app_.ResetOrientation();
 			
-			EventManager.GetInstance().RemoveEventListener(IEventType.EVENT_ID_LOGOUT);
+			EventManager.GetInstance().RemoveEventListener(bririlin.common.IEventType.EVENT_ID_LOGOUT);
 			
 			return true;
 		}
@@ -167,7 +167,7 @@ namespace form
 					// The name is saved only when the service answers 200 with status 0 and data
 					// code 1 or 2; any other reply shows the sensitive-content dialog and discards
 					// the input.
-					SafeManager.Instance.PostCheckName(result, delegate (int code, SafeManager.ReturnJsonObject data)
+					TelneDor.SafeManager.Instance.PostCheckName(result, delegate (int code, TelneDor.SafeManager.ReturnJsonObject data)
 					{
 						if (code == 200 && data.status == 0)
 						{

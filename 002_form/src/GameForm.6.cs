@@ -1,6 +1,6 @@
 namespace form;
 
-public partial class GameForm : MyFormBase, IEventHandler
+public partial class GameForm
 {
     public void AddJobLevel(int T0, int T1, int T2, int T3)
     {

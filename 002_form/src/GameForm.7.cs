@@ -19,7 +19,7 @@ using bririlin.unity.util;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
 		public void CallHikkosi(int TOffice, int TMode)
 		{

@@ -10,7 +10,7 @@ using UnityEngine;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, bririlin.IEventHandler
+	public partial class GameForm
 	{
 		/// <summary>
 		/// Serializes the running game into save slot bins[0] as one big-endian DataOutputStream

@@ -7,7 +7,7 @@ using surface;
 
 namespace form
 {
-	public partial class GameForm : MyFormBase, IEventHandler
+	public partial class GameForm
 	{
 		/// <summary>
 		/// Values for state_. These three constants are the only states named here, so any new

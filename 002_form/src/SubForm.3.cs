@@ -4311,7 +4311,7 @@ namespace form
 								bool success = false;
 								String result = string.Empty;
 								// Server check results:
-								SafeManager.Instance.PostCheckName(name, (code, data) =>
+								TelneDor.SafeManager.Instance.PostCheckName(name, (code, data) =>
 								{
 									if (code == 200 && data.status == 0)
 									{

@@ -270,7 +270,7 @@ namespace form
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 					if (bririlin.unity.util.Language.Japanese())
 					{
-						apdat_.frmGame_.DrawString(g, MyFormBase.YEN((long)GameForm.GameDexSaiko, "人"), 208, 210, 1);
+						apdat_.frmGame_.DrawString(g, MyFormBase.YEN("人", (long)GameForm.GameDexSaiko), 208, 210, 1);
 					}
 					else
 					{

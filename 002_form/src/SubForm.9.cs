@@ -258,7 +258,7 @@ namespace form
 					// The timers advance only on a common frame update, not on every draw. Every
 					// frame threshold below (48, 55, 64, 76, 86, 98, 108) therefore counts update
 					// frames, not redraws.
-					if (this.main.AppData.commonFramesUpdate_)
+					if (main.AppData.commonFramesUpdate_)
 					{
 						GameForm.FormTime++;
 						GameForm.FormTime2++;
@@ -290,9 +290,9 @@ namespace form
 						int previousSize = font.GetSize();
 						g.SetFont(font);
 						g.SetColor(164, 255, 226);
-						g.DrawString(LT(MyFormBase.category[i]), 117f, 98 + 16 * (1 + i) - 14 + 3);
+						g.DrawString(LT(category[i]), 117f, 98 + 16 * (1 + i) - 14 + 3);
 						g.SetColor(82, 125, 236);
-						g.DrawString(LT(MyFormBase.category[i]), 116f, 98 + 16 * (1 + i) - 14 + 3 - 1);
+						g.DrawString(LT(category[i]), 116f, 98 + 16 * (1 + i) - 14 + 3 - 1);
 						font.SetSize(previousSize, true);
 						g.SetFont(font);
 					}
@@ -478,7 +478,7 @@ namespace form
 				if (GameForm.FormX == 0)
 				{
 					DrawWindow(g, 218, 170, 11, LT("自社ファンの変化"));
-					if (this.main.AppData.commonFramesUpdate_)
+					if (main.AppData.commonFramesUpdate_)
 					{
 						GameForm.FormTime++;
 					}
@@ -964,7 +964,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 53)
 			{
-				if (this.main.AppData.commonFramesUpdate_)
+				if (main.AppData.commonFramesUpdate_)
 				{
 					GameForm.FormTime++;
 				}

@@ -12,7 +12,7 @@ using main;
 using java.nio;
 using bririlin.unity.sfx;
 using surface;
-using kfw.panel;
+using panel;
 using bririlin.unity.util;
 using bririlin.unity.surface;
 using main.kfwserv;
@@ -463,11 +463,11 @@ namespace form
             // While the share confirmation is pending, it is drawn over whatever this form shows.
             // Its yes/no touch values are 1 and 2, and they are read back through
             // GameForm.YesNoX_.
-            if (MyFormBase.twitted == 1)
+            if (apdat_.frmGame_.twitted_ == 1)
             {
                 if (apdat_.IsPushSoftLabel(SoftKey.BACK))
                 {
-                    MyFormBase.twitted = 0;
+                    apdat_.frmGame_.twitted_ = 0;
                 }
                 SubForm.touchFlag = true;
                 apdat_.captchaFlag = true;
@@ -525,13 +525,13 @@ namespace form
                 {
                     apdat_.SaveGame(true);
                     value2_ = 1;
-                    MyFormBase.twitted = 0;
+                    apdat_.frmGame_.twitted_ = 0;
                     GameForm.YesNoX_ = 0;
                     apdat_.Capture();
                 }
                 else if (GameForm.YesNoX_ == 2)
                 {
-                    MyFormBase.twitted = 0;
+                    apdat_.frmGame_.twitted_ = 0;
                     GameForm.YesNoX_ = 0;
                 }
             }
@@ -970,13 +970,9 @@ namespace form
                     if (GameForm.SoundVolume[0] != value)
                     {
                         GameForm.SoundVolume[0] = value;
-                        // The volume actually applied is read by StatusY - 1 rather than from
-                        // index 0, so it reflects the row currently selected in the settings
-                        // screen. StatusY must be 1 or 2 here or the array index goes out of
-                        // range.
-                        SoundPlayer.GetInstance().SetVolume(SoundPlayer.CHANNEL_BGM, GameForm.SoundVolume[GameForm.StatusY - 1] * AppData.VOLUME_UNIT);
+                        SoundPlayer.GetInstance().SetVolume(SoundPlayer.CHANNEL_BGM, GameForm.SoundVolume[0] * AppData.VOLUME_UNIT);
                         // A level of zero mutes the channel instead of setting its volume to zero.
-                        SoundPlayer.GetInstance().SetMute(SoundPlayer.CHANNEL_BGM, GameForm.SoundVolume[GameForm.StatusY - 1] == 0);
+                        SoundPlayer.GetInstance().SetMute(SoundPlayer.CHANNEL_BGM, GameForm.SoundVolume[0] == 0);
                         SoundPlayer.GetInstance().ReflectVolumeAndMute();
                     }
                     break;
@@ -984,14 +980,12 @@ namespace form
                     if (GameForm.SoundVolume[1] != value)
                     {
                         GameForm.SoundVolume[1] = value;
-                        // The SE channel reads its level by StatusY - 1, as the BGM case does, so
-                        // StatusY must be in range when this touch fires.
-                        SoundPlayer.GetInstance().SetVolume(SoundPlayer.CHANNEL_SE, GameForm.SoundVolume[GameForm.StatusY - 1] * AppData.VOLUME_UNIT);
-                        SoundPlayer.GetInstance().SetMute(SoundPlayer.CHANNEL_SE, GameForm.SoundVolume[GameForm.StatusY - 1] == 0);
+                        SoundPlayer.GetInstance().SetVolume(SoundPlayer.CHANNEL_SE, GameForm.SoundVolume[1] * AppData.VOLUME_UNIT);
+                        SoundPlayer.GetInstance().SetMute(SoundPlayer.CHANNEL_SE, GameForm.SoundVolume[1] == 0);
                         SoundPlayer.GetInstance().ReflectVolumeAndMute();
                         // A sample sound is played after the change so the new SE level can be
                         // heard right away.
-                        apdat_.frmGame_.SoundPlay(GameForm.STREM_SOUND1, GameForm.STREM_PAN_CENTER);
+                        apdat_.frmGame_.SoundPlay(1, 3);
                     }
                     break;
                 case Touch.TYPE_MAINGAMESCENEEFFECTMODE:
