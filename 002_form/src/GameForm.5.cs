@@ -7,7 +7,6 @@ using bririlin.unity.surface;
 using kmattmunge.light2d;
 using LTFramework;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 using bririlin.unity;
 using java.lang;

@@ -23,7 +23,6 @@ using AssetFramework;
 using bririlin.unity.net;
 using bririlin.raster;
 using Newtonsoft.Json.Linq;
-using UnityEngine.Networking;
 
 namespace form
 {

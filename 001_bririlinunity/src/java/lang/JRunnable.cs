@@ -1,0 +1,6 @@
+// Stand-in for java.lang.Runnable.
+namespace java.lang{
+    public interface JRunnable{
+        void Run();
+    }
+}

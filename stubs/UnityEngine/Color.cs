@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine: UnityEngine.Color (components 0..1).
+namespace UnityEngine{
+    public struct Color{
+        public float r;
+        public float g;
+        public float b;
+        public float a;
+
+        public Color(float r, float g, float b, float a){
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine: UnityEngine.Vector3.
+namespace UnityEngine{
+    public struct Vector3{
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float x, float y, float z){
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+    }
+}
