@@ -1,0 +1,206 @@
+// The host's loop, playing Unity's part: it makes the app's GameObject with the main.AppData component,
+// calls Awake and Start as Unity does, then runs frames 20 a second (each: Update, LateUpdate, OnGUI once
+// per input event, then once for Repaint), fed by a script, until the app quits or the script ends.
+// Script lines: `key NAME` (pressed one frame, released the next), `hold NAME N` (pressed N frames, then
+// released), `tap X Y` (mouse down one frame at X,Y from the top-left, up the next), `wait N` (N frames),
+// `screen` (prints the last Repaint's texts, `x,y text` top to bottom, then `--`); blank and # lines skipped.
+// Tests drive the same loop: Run with a script, or Start and then Execute line by line.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using UEvent = UnityEngine.Event;
+
+namespace Host{
+    public static class Runner{
+        private const int FrameMillis = 50;
+        private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        private static readonly Stopwatch clock_ = new Stopwatch();
+        private static readonly List<UEvent> events_ = new List<UEvent>();
+        private static MethodInfo update_, lateUpdate_, onGUI_;
+        private static long nextFrameAt_;
+        private static bool fast_;
+
+        /// <summary>The app component (a main.AppData).</summary>
+        public static MonoBehaviour App { get; private set; }
+
+        /// <summary>Frames run since Start.</summary>
+        public static int Frames { get; private set; }
+
+        /// <summary>The texts drawn in the last Repaint, as `screen` prints them.</summary>
+        public static List<string> LastScreen { get; } = new List<string>();
+
+        /// <summary>Starts the app, then plays the script (when null: the file named in args, else stdin);
+        /// fast runs frames without waiting. Returns 0, or 2 for a bad argument or script line.</summary>
+        public static int Run(string[] args, TextReader script, TextWriter output, bool fast){
+            int number = 0;
+            try {
+                string path = Start(args, fast);
+                using (TextReader file = script == null && path != null ? File.OpenText(path) : null){
+                    TextReader reader = script ?? file ?? Console.In;
+                    string line;
+                    while (!Application.QuitRequested && (line = reader.ReadLine()) != null){
+                        number++;
+                        Execute(line, output);
+                    }
+                }
+                return 0;
+            } catch (Exception e) when (e is FormatException || e is ArgumentException || e is IOException){
+                Console.Error.WriteLine("host: " + (number > 0 ? "line " + number + ": " : "") + e.Message);
+                return 2;
+            }
+        }
+
+        /// <summary>Applies the arguments (--data DIR, --size WxH, --fast, script path), makes the app and
+        /// calls its Awake and Start. Returns the script path, or null.</summary>
+        public static string Start(string[] args, bool fast){
+            string path = null, data = Application.persistentDataPath;
+            int width = 480, height = 800;
+            fast_ = fast;
+            for (int i = 0; i < args.Length; i++){
+                if ((args[i] == "--data" || args[i] == "--size") && i + 1 == args.Length){
+                    throw new FormatException(args[i] + " wants a value");
+                } else if (args[i] == "--data"){
+                    data = args[++i];
+                } else if (args[i] == "--size"){
+                    string[] wh = args[++i].Split('x');
+                    if (wh.Length != 2 || !int.TryParse(wh[0], out width) || !int.TryParse(wh[1], out height)){
+                        throw new FormatException("--size wants WxH, e.g. 480x800");
+                    }
+                } else if (args[i] == "--fast"){
+                    fast_ = true;
+                } else if (args[i].StartsWith("--") || path != null){
+                    throw new FormatException("unknown argument " + args[i]);
+                } else {
+                    path = args[i];
+                }
+            }
+            Directory.CreateDirectory(data);
+            Application.persistentDataPath = Path.GetFullPath(data);
+            Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+            Application.QuitRequested = false;
+            Screen.width = width;
+            Screen.height = height;
+            Frames = 0;
+            LastScreen.Clear();
+            events_.Clear();
+            if (App != null){
+                UnityEngine.Object.Destroy(App.gameObject);
+            }
+
+            App = new GameObject("App").AddComponent<main.AppData>();
+            update_ = Find("Update");
+            lateUpdate_ = Find("LateUpdate");
+            onGUI_ = Find("OnGUI");
+            Call(Find("Awake"));
+            Call(Find("Start"));
+            clock_.Restart();
+            nextFrameAt_ = 0;
+            return path;
+        }
+
+        /// <summary>Runs one script line; screen prints to output.</summary>
+        public static void Execute(string line, TextWriter output){
+            string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0 || w[0].StartsWith("#")){
+                return;
+            }
+            int words = w[0] == "hold" || w[0] == "tap" ? 3 : w[0] == "key" || w[0] == "wait" ? 2 : 1;
+            if (w.Length != words){
+                throw new FormatException(w[0] + " wants " + (words - 1) + " argument(s)");
+            }
+            switch (w[0]){
+                case "key":
+                case "hold":
+                    KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]);
+                    Frame(() => Input.SetKey(key, true));
+                    for (int n = w[0] == "key" ? 1 : int.Parse(w[2]); n > 1; n--){
+                        Frame(null);
+                    }
+                    Frame(() => Input.SetKey(key, false));
+                    break;
+                case "tap":
+                    float x = float.Parse(w[1], Inv), y = float.Parse(w[2], Inv);
+                    Frame(() => Mouse(EventType.MouseDown, x, y));
+                    Frame(() => Mouse(EventType.MouseUp, x, y));
+                    break;
+                case "wait":
+                    for (int n = int.Parse(w[1]); n > 0; n--){
+                        Frame(null);
+                    }
+                    break;
+                case "screen":
+                    foreach (string text in LastScreen){
+                        output.WriteLine(text);
+                    }
+                    output.WriteLine("--");
+                    output.Flush();
+                    break;
+                default:
+                    throw new FormatException("unknown command " + w[0]);
+            }
+        }
+
+        private static void Mouse(EventType type, float x, float y){
+            Input.SetMouse(type == EventType.MouseDown, x, y);
+            events_.Add(new UEvent { type = type, mousePosition = new Vector2(x, y) });
+        }
+
+        private static void Frame(Action input){
+            if (Application.QuitRequested){
+                return;
+            }
+            if (!fast_){
+                long wait = nextFrameAt_ - clock_.ElapsedMilliseconds;
+                if (wait > 0){
+                    Thread.Sleep((int)wait);
+                }
+                nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + FrameMillis;
+            }
+            Time.Advance(FrameMillis / 1000f);
+            input?.Invoke();
+            Call(update_);
+            Call(lateUpdate_);
+            foreach (UEvent e in events_){
+                UEvent.current = e;
+                Call(onGUI_);
+            }
+            events_.Clear();
+            GUI.DrawnTexts.Clear();
+            UEvent.current = new UEvent { type = EventType.Repaint };
+            Call(onGUI_);
+            UEvent.current = null;
+            LastScreen.Clear();
+            LastScreen.AddRange(GUI.DrawnTexts.OrderBy(t => t.Y).ThenBy(t => t.X).Select(t =>
+                t.X.ToString("0.##", Inv) + "," + t.Y.ToString("0.##", Inv) + " " + (t.Text ?? "").Replace("\n", "\\n")));
+            Input.NextFrame();
+            Frames++;
+        }
+
+        // The method Unity would call: the most derived one of that name, at any access level.
+        private static MethodInfo Find(string name){
+            for (Type t = App.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType){
+                MethodInfo m = t.GetMethod(name, AnyInstance, null, Type.EmptyTypes, null);
+                if (m != null){
+                    return m;
+                }
+            }
+            return null;
+        }
+
+        // As in Unity, an exception is logged and the next call goes on.
+        private static void Call(MethodInfo method){
+            try {
+                method?.Invoke(App, null);
+            } catch (TargetInvocationException e){
+                Console.Error.WriteLine(e.InnerException);
+            }
+        }
+    }
+}
