@@ -5,6 +5,7 @@ using System.Linq;
 using java.lang;
 using java.util;
 using bririlin.common.cfg;
+using bririlin.unity.native;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using UnityEngine;
@@ -215,7 +216,7 @@ namespace bririlin.unity.io {
 
             //アカウントを得る
             String accountId = "";
-            GalvoTo.bririlin.unity.ui.IServerData data = GalvoTo.bririlin.unity.ui.IServerData.GetCurrentServer();
+            bririlin.unity.ui.IServerData data = bririlin.unity.ui.IServerData.GetCurrentServer();
             if (data != null){
                 accountId = data.GetUserID();
             }

@@ -1289,7 +1289,7 @@ namespace bririlin.unity.native
             string pn = "";
             // Preference keys are scoped by the current server user ID, so each user gets separate
             // values. With no current server the prefix is empty, and the key is then shared.
-            GalvoTo.bririlin.unity.ui.IServerData rdat = GalvoTo.bririlin.unity.ui.IServerData.GetCurrentServer();
+            bririlin.unity.ui.IServerData rdat = bririlin.unity.ui.IServerData.GetCurrentServer();
             if (rdat != null)
             {
                 pn = rdat.GetUserID();
@@ -1320,7 +1320,7 @@ namespace bririlin.unity.native
         public static byte[] GetPreference(string key)
         {
             string pn = "";
-            GalvoTo.bririlin.unity.ui.IServerData rdat = GalvoTo.bririlin.unity.ui.IServerData.GetCurrentServer();
+            bririlin.unity.ui.IServerData rdat = bririlin.unity.ui.IServerData.GetCurrentServer();
             if (rdat != null)
             {
                 pn = rdat.GetUserID();
