@@ -1,6 +1,4 @@
 using System;
-using bririlin.unity.input;
-using bririlin.unity.signal;
 using bririlin.unity.ui;
 
 namespace form

@@ -2,10 +2,6 @@ namespace form
 {
 	using System;
 	using cfg;
-	using data;
-	using dto;
-	using entity;
-	using bririlin.unity.@base;
 	using bririlin.unity.util;
 
 	public partial class GameForm

@@ -1,4 +1,3 @@
-using DlgNameSpace;
 using UnityEngine;
 
 namespace form

@@ -6,15 +6,12 @@ using bririlin.unity.util;
 using System.Runtime.CompilerServices;
 using java.io;
 using UnityEngine;
-using bririlin.form;
-using bririlin.java2unity;
 using cfg;
 using main;
 using UnityEngine.SceneManagement;
 using Newtonsoft.Json;
 using bririlin.unity;
 using java.util;
-using bios;
 
 namespace form
 {

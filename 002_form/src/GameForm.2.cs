@@ -1,6 +1,5 @@
 using System;
 using bririlin.unity.ui;
-using Bririlin;
 using BririlinLibrary.bririlin.unity.ui;
 using System.Collections.Generic;
 using java.util;

@@ -1,6 +1,5 @@
 namespace form {
     using bririlin.unity.form;
-    using bririlin.unity.scene;
     using bririlin.unity.ui;
     using bririlin.unity.util;
     using java.lang;

@@ -1,17 +1,12 @@
-using game;
 using bririlin;
 using bririlin.unity.form;
 using bririlin.unity.ui;
-using bririlin.unity.ui.light;
 using bririlin.unity.surface;
-using kmattmunge.light2d;
 using LTFramework;
 using UnityEngine;
 
 using bririlin.unity;
 using java.lang;
-using mw;
-using mw.def;
 
 namespace form 
 {

@@ -1,19 +1,9 @@
 using System;
 using cfg;
-using cfg.action;
-using cfg.kansu;
-using cfg.secSelect;
-using cfg.title;
 using form;
-using java.call;
 using java.lang;
 using java.util;
-using bririlin.core;
-using bririlin.unity.core;
-using bririlin.unity.device;
-using bririlin.unity.@event;
 using bririlin.unity.io;
-using bririlin.unity.media;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 

@@ -4,7 +4,6 @@ using java.io;
 
 using bririlin;
 using java.lang;
-using host;
 using bririlin.unity.io;
 using UnityEngine;
 

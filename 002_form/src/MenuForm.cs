@@ -14,7 +14,6 @@ using bririlin.unity.surface;
 
 using bririlin.unity.io;
 
-using bririlin.unity.net;
 
 using main;
 

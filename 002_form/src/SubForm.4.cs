@@ -1,13 +1,8 @@
 using bririlin;
-using bririlin.davinci;
 using bririlin.unity;
 using bririlin.unity.ui;
 using UnityEngine;
-using Button = bririlin.unity.ui.Button;
 using Application = UnityEngine.Application;
-using Cards = bririlin.unity.ui.Cards;
-using CheckBox = bririlin.unity.ui.CheckBox;
-using ConfigData = bririlin.davinci.ConfigData;
 using Texture2D = UnityEngine.Texture2D;
 
 namespace form

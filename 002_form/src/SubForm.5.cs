@@ -5,9 +5,7 @@ using java.lang;
 using System.IO;
 using System.Collections.Generic;
 
-using bririlin.unity.logic;
 using bririlin.unity.surface;
-using bririlin.@base;
 
 namespace form
 {

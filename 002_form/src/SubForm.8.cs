@@ -1,21 +1,11 @@
 using System;
 using System.Collections.Generic;
 using java.lang;
-using bririlin.androidNative;
 using bririlin.unity;
-using bririlin.unity.ads;
-using bririlin.unity.display;
-using bririlin.unity.file;
-using bririlin.unity.image;
-using bririlin.unity.nav;
-using bririlin.unity.resource;
-using bririlin.unity.sound;
 using bririlin.unity.surface;
 using bririlin.unity.system;
-using bririlin.unity.task;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.widget;
 using UnityEngine;
 
 namespace form

@@ -9,19 +9,13 @@ using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.form;
 using main;
-using java.nio;
-using bririlin.unity.sfx;
 using surface;
 using panel;
 using bririlin.unity.util;
 using bririlin.unity.surface;
-using main.kfwserv;
 using bririlin.common.cfg;
 
 using System.IO;
-using AssetFramework;
-using bririlin.unity.net;
-using bririlin.raster;
 using Newtonsoft.Json.Linq;
 
 namespace form
