@@ -27,7 +27,7 @@ namespace bririlin.unity.ui{
         public Seb[] seb = new Seb[0];
         public Sound[] sound = new Sound[0];
 
-        /// <summary>The callers pass null for all seven loader hooks; none is used.</summary>
+        /// <summary>Callers pass null for all seven parameters; none is used.</summary>
         public ResourceManager(object a, object b, object c, object d, object e, object f, object g){
         }
 
