@@ -1036,7 +1036,7 @@ namespace form
                     }
                 case Touch.TYPE_BACKTITLE:
                     {
-                        apdat_.frmTitle_.ChangeState(GameForm.STATE_TITLE);
+                        apdat_.frmTitle_.ChangeState(TitleForm.STATE_TITLE);
                         GameForm.PanelMode = GameForm.MOD_FORM0;
                         GameForm.ModeMenu = GameForm.MOD_FORM0;
                         GameForm.ModeForm = GameForm.MOD_FORM0;

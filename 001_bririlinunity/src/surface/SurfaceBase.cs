@@ -139,13 +139,18 @@ namespace bririlin.unity.surface{
             }
         }
 
-        /// <summary>Whether the touch in progress is on a component with this id.</summary>
+        /// <summary>Whether the touch in progress began on a component with this id.</summary>
         public bool CheckFirstTouch(int id){
-            return touching_ && overComponent_ != null && overComponent_.id == id;
+            return touching_ && downComponent_ != null && downComponent_.id == id;
         }
 
         public bool CheckFirstTouch(int id, int value){
-            return CheckFirstTouch(id) && overComponent_.value == value;
+            return CheckFirstTouch(id) && downComponent_.value == value;
+        }
+
+        /// <summary>Whether the touch in progress is now on a component with this id.</summary>
+        public bool CheckTouch(int id){
+            return touching_ && overComponent_ != null && overComponent_.id == id;
         }
 
         public bool IsTouch(){
