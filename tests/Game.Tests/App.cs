@@ -15,7 +15,40 @@ namespace Game.Tests{
 
         /// <summary>Starts the app (Awake, Start) on the data folder, frames run without waiting.</summary>
         public static void Start(string dataFolder){
+            // A new process starts with no forms and the game not yet installed in memory.
+            bririlin.unity.form.FormManagerBase.GetInstance()?.RemoveAllForms();
+            form.GameForm.GameInstall = 0;
             Runner.Start(new[] { "--data", dataFolder }, true);
+        }
+
+        /// <summary>Runs frames until the condition holds or the frames run out; returns whether it held.</summary>
+        public static bool RunUntil(Func<bool> condition, int frames = 400){
+            for (int i = 0; i < frames && !UnityEngine.Application.QuitRequested; i++){
+                if (condition()){
+                    return true;
+                }
+                Run("wait 1");
+            }
+            return condition();
+        }
+
+        /// <summary>A data folder whose system data has registration done (UPD_COUNT 30), as a successful
+        /// registration leaves it: the first launch creates the system data and ends at the check, then
+        /// this call writes the count.</summary>
+        public static string RegisteredDataFolder(){
+            string data = NewDataFolder();
+            Start(data);
+            RunUntil(() => false, 200);
+            main.AppData app = main.AppData.GetInstance();
+            app.sysSave_.ints[(int)main.AppData.INTEGER.UPD_COUNT] = 30;
+            app.SaveSystem();
+            return data;
+        }
+
+        /// <summary>Starts the app on a registered data folder and runs it until the title is on top.</summary>
+        public static void StartToTitle(string data){
+            Start(data);
+            RunUntil(() => bririlin.unity.form.FormManagerBase.GetInstance().GetTopForm() is form.GameForm && form.GameForm.MainMode == 5);
         }
 
         /// <summary>Runs script lines through the host and returns what `screen` lines printed.</summary>

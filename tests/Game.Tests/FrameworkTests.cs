@@ -74,6 +74,7 @@ namespace Game.Tests{
         [Fact]
         public void DialogFormReturnsTheButtonChosenWithTheKeys(){
             App.Start(App.NewDataFolder());
+            FormManagerBase.GetInstance().RemoveAllForms();
             DialogForm.Start(3, "確認", "続けますか？", null);
             Assert.False(DialogForm.IsEnd());
             App.Run("key RightArrow", "key Return", "wait 2");
