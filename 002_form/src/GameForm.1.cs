@@ -9,7 +9,7 @@ namespace form
 		public static int DebugVisKage = 1;		/* 先行マップ描画フラグ（デバッグ用） */
 		public static int DebugHumanDirec = 1;		/* 方向（人間の方向など、本当に管理ねぇ…） */
 		public static int BodyFaceMax;
-		public static int[][] BodyFace = NewArray<int>(64, 14);
+		public static int[][] BodyFace = java.util.JTool.MakeArray<int[][]>(new int[] { 64, 14 });
 		public static int[] DebugMode = new int[5];		/* デバッグ用モードメニューを表示しておくモード設定 */
 		public static int[] DM_On = new int[10];		/* 追加変数１ｂｙ問い合わせ */
 		public static string[] KirokuName = new string[] { "なし", "なし" };		/* 本倉記録　社名 */
@@ -87,9 +87,9 @@ namespace form
 		public static int[] BosyuDay = new int[10];		/* 投入期間 */
 		public static string[] JobTypeName = new string[10];		/* 役職名称 */
 		public static int[] JobTypePoint = new int[10];		/* 役職ポイント */
-		public static int[][] JobTypeLevel = NewArray<int>(10, 6);		/* 必要ジョブレベル */
-		public static int[][] JobTypeParaPer = NewArray<int>(10, 4);		/* 役職補正級 */
-		public static int[][][] JobLevelPoint = NewArray<int>(8, 4, 4);
+		public static int[][] JobTypeLevel = java.util.JTool.MakeArray<int[][]>(new int[] { 10, 6 });		/* 必要ジョブレベル */
+		public static int[][] JobTypeParaPer = java.util.JTool.MakeArray<int[][]>(new int[] { 10, 4 });		/* 役職補正級 */
+		public static int[][][] JobLevelPoint = java.util.JTool.MakeArray<int[][][]>(new int[] { 8, 4, 4 });
 		public static int[] LevelUpData = new int[6];		/* 上昇した時に出るデータ */
 		public static int[] SyainPoint = new int[96];
 		public static int[] SyainPointIndex = new int[96];		/* 抽選中のポイントの位置 */
@@ -111,10 +111,10 @@ namespace form
 		public static int[] SyainHuman = new int[96];		/* 人間登録 */
 		public static int[] SyainJobMuchP = new int[96];		/* 課長無視のポイント */
 		public static int[] SyainMyDesk = new int[96];		/* 自分デスク */
-		public static int[][] SyainJobLevel = NewArray<int>(96, 8);		/* プロジェクト補正値 */
+		public static int[][] SyainJobLevel = java.util.JTool.MakeArray<int[][]>(new int[] { 96, 8 });		/* プロジェクト補正値 */
 		public static int[] SyainGoalHome = new int[96];		/* 帰宅目標地点（出社・帰宅兼用 0 or 1） */
-		public static int[][] SyainPara = NewArray<int>(96, 5);		/* 能力値 体力は給料に影響しない */
-		public static int[][] SyainEduPara = NewArray<int>(96, 5);		/* 研修効果 */
+		public static int[][] SyainPara = java.util.JTool.MakeArray<int[][]>(new int[] { 96, 5 });		/* 能力値 体力は給料に影響しない */
+		public static int[][] SyainEduPara = java.util.JTool.MakeArray<int[][]>(new int[] { 96, 5 });		/* 研修効果 */
 		public static int[] SyainHiyou = new int[96];		/* 追加給料（※毎年給料が増えていくと、ゲームがつまんない） */
 		public static int[] GaichuUpY = new int[CrossDendo];
 		public static int[] GaichuUpTime = new int[CrossDendo];
@@ -133,9 +133,9 @@ namespace form
 		public static int[] VisitorHuman = new int[2];		/* 来客者用 */
 		public static int[] VisitorMode = new int[2];		/* 来客者用 */
 		public static int[] VisitorTime = new int[2];		/* 来客者用 */
-		public static int[][] GameZinko = NewArray<int>(6, 2);		/* ゲーム開始時陣工 */
-		public static int[][] ZinkoHenka = NewArray<int>(6, 2);		/* 陣工変化モード（増増増減増増半） */
-		public static int[][][] FanHenkaPlus = NewArray<int>(CrossDendo, 5, 2);
+		public static int[][] GameZinko = java.util.JTool.MakeArray<int[][]>(new int[] { 6, 2 });		/* ゲーム開始時陣工 */
+		public static int[][] ZinkoHenka = java.util.JTool.MakeArray<int[][]>(new int[] { 6, 2 });		/* 陣工変化モード（増増増減増増半） */
+		public static int[][][] FanHenkaPlus = java.util.JTool.MakeArray<int[][][]>(new int[] { CrossDendo, 5, 2 });
 		public static int[] KaishaHoukouData = new int[8];		/* 汎用データ */
 		public static string KaishaBestGameName = "発売ｹﾞｰﾑなし";		/* 最高売上ゲーム */
 		public static string[] KaishaBestName = new string[10];		/* 受賞ゲーム名 */
@@ -163,8 +163,8 @@ namespace form
 		public static int[] KikakuEventTime = new int[20];		/* 現在のパラメータ変化値 */
 		public static int[] KikakuZenkaiTime = new int[20];		/* 前回のパラメータ変化値 */
 		public static int[] KikakuPara = new int[16];		/* 活かされる能力値 */
-		public static int[][] KikakuDevSyain = NewArray<int>(3, 3);		/* 開発人数 */
-		public static int[][] ParaTime = NewArray<int>(7, 3);		/* 通常・拡大中・強力中 */
+		public static int[][] KikakuDevSyain = java.util.JTool.MakeArray<int[][]>(new int[] { 3, 3 });		/* 開発人数 */
+		public static int[][] ParaTime = java.util.JTool.MakeArray<int[][]>(new int[] { 7, 3 });		/* 通常・拡大中・強力中 */
 		public static int[] ParaHonou = new int[7];		/* パラメータ本来数値 */
 		public static int[] KikakuItemTimeP = new int[16];		/* 充実発動時間 */
 		public static string[] AnkenName = new string[64];		/* 案件の名称 */
@@ -179,7 +179,7 @@ namespace form
 		public static int[] AnkenFace = new int[64];		/* 相手顔 */
 		public static int[] AnkenBody = new int[64];		/* 相手体 */
 		public static int[] AnkenKaisu = new int[64];		/* 提出回数 */
-		public static int[][] AnkenPara = NewArray<int>(64, 4);		/* 案件の４能力振り分け数値 */
+		public static int[][] AnkenPara = java.util.JTool.MakeArray<int[][]>(new int[] { 64, 4 });		/* 案件の４能力振り分け数値 */
 		public static int[] AnkenNextDay = new int[64];		/* 案件を募集し終わった日時 */
 		public static string[] SendenName = new string[16];		/* 名称 */
 		public static int[] SendenPoint = new int[16];		/* ポイント */
@@ -188,8 +188,8 @@ namespace form
 		public static int[] SendenBonusUpPer = new int[16];		/* プロジェクトボーナスUP発生率 */
 		public static int[] SendenKikakuTimeiUp = new int[16];		/* プロジェクトはえ〜ね〜UP発生率 */
 		public static int[] SendenKikakuTimeiMax = new int[16];		/* 最大値 */
-		public static int[][][] SendenZinkoMax = NewArray<int>(16, 5, 2);		/* 最小単位誰々が|最大単位誰から（演出に使います） */
-		public static int[][][] SendenZinkoPlus = NewArray<int>(16, 5, 2);		/* 増減分 */
+		public static int[][][] SendenZinkoMax = java.util.JTool.MakeArray<int[][][]>(new int[] { 16, 5, 2 });		/* 最小単位誰々が|最大単位誰から（演出に使います） */
+		public static int[][][] SendenZinkoPlus = java.util.JTool.MakeArray<int[][][]>(new int[] { 16, 5, 2 });		/* 増減分 */
 		public static string EduNewNaiyo = string.Empty;		/* 教育の新章区切り(最大256個) */
 		public static string[] EduName = new string[16];		/* 名称 */
 		public static int[] EduPoint = new int[16];		/* ポイント */
@@ -197,8 +197,8 @@ namespace form
 		public static int[] EduGraph = new int[16];		/* 教育アニメーションパターン */
 		public static int[] EduHiyou = new int[16];		/* 費用追加分 */
 		public static int[] EduSuperRnd = new int[16];		/* 上昇幅拡大抽選 */
-		public static int[][] EduPlus = NewArray<int>(16, 5);		/* パラメータ加算分 */
-		public static int[][] EduPMax = NewArray<int>(16, 5);		/* パラメータ加算分合計値 */
+		public static int[][] EduPlus = java.util.JTool.MakeArray<int[][]>(new int[] { 16, 5 });		/* パラメータ加算分 */
+		public static int[][] EduPMax = java.util.JTool.MakeArray<int[][]>(new int[] { 16, 5 });		/* パラメータ加算分合計値 */
 		public static string[] ItemName = new string[16];		/* 名称 */
 		public static string[] ItemMemo = new string[16];		/* メモ */
 		public static int[] ItemPoint = new int[16];		/* ポイント */
@@ -214,9 +214,9 @@ namespace form
 		public static int[] ZyuchuSimekiri = new int[CrossDendo];		/* 〆切期間 */
 		public static int[] ZyuchuSimeNobi = new int[CrossDendo];		/* 〆切延長日数 */
 		public static int[] ZyuchuNokoriDay = new int[CrossDendo];		/* 残り日数 */
-		public static int[][] ZyuchuPara = NewArray<int>(CrossDendo, 5);		/* ４能力 ＋ ゲームマックスデータ */
-		public static string[][] TaisyoZyusyoName = NewArray<string>(5, 5);		/* 繰り返しに対応するため */
-		public static int[][] TaisyoZyusyoYear = NewArray<int>(5, 5);
+		public static int[][] ZyuchuPara = java.util.JTool.MakeArray<int[][]>(new int[] { CrossDendo, 5 });		/* ４能力 ＋ ゲームマックスデータ */
+		public static string[][] TaisyoZyusyoName = java.util.JTool.MakeArray<string[][]>(new int[] { 5, 5 });		/* 繰り返しに対応するため */
+		public static int[][] TaisyoZyusyoYear = java.util.JTool.MakeArray<int[][]>(new int[] { 5, 5 });
 		public static int[] TaisyoZyusyoMax = new int[5];
 		public static int MyHardPoint = DebugBodyMax;		/* お勧めは２００万台　でも低いと発売停止　でもすると減 */
 		public static int[] GameBestListGame = new int[CrossDendo];
@@ -241,20 +241,20 @@ namespace form
 		public static int[] GameSeriesGame = new int[CrossDendo];		/* 前回作 */
 		public static int[] GameSeriesEnd = new int[CrossDendo];
 		public static int[] GameProject = new int[CrossDendo];		/* シリーズフラグ */
-		public static int[][] GamePara = NewArray<int>(CrossDendo, 6);		/* パラメータ */
+		public static int[][] GamePara = java.util.JTool.MakeArray<int[][]>(new int[] { CrossDendo, 6 });		/* パラメータ */
 		public static int[] HanbaiGame = new int[8];		/* どのゲームが */
 		public static int[] HanbaiTime = new int[8];		/* 何時間で */
 		public static int[] HanbaiBonus = new int[8];		/* ボーナスを表示するか */
 		public static int[] HanbaiLong = new int[8];		/* 長い場合Aタイプ（看板／人が長いほど売りやすい） */
 		public static int[] HanbaiMaxLong = new int[8];		/* 短い場合Bタイプ（チャート力／一瞬出るだけ） */
 		public static int[] HanbaiNinkiLong = new int[8];		/* 中ぐらいはCタイプ（TV,宣伝／人気が出ても急に売れない） */
-		public static int[][] HanbaiWeekly = NewArray<int>(8, 16);		/* 週刊ソフト販売数 */
-		public static int[][] HanbaiChart = NewArray<int>(8, 16);		/* チャート１位変動数 */
-		public static int[][] HanbaiEvent = NewArray<int>(8, 16);		/* イベントによる変動 */
+		public static int[][] HanbaiWeekly = java.util.JTool.MakeArray<int[][]>(new int[] { 8, 16 });		/* 週刊ソフト販売数 */
+		public static int[][] HanbaiChart = java.util.JTool.MakeArray<int[][]>(new int[] { 8, 16 });		/* チャート１位変動数 */
+		public static int[][] HanbaiEvent = java.util.JTool.MakeArray<int[][]>(new int[] { 8, 16 });		/* イベントによる変動 */
 		public static int[] CrossTen = new int[4];		/* クロス数値 */
 		public static string[] CrossText = new string[4];		/* クロス表示内容 */
-		public static sbyte[][] KumiZyanruNaiyo = NewArray<sbyte>(CrossDendo, 128);		/* 対象会社ジャンル・内容メモリ */
-		public static sbyte[][] KumiKakoZyanruNaiyo = NewArray<sbyte>(CrossDendo, 128);		/* 対象会社対象作品メモリ */
+		public static sbyte[][] KumiZyanruNaiyo = java.util.JTool.MakeArray<sbyte[][]>(new int[] { CrossDendo, 128 });		/* 対象会社ジャンル・内容メモリ */
+		public static sbyte[][] KumiKakoZyanruNaiyo = java.util.JTool.MakeArray<sbyte[][]>(new int[] { CrossDendo, 128 });		/* 対象会社対象作品メモリ */
 		public static string[] ZyanruName = new string[24];
 		public static int[] ZyanruEnabled = new int[24];
 		public static int[] ZyanruPoint = new int[24];
@@ -267,7 +267,7 @@ namespace form
 		public static int[] ZyanruJobPoint = new int[24];		/* 職歴ポイント */
 		public static int[] ZyanruJobLevel = new int[24];		/* 閾値満たし値 */
 		public static int[] ZyanruHaveHoukou = new int[24];		/* 所持汎用データ */
-		public static int[][] ZyanruNeedHoukou = NewArray<int>(24, 3);		/* 必要汎用データ */
+		public static int[][] ZyanruNeedHoukou = java.util.JTool.MakeArray<int[][]>(new int[] { 24, 3 });		/* 必要汎用データ */
 		public static int[] ZyanruListNinki = new int[5];		/* ジャンル人気ランキング対象 */
 		public static string[] NaiyoName = new string[96];
 		public static int[] NaiyoEnabled = new int[96];
@@ -278,8 +278,8 @@ namespace form
 		public static int[] NaiyoNinkiNow = new int[96];		/* 現在の人気 */
 		public static int[] NaiyoSigoto = new int[96];		/* 先行まで作らない状態日数 */
 		public static int[] NaiyoHaveHoukou = new int[96];		/* 所持汎用データ */
-		public static int[][] NaiyoNeedHoukou = NewArray<int>(96, 3);		/* 必要汎用データ */
-		public static int[][] NaiyoPara = NewArray<int>(96, 3);		/* 必要データ */
+		public static int[][] NaiyoNeedHoukou = java.util.JTool.MakeArray<int[][]>(new int[] { 96, 3 });		/* 必要汎用データ */
+		public static int[][] NaiyoPara = java.util.JTool.MakeArray<int[][]>(new int[] { 96, 3 });		/* 必要データ */
 		public static int[] NaiyoLevel = new int[96];		/* 充実度 */
 		public static int[] NaiyoListNinki = new int[5];		/* ゲーム内容人気ランキング対象 */
 		public static string[] MakerName_ = new string[16];
@@ -342,8 +342,8 @@ namespace form
 		public static int[] HumanBodyG = new int[20];		/* 体グラフ */
 		public static int[] HumanAnime = new int[20];		/* アニメーション */
 		public static int[] HumanState = new int[20];		/* 姿勢 */
-		public static int[][] HumanAverageX = NewArray<int>(20, 3);		/* 過去４フレームの中心Ｘ座標 */
-		public static int[][] HumanAverageY = NewArray<int>(20, 3);		/* 過去４フレームの中心Ｙ座標 */
+		public static int[][] HumanAverageX = java.util.JTool.MakeArray<int[][]>(new int[] { 20, 3 });		/* 過去４フレームの中心Ｘ座標 */
+		public static int[][] HumanAverageY = java.util.JTool.MakeArray<int[][]>(new int[] { 20, 3 });		/* 過去４フレームの中心Ｙ座標 */
 		public static int[] WalkAnime = new int[] { 0, 2, 0, 3 };		/* 歩くグラフ */
 		public static int[] SoundZenkai = new int[] { -1, -1 };		/* 効果音重複回避 */
 		public static int[] SoundVolume = new int[2];		/* ＢＧＭ　ＳＥ　ボリューム */
@@ -359,7 +359,7 @@ namespace form
 		public static int EventGraphic;
 		public static int[] EventGraphAnime = new int[4];
 		public static int Shikin = 5000;		/* 資金 */
-		public static int[][][] SyusiList = NewArray<int>(7, 2, 3);		/* 給料支払額（２か月おき） */
+		public static int[][][] SyusiList = java.util.JTool.MakeArray<int[][][]>(new int[] { 7, 2, 3 });		/* 給料支払額（２か月おき） */
 		public static int[] SyukkaList = new int[3];		/* ３か月の最後に出た出費 */
 		public static int[] KeyDown = new int[10];		/* 長押し押していること判断用 */
 		public static java.util.JRandom Rnd = new java.util.JRandom();		/* ランダム変数初期化 */
@@ -687,26 +687,6 @@ namespace form
 			new int[] { 16, 16, 16, 16, 16, 8, 0, -6, 0, 16, -2, 16, 2, 16 },
 			new int[] { 32, 16, 16, 16, 16, 8, 0, -6, 0, 16, -2, 16, 2, 16 }
 		};
-
-		private static T[][] NewArray<T>(int rows, int cols)
-		{
-			T[][] array = new T[rows][];
-			for (int i = 0; i < rows; i++)
-			{
-				array[i] = new T[cols];
-			}
-			return array;
-		}
-
-		private static T[][][] NewArray<T>(int rows, int cols, int depth)
-		{
-			T[][][] array = new T[rows][][];
-			for (int i = 0; i < rows; i++)
-			{
-				array[i] = NewArray<T>(cols, depth);
-			}
-			return array;
-		}
 
 		private static int[,] MakeAtanTable()
 		{
