@@ -73,7 +73,7 @@ namespace form
 
 		private int state_;
 
-		internal static Font font;
+		internal static Font font { get { return GameForm.font; } set { GameForm.font = value; } }
 
 		public BootForm() : base(0)
 		{

@@ -734,6 +734,12 @@ namespace form
 			GaichuMax = 0;
 			HardMax = 0;
 			SyainMax = 0;
+			CPUMax = 0;
+			MediaMax = 0;
+			KeitaiMax = 0;
+			KaiwaHumanSetMax = 0;
+			MakerMax = 0;
+			JobTypeMax = 0;
 			for (int i = 0; i < HardEnabled.Length; i++)
 			{
 				HardEnabled[i] = 0;
@@ -743,6 +749,8 @@ namespace form
 				SyainEnabled[i] = -1;
 			}
 			LoadPara(-1);
+			// The award ceremony starts each year's rival list again from the table's rows.
+			TaisyoMotoCorpMax = TaisyoCorpMax;
 		}
 	}
 }

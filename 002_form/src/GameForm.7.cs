@@ -448,6 +448,30 @@ namespace form
 					{
 						AddItem(int.Parse(parts[1]), int.Parse(parts[2]), int.Parse(parts[3]), int.Parse(parts[4]), int.Parse(parts[5]), parts[6], parts[7]);
 					}
+					if (parts[0].Equals("AddCPU"))
+					{
+						AddCPU(parts[1], int.Parse(parts[2]), int.Parse(parts[3]));
+					}
+					if (parts[0].Equals("AddMedia"))
+					{
+						AddMedia(parts[1], int.Parse(parts[2]), int.Parse(parts[3]));
+					}
+					if (parts[0].Equals("AddKeitai"))
+					{
+						AddKeitai(parts[1], int.Parse(parts[2]), int.Parse(parts[3]));
+					}
+					if (parts[0].Equals("AddKaiwaHumanSet"))
+					{
+						AddKaiwaHumanSet(parts[1], int.Parse(parts[2]), int.Parse(parts[3]));
+					}
+					if (parts[0].Equals("AddMaker"))
+					{
+						AddMaker(int.Parse(parts[1]), int.Parse(parts[2]), parts[3]);
+					}
+					if (parts[0].Equals("AddJobType"))
+					{
+						AddJobType(int.Parse(parts[1]), int.Parse(parts[2]), parts[3], int.Parse(parts[4]), int.Parse(parts[5]), int.Parse(parts[6]), int.Parse(parts[7]), int.Parse(parts[8]), int.Parse(parts[9]), int.Parse(parts[10]), int.Parse(parts[11]), int.Parse(parts[12]), int.Parse(parts[13]));
+					}
 				}
 			}
 			MyConfig.loadCount3_ = 4;

@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using bririlin.unity.surface;
 using Host;
 
 namespace Game.Tests{
@@ -17,6 +19,7 @@ namespace Game.Tests{
         public static void Start(string dataFolder){
             // A new process starts with no forms and the game not yet installed in memory.
             bririlin.unity.form.FormManagerBase.GetInstance()?.RemoveAllForms();
+            main.AppData.GetInstance()?.frmGame_?.ResetInstance();
             form.GameForm.GameInstall = 0;
             Runner.Start(new[] { "--data", dataFolder }, true);
         }
@@ -48,7 +51,19 @@ namespace Game.Tests{
         /// <summary>Starts the app on a registered data folder and runs it until the title is on top.</summary>
         public static void StartToTitle(string data){
             Start(data);
-            RunUntil(() => bririlin.unity.form.FormManagerBase.GetInstance().GetTopForm() is form.GameForm && form.GameForm.MainMode == 5);
+            RunUntil(() => bririlin.unity.form.FormManagerBase.GetInstance().GetTopForm() is form.TitleForm);
+        }
+
+        /// <summary>Taps the middle of the touch area with this value that the last frame drew.</summary>
+        public static void Tap(int value){
+            surface.GameView view = surface.GameView.GetInstance();
+            List<TouchComponent> areas = (List<TouchComponent>)typeof(SurfaceBase).GetField("components_", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            TouchComponent c;
+            lock (areas){
+                c = areas.Find(a => a.value == value);
+            }
+            float scale = view.GetScaleRatio() / 100;
+            Run("tap " + (int)(view.GetX() + (c.x + c.w / 2) * scale) + " " + (int)(view.GetY() + (c.y + c.h / 2) * scale), "wait 2");
         }
 
         /// <summary>Runs script lines through the host and returns what `screen` lines printed.</summary>

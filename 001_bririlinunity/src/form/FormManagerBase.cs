@@ -108,27 +108,25 @@ namespace bririlin.unity.form{
         }
 
         /// <summary>
-        /// Puts form in the place of the current form (the top form if the current one is not in
-        /// the stack), finishing the old one. The new form gets Init, or Resume when resume is set
-        /// (a form that was set up before and comes back).
+        /// Makes form the current form of the screen: it takes the place of the bottom form, which
+        /// is finished; the forms pushed over it (menus, dialogs) stay and close themselves. The
+        /// new form gets Init, or Resume when resume is set. Nothing happens when it is current.
         /// </summary>
         public void ChangeCurrentForm(FormBase form, bool resume = false){
-            FormBase old = GetCurrentForm();
+            FormBase old;
             form.formManager_ = this;
             lock (forms_) {
-                int index = forms_.IndexOf(old);
-                if (index < 0) {
-                    index = forms_.Count - 1;
+                old = (forms_.Count > 0) ? forms_[0] : null;
+                if (old == form) {
+                    return;
                 }
-                if (index < 0) {
-                    old = null;
+                if (old == null) {
                     forms_.Add(form);
                 } else {
-                    old = forms_[index];
-                    forms_[index] = form;
+                    forms_[0] = form;
                 }
             }
-            if (old != null && old != form) {
+            if (old != null) {
                 Run(old, old.Finish);
             }
             if (resume) {

@@ -1,10 +1,12 @@
 namespace form
 {
+	using Graphics = bririlin.unity.ui.Graphics;
 	using ResourceManager = bririlin.unity.ui.ResourceManager;
 
 	/// <summary>
-	/// The title form that boot hands over to. For now it only passes the screen on to the game
-	/// form's title mode (MainMode 5); the game's title screen and menus run there.
+	/// The title form that boot hands over to (GameForm's title mode, MainMode 5). SELECT (or a
+	/// tap) opens the save menu when a save exists (StatusY 1), else the company-name dialog that
+	/// SubForm draws as form 122; continue loads the latest save, which the title lists.
 	/// </summary>
 	public class TitleForm : MyFormBase
 	{
@@ -12,10 +14,14 @@ namespace form
 
 		private const int MAIN_MODE_TITLE = 5;
 
+		private const int FORM_NEW_GAME = 122;
+
 		/// <summary>The common resource pack the title screens draw from.</summary>
 		public ResourceManager resCom_;
 
 		private int state_;
+
+		private MenuForm menu_;
 
 		public TitleForm() : base(1)
 		{
@@ -37,13 +43,52 @@ namespace form
 		public override bool Update()
 		{
 			base.Update();
-			if (state_ == STATE_TITLE && formMan_.GetTopForm() == this)
+			if (menu_ != null)
 			{
-				// The start button has been passed: the game form takes the screen in title mode.
-				GameForm.GameStart = 1;
-				formMan_.ChangeCurrentForm(apdat_.frmGame_, false);
+				// The save menu has closed: 0 is continue, 1 is create, -1 is back.
+				int result = menu_.result_;
+				menu_ = null;
+				if (result == 0)
+				{
+					GameForm.GameStart = 1;
+					apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, SaveSlot());
+				}
+				else if (result == 1)
+				{
+					OpenNewGame();
+				}
+			}
+			else if (canvas_.CheckKeyPulse(KeyPad.KEY_DECIDE))
+			{
+				if (GameForm.StatusY == 1)
+				{
+					menu_ = new MenuForm(MenuForm.TYPE_SLOT_DATA_ACTION);
+					Push(menu_);
+				}
+				else
+				{
+					OpenNewGame();
+				}
 			}
 			return true;
+		}
+
+		public override void Draw(Graphics g)
+		{
+			base.Draw(g);
+			apdat_.frmGame_.SmartBeginPaint(g);
+			if (GameForm.StatusY == 1)
+			{
+				bool auto = SaveSlot() == 2;
+				int day = auto ? GameForm.KirokuLoadAutoDay : GameForm.KirokuLoadGameDay;
+				string date = (day / GameForm.DebugFaceMax + 1) + "\t" + (day / 4 - day / GameForm.DebugFaceMax * 12 + 1) + "\t" + (day % 4 + 1);
+				int x = view_.GetGameWidth() / 2;
+				int y = view_.GetGameHeight() / 2 - 60;
+				main.AppData.DrawString(g, auto ? GameForm.KirokuLoadAutoName : GameForm.KirokuLoadGameName, x, y, main.AppData.COLOR_BLACK, 2, 10);
+				main.AppData.DrawString(g, bririlin.unity.util.StringUtil.Replace(LT("<0>年 <1>月 <2>週"), date), x, y + 16, main.AppData.COLOR_BLACK, 2, 10);
+				main.AppData.DrawString(g, YEN("万円", auto ? GameForm.KirokuLoadAutoMoney : GameForm.KirokuLoadGameMoney), x, y + 32, main.AppData.COLOR_BLACK, 2, 10);
+			}
+			surface.GameView.AddTouch(2);
 		}
 
 		/// <summary>STATE_TITLE puts the game back on its title screen.</summary>
@@ -54,6 +99,18 @@ namespace form
 			{
 				GameForm.MainMode = MAIN_MODE_TITLE;
 			}
+		}
+
+		/// <summary>The save continue loads: slot 1 (quick save) or slot 2 (autosave), whichever is further on.</summary>
+		private int SaveSlot()
+		{
+			return (GameForm.KirokuLoadAuto == 1 && (GameForm.KirokuLoadGame != 1 || GameForm.KirokuLoadAutoDay > GameForm.KirokuLoadGameDay)) ? 2 : 1;
+		}
+
+		private void OpenNewGame()
+		{
+			GameForm.ModeForm = FORM_NEW_GAME;
+			Push(new SubForm(SubForm.TYPE_FORMS));
 		}
 	}
 }

@@ -300,6 +300,20 @@ namespace main
 			GameForm game = frmGame_;
 			game.NewGamePara();
 			GameForm.KaishaName = company;
+			GameForm.GameStart = 1;
+			// Every seat and desk starts free (-1); the president (staff 0) takes seat and desk 0.
+			for (int i = 0; i < GameForm.ZisyaSyain.Length; i++)
+			{
+				GameForm.ZisyaSyain[i] = -1;
+			}
+			for (int i = 0; i < GameForm.DeskSyain.Length; i++)
+			{
+				GameForm.DeskSyain[i] = -1;
+			}
+			game.CallSyain(0, 0, 0);
+			GameForm.DeskSyain[0] = 0;
+			GameForm.SyainMyDesk[0] = 0;
+			GameForm.HumanGoalPoint[GameForm.HumanIndex] = 0;
 			game.EventGChange(0, GameForm.KaishaOffice);
 			game.EventGChange(1, GameForm.DDFloor + 3);
 			game.CallHikkosi(GameForm.KaishaOffice, 0);

@@ -83,8 +83,8 @@ namespace surface
 		// ---------------------------------------------------------------
 
 		/// <summary>
-		/// A value with a type (upper 16 bits) is set on the top form when the touch lands on the
-		/// area and when it is decided. Sliders (Drag with an area and a step count) and scroll bars
+		/// A value with a type (upper 16 bits) is set on the top form when the touch is decided
+		/// (once, as some values are actions). Sliders (Drag with an area and a step count) and scroll bars
 		/// (Create with a list length and the rows shown) set the value from the touch position.
 		/// On a decision: the option's key is clicked; a value without a type is a key code
 		/// (0 = select); menus and commands (ids 2, 8, 9, or option flag 16) click select.
@@ -128,7 +128,7 @@ namespace surface
 				return;
 			}
 
-			if (e.type == TouchEvent.TYPE_SELECT || e.type == TouchEvent.TYPE_DECIDE)
+			if (e.type == TouchEvent.TYPE_DECIDE)
 			{
 				if (type != 0)
 				{

@@ -46,8 +46,10 @@ namespace java.io{
         /// <summary>
         /// A 2-byte big-endian length, then each char in modified UTF-8: U+0001..U+007F in one
         /// byte, U+0000 and U+0080..U+07FF in two, the rest (surrogates one by one) in three.
+        /// A null string (a name not given yet in the game's tables) is written as the empty one.
         /// </summary>
         public void WriteUTF(string str){
+            str = str ?? string.Empty;
             int utflen = 0;
             foreach (char c in str) {
                 utflen += (c >= 0x0001 && c <= 0x007F) ? 1 : (c > 0x07FF ? 3 : 2);
