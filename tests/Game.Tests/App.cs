@@ -5,6 +5,8 @@ using System.IO;
 using System.Reflection;
 using bririlin.unity.surface;
 using Host;
+using form;
+using Xunit;
 
 namespace Game.Tests{
     public static class App{
@@ -64,6 +66,21 @@ namespace Game.Tests{
             }
             float scale = view.GetScaleRatio() / 100;
             Run("tap " + (int)(view.GetX() + (c.x + c.w / 2) * scale) + " " + (int)(view.GetY() + (c.y + c.h / 2) * scale), "wait 2");
+        }
+
+        /// <summary>From the title through the company-name dialog with a random name into the office.</summary>
+        public static void StartNewGame(string data){
+            App.StartToTitle(data);
+            App.Run("key Return", "wait 2");
+            Assert.Equal(122, GameForm.ModeForm);
+            App.Tap(Touch.TYPE_RANDOMNAME);
+            App.Tap(Touch.TYPE_NICK_NEW_START);
+        }
+
+        /// <summary>Reads the help talks (SELECT) and closes what they open (back) until the office screen is free.</summary>
+        public static void ReadTalks(){
+            Assert.True(App.RunUntil(() => GameForm.ModeForm == 14));
+            Assert.True(App.RunUntil(() => GameForm.ModeForm == 0 || App.Run(GameForm.ModeForm == 14 ? "key Return" : "key F2", "wait 3") == null, 200));
         }
 
         /// <summary>Runs script lines through the host and returns what `screen` lines printed.</summary>

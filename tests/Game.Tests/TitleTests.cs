@@ -5,24 +5,9 @@ using Xunit;
 
 namespace Game.Tests{
     public class TitleTests{
-        /// <summary>From the title through the company-name dialog with a random name into the office.</summary>
-        private static void StartNewGame(string data){
-            App.StartToTitle(data);
-            App.Run("key Return", "wait 2");
-            Assert.Equal(122, GameForm.ModeForm);
-            App.Tap(Touch.TYPE_RANDOMNAME);
-            App.Tap(Touch.TYPE_NICK_NEW_START);
-        }
-
-        /// <summary>Reads the help talks (SELECT) and closes what they open (back) until the office screen is free.</summary>
-        private static void ReadTalks(){
-            Assert.True(App.RunUntil(() => GameForm.ModeForm == 14));
-            Assert.True(App.RunUntil(() => GameForm.ModeForm == 0 || App.Run(GameForm.ModeForm == 14 ? "key Return" : "key F2", "wait 3") == null, 200));
-        }
-
         [Fact]
         public void NewGameOpensTheOfficeOnTheFirstWeek(){
-            StartNewGame(App.RegisteredDataFolder());
+            App.StartNewGame(App.RegisteredDataFolder());
             Assert.StartsWith("Company ", GameForm.KaishaName);
             Assert.Same(AppData.GetInstance().frmGame_, FormManagerBase.GetInstance().GetForm(0));
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 14));
@@ -35,8 +20,8 @@ namespace Game.Tests{
         [Fact]
         public void QuickSaveIsListedOnTheTitleAndContinues(){
             string data = App.RegisteredDataFolder();
-            StartNewGame(data);
-            ReadTalks();
+            App.StartNewGame(data);
+            App.ReadTalks();
             string name = GameForm.KaishaName;
             GameForm.Shikin = 4321;
             GameForm.TimeDay = 17;
