@@ -173,6 +173,8 @@ namespace main
 		/// <summary>The boot form is on the stack before the first frame.</summary>
 		protected override void OnStart()
 		{
+			// A start after a scene load (switch of save data) finishes the forms left from before.
+			FormManager.GetInstance().RemoveAllForms();
 			FormManager.GetInstance().Push(new BootForm());
 		}
 
@@ -310,13 +312,27 @@ namespace main
 			{
 				GameForm.DeskSyain[i] = -1;
 			}
+			// Every sales slot starts empty (-1), as the save data and CommonCode(9) read it.
+			for (int i = 0; i < GameForm.HanbaiGame.Length; i++)
+			{
+				GameForm.HanbaiGame[i] = -1;
+			}
+			// The office layout gives the seat count (KaishaZisyaMax) and the targets the president walks to.
+			game.CallHikkosi(GameForm.KaishaOffice, 0);
 			game.CallSyain(0, 0, 0);
 			GameForm.DeskSyain[0] = 0;
 			GameForm.SyainMyDesk[0] = 0;
 			GameForm.HumanGoalPoint[GameForm.HumanIndex] = 0;
+			// The two visitors (staff rows 88 and 89, kind 2) wait outside the door (point 101),
+			// where the salesman's visit and the guests start from.
+			for (int i = 0; i < GameForm.VisitorHuman.Length; i++)
+			{
+				game.CallSyain(0, 88 + i, 2);
+				GameForm.VisitorHuman[i] = GameForm.HumanIndex;
+				GameForm.HumanNowPoint[GameForm.HumanIndex] = 101;
+			}
 			game.EventGChange(0, GameForm.KaishaOffice);
 			game.EventGChange(1, GameForm.DDFloor + 3);
-			game.CallHikkosi(GameForm.KaishaOffice, 0);
 			game.SoundPlay(0, -1);
 			game.SoftKeyChange();
 		}
