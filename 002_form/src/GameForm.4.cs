@@ -679,7 +679,9 @@ namespace form
 				q = 0;
 				if(m > 0) {
 					// Eases the scroll: m counts down the transition frames and BASEY gives the
-					// offset for each frame, so m must stay at 6 or below.
+					// offset for each frame, so m must stay at 7 or below. 7 is the key's own
+					// frame, seen when no tick counts it down (an event is queued): 36 is one row,
+					// the entries at rest.
 					int[] BASEY = {
 						0,
 						1,
@@ -688,6 +690,7 @@ namespace form
 						18,
 						24,
 						CrossDendo,
+						36,
 					};
 					q = BASEY[m];
 				}
