@@ -654,11 +654,9 @@ namespace form
 			ZyuchuMax = 0;
 			for (int i = 0; i < ZyuchuEnabled.Length; i++)
 			{
-				// Every enabled offer that still has days left loses a day and is removed from the
-				// list, so only offers already at zero days remain listed.
-				if (ZyuchuEnabled[i] == 1 && ZyuchuNokoriDay[i] > 0)
+				// Every listed offer loses a week and is removed from the list when none is left.
+				if (ZyuchuEnabled[i] == 1 && --ZyuchuNokoriDay[i] <= 0)
 				{
-					ZyuchuNokoriDay[i]--;
 					ZyuchuEnabled[i] = 0;
 				}
 			}
