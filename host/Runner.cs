@@ -90,6 +90,14 @@ namespace Host{
             Frames = 0;
             LastScreen.Clear();
             events_.Clear();
+            Launch();
+            clock_.Restart();
+            nextFrameAt_ = 0;
+            return path;
+        }
+
+        // Makes the app's GameObject anew and calls its Awake and Start, as loading the start scene does.
+        private static void Launch(){
             if (App != null){
                 UnityEngine.Object.Destroy(App.gameObject);
             }
@@ -100,9 +108,6 @@ namespace Host{
             onGUI_ = Find("OnGUI");
             Call(Find("Awake"));
             Call(Find("Start"));
-            clock_.Restart();
-            nextFrameAt_ = 0;
-            return path;
         }
 
         /// <summary>Runs one script line; screen prints to output.</summary>
@@ -181,6 +186,11 @@ namespace Host{
                 t.X.ToString("0.##", Inv) + "," + t.Y.ToString("0.##", Inv) + " " + (t.Text ?? "").Replace("\n", "\\n")));
             Input.NextFrame();
             Frames++;
+            // A scene load (the app's switch of save data) ends at the start scene, which makes the app anew.
+            if (UnityEngine.SceneManagement.SceneManager.LoadedScene != null){
+                UnityEngine.SceneManagement.SceneManager.LoadedScene = null;
+                Launch();
+            }
         }
 
         // The method Unity would call: the most derived one of that name, at any access level.

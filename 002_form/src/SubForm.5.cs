@@ -356,10 +356,10 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
 					apdat_.frmGame_.FillRect(g, num26 + ((num25 + 6) * num29), ((num24 - 13) + 0x48), num25, 14);
 						
-					TextLayout.Draw(g, LT(str: "描画優先"), (float)(num26 + ((num25 + 6) * 0)), (float)((num24 - 13f) + 0x48f), (float)num25, 14f, color, 0, 2 | 32);
-					TextLayout.Draw(g, LT(str: "速度優先"), (float)(num26 + (num25 + 6)), (float)((num24 - 13f) + 0x48f), (float)num25, 14f, color, 0, 2 | 32);
+					TextLayout.Draw(g, LT(str: "描画優先"), (float)(num26 + ((num25 + 6) * 0)), (float)((num24 - 13f) + 0x48), (float)num25, 14f, color, 0, 2 | 32);
+					TextLayout.Draw(g, LT(str: "速度優先"), (float)(num26 + (num25 + 6)), (float)((num24 - 13f) + 0x48), (float)num25, 14f, color, 0, 2 | 32);
 					g.DrawImage(GameForm.imgMain, (float)((num26 - num27) - 5), (float)((num24 + 0x48) - 10), 20, 0, 4, 8);
-					g.DrawImage(GameForm.imgMain, (float)((num26 + num27) + 1 + (num25 + 6) + num25), (float)((num24 + 0x48f) - 0xb), 0x10, 0, 4, 8);
+					g.DrawImage(GameForm.imgMain, (float)((num26 + num27) + 1 + (num25 + 6) + num25), (float)((num24 + 0x48) - 0xb), 0x10, 0, 4, 8);
 					surface.GameView.AddTouch(g, 3, 0x47, ((num24 - 12) + 0x48) - 5, 80, 0x16, 0x170001, new TouchOption().Margin(0, 0, 0, 0));
 					surface.GameView.AddTouch(g, 3, 0x97, ((num24 - 12) + 0x48) - 5, 80, 0x16, 0x170000, new TouchOption().Margin(0, 0, 0, 0));
 					if (flag6)
@@ -368,8 +368,8 @@ namespace form
 						int num30 = (apdat_.sysSave_.ints[11] == -1) ? 0 : 1;
 						g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
 						apdat_.frmGame_.FillRect(g, num26 + ((num25 + 6) * num30), ((num24 - 13) + 0x60), num25, 14);
-						TextLayout.Draw(g, LT(str: "自動"), (float)(num26 + ((num25 + 6) * 0)), (float)((num24 - 13f) + 0x60f), (float)num25, 14f, color, 0, 2 | 32);
-						TextLayout.Draw(g, LT(str: "固定"), (float)(num26 + (num25 + 6)), (float)((num24 - 13f) + 0x60f), (float)num25, 14f, color, 0, 2 | 32);
+						TextLayout.Draw(g, LT(str: "自動"), (float)(num26 + ((num25 + 6) * 0)), (float)((num24 - 13f) + 0x60), (float)num25, 14f, color, 0, 2 | 32);
+						TextLayout.Draw(g, LT(str: "固定"), (float)(num26 + (num25 + 6)), (float)((num24 - 13f) + 0x60), (float)num25, 14f, color, 0, 2 | 32);
 						g.DrawImage(GameForm.imgMain, (float)((num26 - num27) - 5), (float)((num24 + 0x60) - 10), 20, 0, 4, 8);
 						g.DrawImage(GameForm.imgMain, (float)((num26 + num27) + 1 + (num25 + 6) + num25), (float)((num24 + 0x60) - 0xb), 0x10, 0, 4, 8);
 						surface.GameView.AddTouch(g, 3, 0x47, ((num24 - 12) + 0x60) - 5, 80, 0x16, 0xb0000, new TouchOption().Margin(0, 0, 0, 10));
