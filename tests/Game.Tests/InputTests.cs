@@ -1,0 +1,194 @@
+// The on-screen game pad, the touch areas forms register, and sending save data (KEY_9) to the
+// save-upload stand-in.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using bririlin.unity.form;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using form;
+using main;
+using surface;
+using UnityEngine;
+using Xunit;
+using Canvas = bririlin.unity.ui.Canvas;
+
+namespace Game.Tests{
+    public class InputTests{
+        private const int UP = 131072, DOWN = 524288, LEFT = 65536, RIGHT = 262144;
+        // The pad's component ids (PAD_SOFT2, ID_SELECT, ID_PAD_OFF).
+        private const int PAD_SOFT2 = 1, PAD_SELECT = 10, PAD_OFF = 22;
+
+        /// <summary>Taps the middle of the pad's area with this component id that the last frame drew.</summary>
+        private static void TapPad(int id){
+            GamePad pad = GamePad.GetInstance();
+            List<TouchComponent> areas = (List<TouchComponent>)typeof(SurfaceBase).GetField("components_", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pad);
+            TouchComponent c;
+            lock (areas){
+                c = areas.Find(a => a.id == id);
+            }
+            Assert.NotNull(c);
+            float scale = pad.GetScaleRatio() / 100;
+            App.Run("tap " + (int)(pad.GetX() + (c.x + c.w / 2) * scale) + " " + (int)(pad.GetY() + (c.y + c.h / 2) * scale));
+        }
+
+        private static int ScratchpadKeyDown(){
+            return (int)typeof(GameForm).GetField("ScratchpadKeyDown", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        }
+
+        private static int FreePort(){
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void PadArrowsSelectAndSoftKeysReachTheOffice(){
+            App.StartNewGame(App.RegisteredDataFolder());
+            App.ReadTalks();
+            GamePad.GetInstance().SetMode(GamePad.MODE_FULL);
+            App.Run("wait 2");
+            int[] ids = { PAD.UP, PAD.DOWN, PAD.LEFT, PAD.RIGHT };
+            int[] masks = { UP, DOWN, LEFT, RIGHT };
+            int[] flags = { 1, 3, 4, 2 };
+            for (int i = 0; i < ids.Length; i++){
+                TapPad(ids[i]);
+                Assert.Equal(masks[i], Canvas.GetInstance().GetKeyState());
+                Assert.Equal(flags[i], GameForm.KeyFlag);
+                App.Run("wait 2");
+            }
+            // SELECT opens the form of the chosen news row; over menus the pad is plain, without buttons.
+            TapPad(PAD_SELECT);
+            App.Run("wait 2");
+            Assert.NotEqual(0, GameForm.ModeForm);
+            Assert.Equal(GamePad.MODE_PLAIN, GamePad.GetInstance().GetMode());
+            App.Run("key F2");
+            Assert.True(App.RunUntil(() => GameForm.ModeForm == 0, 20));
+            // Back on the office the plain pad has the soft keys: SOFT2 opens the side menu.
+            TapPad(PAD_SOFT2);
+            Assert.True(App.RunUntil(() => GameForm.ModeMenu == 1, 20));
+        }
+
+        [Fact]
+        public void PadOffSwitchesToPlainAndIsKeptInSlot13(){
+            string data = App.RegisteredDataFolder();
+            App.StartNewGame(data);
+            App.ReadTalks();
+            AppData.GetInstance().sysSave_.ints[13] = GamePad.MODE_FULL;
+            AppData.GetInstance().SaveSystem();
+            GamePad.GetInstance().SetMode(GamePad.MODE_FULL);
+            App.Run("wait 2");
+            TapPad(PAD_OFF);
+            Assert.Equal(GamePad.MODE_PLAIN, GamePad.GetInstance().GetMode());
+            App.Start(data);
+            App.Run("wait 1");
+            Assert.Equal(GamePad.MODE_PLAIN, AppData.GetInstance().sysSave_.ints[(int)AppData.INTEGER.GAMEPAD_RAPID]);
+        }
+
+        [Fact]
+        public void TitleTouchAreaOpensTheNameDialog(){
+            App.StartToTitle(App.RegisteredDataFolder());
+            App.Tap(0);
+            Assert.Equal(122, GameForm.ModeForm);
+        }
+
+        [Fact]
+        public void Key9IsHeldUntilReleased(){
+            App.StartNewGame(App.RegisteredDataFolder());
+            App.ReadTalks();
+            App.Run("hold Alpha9 3");
+            Assert.Equal(0, ScratchpadKeyDown());
+            Input.SetKey(KeyCode.Alpha9, true);
+            App.Run("wait 2");
+            Assert.Equal(1, ScratchpadKeyDown());
+            Input.SetKey(KeyCode.Alpha9, false);
+            App.Run("wait 2");
+            Assert.Equal(0, ScratchpadKeyDown());
+        }
+
+        /// <summary>
+        /// KEY_9 held with SELECT opens the send screen, which waits in its own loop for a new SELECT
+        /// press; the host cannot feed keys while a frame waits, so this test starts the app on a thread
+        /// of its own and presses SELECT from the test's thread. up selects whether the server is up
+        /// from the start; if not, it comes up once the retry dialog is offered.
+        /// </summary>
+        private static string SendSave(string folder, bool up){
+            int port = FreePort();
+            string company = null;
+            Exception error = null;
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            SaveServer.Server server = up ? new SaveServer.Server(port, folder) : null;
+            string url = NetSystem.SP_OUT_URL;
+            NetSystem.SP_OUT_URL = "http://127.0.0.1:" + port + "/";
+            Thread app = new Thread(() => {
+                try {
+                    App.StartNewGame(App.RegisteredDataFolder());
+                    App.ReadTalks();
+                    company = GameForm.KaishaName;
+                    Input.SetKey(KeyCode.Alpha9, true);
+                    ready.Set();
+                    App.Run("key Return");
+                    Input.SetKey(KeyCode.Alpha9, false);
+                    App.Run("wait 2");
+                } catch (Exception e) {
+                    error = e;
+                }
+            });
+            try {
+                app.Start();
+                Assert.True(ready.Wait(60000));
+                Thread.Sleep(500);
+                int frames = Host.Runner.Frames;
+                Assert.True(app.IsAlive);
+                Input.SetKey(KeyCode.Return, false);
+                Thread.Sleep(300);
+                Assert.Equal(frames, Host.Runner.Frames);
+                Input.SetKey(KeyCode.Return, true);
+                if (!up){
+                    FieldInfo title = typeof(IApplication).GetField("inputTitle_", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.True(SpinWait.SpinUntil(() => "ｴﾗｰ".Equals(title.GetValue(IApplication.GetCurrentApp())), 10000));
+                    server = new SaveServer.Server(port, folder);
+                }
+                Assert.True(app.Join(30000));
+                Assert.Null(error);
+                return company;
+            } finally {
+                NetSystem.SP_OUT_URL = url;
+                server?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Key9WithSelectSendsTheSaveDataInChunks(){
+            string folder = App.NewDataFolder();
+            string company = SendSave(folder, true);
+            string[] dirs = Directory.GetDirectories(folder);
+            Assert.Single(dirs);
+            string info = File.ReadAllText(Path.Combine(dirs[0], "info_0"));
+            Assert.StartsWith(company + "\ndev=", info);
+            Assert.EndsWith("\nver202\nユーザーによる送信", info);
+            string[] chunks = Directory.GetFiles(dirs[0], "save_*").OrderBy(f => int.Parse(f.Substring(f.LastIndexOf('_') + 1))).ToArray();
+            byte[] sent = chunks.SelectMany(File.ReadAllBytes).ToArray();
+            byte[] save = (byte[])(Array)AppData.GetInstance().frmGame_.Correct_SaveData();
+            Assert.Equal(save, sent);
+            Assert.Equal((save.Length + 51199) / 51200, chunks.Length);
+            Assert.Contains("送信を完了しました", App.Run("wait 1", "screen"));
+        }
+
+        [Fact]
+        public void FailedPostOffersTheRetryDialogAndSendsOnRetry(){
+            string folder = App.NewDataFolder();
+            SendSave(folder, false);
+            string dir = Assert.Single(Directory.GetDirectories(folder));
+            Assert.True(File.Exists(Path.Combine(dir, "info_0")));
+            Assert.True(File.Exists(Path.Combine(dir, "save_0")));
+        }
+    }
+}
