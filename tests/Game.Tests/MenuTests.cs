@@ -176,11 +176,11 @@ namespace Game.Tests{
             Office(App.RegisteredDataFolder());
             Open(4, 0);
             Assert.Equal(0, GameForm.StatusY);
-            FormBase settings = FormManagerBase.GetInstance().GetTopForm();
-            settings.SetTouchValue(Touch.TYPE_SOUNDVOLUME_BGM, 4);
+            // The BGM row's + button and the SE row's - button.
+            App.Tap(Touch.TYPE_SOUNDVOLUME_BGM | 4);
             Assert.Equal(new[] { 4, 3 }, GameForm.SoundVolume);
-            settings.SetTouchValue(Touch.TYPE_SOUNDVOLUME_SE, 1);
-            Assert.Equal(new[] { 4, 1 }, GameForm.SoundVolume);
+            App.Tap(Touch.TYPE_SOUNDVOLUME_SE | 2);
+            Assert.Equal(new[] { 4, 2 }, GameForm.SoundVolume);
         }
 
         [Fact]

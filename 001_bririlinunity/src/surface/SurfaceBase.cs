@@ -186,18 +186,23 @@ namespace bririlin.unity.surface{
             return x_ <= px && px < x_ + width_ && y_ <= py && py < y_ + height_;
         }
 
-        /// <summary>The top-most area (the last added) under the screen point, or null.</summary>
+        /// <summary>
+        /// The smallest area under the screen point (a button inside a row or over a whole-screen
+        /// area), the last added of equal ones, or null.
+        /// </summary>
         internal TouchComponent HitTest(float px, float py){
             float lx = (px - x_) * 100 / scaleRatio_;
             float ly = (py - y_) * 100 / scaleRatio_;
+            TouchComponent hit = null;
             lock (components_) {
                 for (int i = components_.Count - 1; i >= 0; i--) {
-                    if (components_[i].Contains(lx, ly)) {
-                        return components_[i];
+                    TouchComponent c = components_[i];
+                    if (c.Contains(lx, ly) && (hit == null || c.w * c.h < hit.w * hit.h)) {
+                        hit = c;
                     }
                 }
             }
-            return null;
+            return hit;
         }
 
         internal void BeginTouch(float px, float py){
