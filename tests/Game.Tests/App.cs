@@ -83,6 +83,37 @@ namespace Game.Tests{
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 0 || App.Run(GameForm.ModeForm == 14 ? "key Return" : "key F2", "wait 3") == null, 200));
         }
 
+        /// <summary>A new game on the free office screen (help talks read), on this data folder or a new
+        /// registered one; returns the folder.</summary>
+        public static string Office(string data = null){
+            data = data ?? RegisteredDataFolder();
+            StartNewGame(data);
+            ReadTalks();
+            return data;
+        }
+
+        /// <summary>Seats these staff as hiring them does (CommonCode 1) and reads each one's greeting.</summary>
+        public static void Seat(params int[] staff){
+            foreach (int s in staff){
+                main.AppData.GetInstance().frmGame_.CommonCode(1, s, 0);
+                Assert.True(RunUntil(() => GameForm.ModeForm == 0 || Run("key Return", "wait 3") == null, 100));
+            }
+        }
+
+        /// <summary>Opens the side menu (SOFT2), its row `side`, then row `row` of that menu, moving with DOWN.</summary>
+        public static void OpenMenu(int side, int row){
+            Run("key F2", "wait 3");
+            Assert.Equal(1, GameForm.ModeMenu);
+            for (int i = 0; i < 7 && GameForm.MenuSubY != side; i++){
+                Run("key DownArrow", "wait 2");
+            }
+            Run("key Return", "wait 3");
+            for (int i = 0; i < 5 && GameForm.StatusY != row; i++){
+                Run("key DownArrow", "wait 2");
+            }
+            Run("key Return", "wait 3");
+        }
+
         /// <summary>Runs script lines through the host and returns what `screen` lines printed.</summary>
         public static string Run(params string[] lines){
             StringWriter output = new StringWriter();

@@ -10,12 +10,8 @@ namespace Game.Tests{
 
         /// <summary>A new company in its office with staff 1, 2 and 3 seated, as hiring them leaves it.</summary>
         static void OfficeWithStaff(){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
-            foreach (int staff in new[] { 1, 2, 3 }){
-                Game.CommonCode(1, staff, 0);
-                Assert.True(App.RunUntil(() => GameForm.ModeForm == 0 || App.Run("key Return", "wait 3") == null, 100));
-            }
+            App.Office();
+            App.Seat(1, 2, 3);
         }
 
         /// <summary>Side menu, 開発, then the given row of the develop menu.</summary>
@@ -169,8 +165,7 @@ namespace Game.Tests{
 
         [Fact]
         public void PlanWithoutEnoughFundsIsRefused(){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
+            App.Office();
             GameForm.Shikin = 10;
             DevelopMenu(0);
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 13 || App.Run("key Return", "wait 3") == null, 100));
@@ -199,8 +194,7 @@ namespace Game.Tests{
 
         [Fact]
         public void ConsoleLicenceIsBoughtAtTheLicenceMeeting(){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
+            App.Office();
             GameForm.GameMax = 1;
             DevelopMenu(0);
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 13 || App.Run("key Return", "wait 3") == null, 100));

@@ -29,8 +29,7 @@ namespace Game.Tests{
 
         /// <summary>A new game moved to the largest office with funds and one hardware engineer at seat 1.</summary>
         private static void LargestOffice(int jobType){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
+            App.Office();
             GameForm game = AppData.GetInstance().frmGame_;
             GameForm.TimeDay = 200;
             GameForm.Shikin = 100000;
@@ -98,8 +97,7 @@ namespace Game.Tests{
         [Fact]
         public void TrialEndsInAprilOfTheFourthYearAndSaysSoEveryWeek(){
             Assert.True(Config.TRIAL_VERSION && MyConfig.TRIAL_VERSION);
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
+            App.Office();
             GameForm.TimeDay = 155;
             Assert.True(Until(() => GameForm.KaiwaNextAction == 31));
             Assert.Equal(156, GameForm.TimeDay);
@@ -115,8 +113,7 @@ namespace Game.Tests{
         [Fact]
         public void PastTheTrialAprilOfTheFourthYearGoesOn(){
             PastTheTrial(() => {
-                App.StartNewGame(App.RegisteredDataFolder());
-                App.ReadTalks();
+                App.Office();
                 GameForm.TimeDay = 155;
                 Assert.True(Until(() => GameForm.KaiwaNextAction == 31 || GameForm.TimeDay == 157));
                 Assert.Equal(157, GameForm.TimeDay);
@@ -127,8 +124,7 @@ namespace Game.Tests{
         public void GameEndsAfterYear20WithRecordsKeptAndTheEnding(){
             PastTheTrial(() => {
                 string data = App.RegisteredDataFolder();
-                App.StartNewGame(data);
-                App.ReadTalks();
+                App.Office(data);
                 GameForm.TimeDay = 959;
                 GameForm.ZyanruLevel[0] = 4;
                 GameForm.GameEnabled[0] = 4;

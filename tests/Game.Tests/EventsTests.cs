@@ -4,12 +4,6 @@ using Xunit;
 
 namespace Game.Tests{
     public class EventsTests{
-        /// <summary>A new game on the office screen, with the help talks read.</summary>
-        private static void Office(){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
-        }
-
         /// <summary>Confirms talks and windows (SELECT) until this form is open.</summary>
         private static bool Confirm(int form, int frames = 200){
             return App.RunUntil(() => GameForm.ModeForm == form || App.Run("key Return", "wait 3") == null, frames);
@@ -24,7 +18,7 @@ namespace Game.Tests{
 
         [Fact]
         public void ContractIsOfferedAcceptedDeliveredAndPaid(){
-            Office();
+            App.Office();
             EndOfWeek();
             Assert.Contains(1, GameForm.ZyuchuEnabled);
             App.Run("key F2", "wait 2", "key Return", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 2");
@@ -52,7 +46,7 @@ namespace Game.Tests{
 
         [Fact]
         public void MissedContractDeadlineFailsIt(){
-            Office();
+            App.Office();
             EndOfWeek();
             int k = Array.IndexOf(GameForm.ZyuchuEnabled, 1);
             GameForm.ZyuchuEnabled[k] = 2;
@@ -71,7 +65,7 @@ namespace Game.Tests{
 
         [Fact]
         public void WeeklyOfferListDropsOffersWhoseWeeksRanOut(){
-            Office();
+            App.Office();
             Array.Clear(GameForm.ZyuchuEnabled);
             for (int i = 0; i < 7; i++){
                 GameForm.ZyuchuEnabled[i] = 1;
@@ -86,7 +80,7 @@ namespace Game.Tests{
 
         [Fact]
         public void AdvertisingCostsItsFeeAndAddsFans(){
-            Office();
+            App.Office();
             GameForm.GameMax = 1;
             long funds = GameForm.Shikin;
             int fans = GameForm.GameZinko[0][0];
@@ -105,7 +99,7 @@ namespace Game.Tests{
 
         [Fact]
         public void AdvertisingBeforeAnyReleaseSpendsNothing(){
-            Office();
+            App.Office();
             long funds = GameForm.Shikin;
             App.Run("key F2", "wait 2", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 2", "key Return", "wait 2", "key Return", "wait 2");
             Assert.Equal(14, GameForm.ModeForm);
@@ -114,7 +108,7 @@ namespace Game.Tests{
 
         [Fact]
         public void ItemBoughtFromTheSalesmanIsUsedOnAProject(){
-            Office();
+            App.Office();
             // The visit itself (event 7), as the visitor's arrival at the office queues it.
             main.AppData.GetInstance().frmGame_.AddEvent(7, 0, 0);
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 14));
@@ -148,7 +142,7 @@ namespace Game.Tests{
 
         [Fact]
         public void OfficeMoveOfferMovesToTheLargerOffice(){
-            Office();
+            App.Office();
             GameForm.Shikin = 20000;
             long cost = GameForm.OfficeHikkosiHiyou[0];
             main.AppData.GetInstance().frmGame_.AddEvent(10, 0, 0);
@@ -163,7 +157,7 @@ namespace Game.Tests{
 
         [Fact]
         public void DecemberAwardCeremonyPaysThePrizeForThisYearsGame(){
-            Office();
+            App.Office();
             GameForm.KaishaOffice = 1;
             main.AppData.GetInstance().frmGame_.CallHikkosi(1, 1);
             GameForm.TimeDay = 45;
@@ -188,7 +182,7 @@ namespace Game.Tests{
 
         [Fact]
         public void GameDexInvitationInJulyRunsTheShow(){
-            Office();
+            App.Office();
             GameForm.KaishaOffice = 1;
             main.AppData.GetInstance().frmGame_.CallHikkosi(1, 1);
             GameForm.TimeDay = 23;
@@ -208,7 +202,7 @@ namespace Game.Tests{
 
         [Fact]
         public void ConsoleAnnouncementIsHeldOnItsDay(){
-            Office();
+            App.Office();
             GameForm.HardYoteiDay[2] = GameForm.TimeDay + 1;
             EndOfWeek();
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 14));
@@ -220,7 +214,7 @@ namespace Game.Tests{
 
         [Fact]
         public void BlackoutCutsTheProjectsPoints(){
-            Office();
+            App.Office();
             GameForm.KikakuSigotoNow = 1;
             for (int i = 0; i < 4; i++){
                 GameForm.KikakuPara[i] = 40;
@@ -234,7 +228,7 @@ namespace Game.Tests{
 
         [Fact]
         public void NewsArticleBringsFans(){
-            Office();
+            App.Office();
             int fans = GameForm.GameZinko[1][0];
             main.AppData.GetInstance().frmGame_.AddEvent(21, 1, 0);
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 15));
@@ -245,7 +239,7 @@ namespace Game.Tests{
 
         [Fact]
         public void FansLeaveWithoutReleasesAndShiftGenerations(){
-            Office();
+            App.Office();
             GameForm.GameMax = 1;
             GameForm.TimeDay = 40;
             GameForm.GameZinko[0][0] = 100;

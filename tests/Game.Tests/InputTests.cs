@@ -51,8 +51,7 @@ namespace Game.Tests{
 
         [Fact]
         public void PadArrowsSelectAndSoftKeysReachTheOffice(){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
+            App.Office();
             GamePad.GetInstance().SetMode(GamePad.MODE_FULL);
             App.Run("wait 2");
             int[] ids = { PAD.UP, PAD.DOWN, PAD.LEFT, PAD.RIGHT };
@@ -79,8 +78,7 @@ namespace Game.Tests{
         [Fact]
         public void PadOffSwitchesToPlainAndIsKeptInSlot13(){
             string data = App.RegisteredDataFolder();
-            App.StartNewGame(data);
-            App.ReadTalks();
+            App.Office(data);
             AppData.GetInstance().sysSave_.ints[13] = GamePad.MODE_FULL;
             AppData.GetInstance().SaveSystem();
             GamePad.GetInstance().SetMode(GamePad.MODE_FULL);
@@ -101,8 +99,7 @@ namespace Game.Tests{
 
         [Fact]
         public void Key9IsHeldUntilReleased(){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
+            App.Office();
             App.Run("hold Alpha9 3");
             Assert.Equal(0, ScratchpadKeyDown());
             Input.SetKey(KeyCode.Alpha9, true);
@@ -129,8 +126,7 @@ namespace Game.Tests{
             NetSystem.SP_OUT_URL = "http://127.0.0.1:" + port + "/";
             Thread app = new Thread(() => {
                 try {
-                    App.StartNewGame(App.RegisteredDataFolder());
-                    App.ReadTalks();
+                    App.Office();
                     company = GameForm.KaishaName;
                     Input.SetKey(KeyCode.Alpha9, true);
                     ready.Set();

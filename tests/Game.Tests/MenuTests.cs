@@ -9,37 +9,18 @@ using Xunit;
 
 namespace Game.Tests{
     public class MenuTests{
-        static void Office(string data){
-            App.StartNewGame(data);
-            App.ReadTalks();
-        }
-
-        // Opens the side menu (SOFT2) and its row, then the form's row, moving with DOWN.
-        static void Open(int sideRow, int formRow){
-            App.Run("key F2", "wait 3");
-            Assert.Equal(1, GameForm.ModeMenu);
-            for (int i = 0; i < 7 && GameForm.MenuSubY != sideRow; i++){
-                App.Run("key DownArrow", "wait 2");
-            }
-            App.Run("key Return", "wait 3");
-            for (int i = 0; i < 5 && GameForm.StatusY != formRow; i++){
-                App.Run("key DownArrow", "wait 2");
-            }
-            App.Run("key Return", "wait 3");
-        }
-
         static string Screen(){
             return App.Run("wait 1", "screen");
         }
 
         [Fact]
         public void PastProductsListAndDetail(){
-            Office(App.RegisteredDataFolder());
+            App.Office(App.RegisteredDataFolder());
             GameForm.GameEnabled[0] = 2;
             GameForm.GameTitle[0] = "Game 1";
             GameForm.GameHardName[0] = "Console 1";
             GameForm.GameSyukka[0] = 120;
-            Open(3, 0);
+            App.OpenMenu(3, 0);
             Assert.Equal(16, GameForm.ModeForm);
             Assert.Equal(5, GameForm.FormPageNow);
             Assert.Contains("Game 1", Screen());
@@ -55,16 +36,16 @@ namespace Game.Tests{
 
         [Fact]
         public void PastProductsWithNoneSaysSo(){
-            Office(App.RegisteredDataFolder());
-            Open(3, 0);
+            App.Office(App.RegisteredDataFolder());
+            App.OpenMenu(3, 0);
             Assert.Equal(14, GameForm.ModeForm);
             Assert.Contains("まだ発売した製品がありません", Screen());
         }
 
         [Fact]
         public void MarketResearchTabsAccountsAndConsoles(){
-            Office(App.RegisteredDataFolder());
-            Open(3, 2);
+            App.Office(App.RegisteredDataFolder());
+            App.OpenMenu(3, 2);
             Assert.Equal(32, GameForm.ModeForm);
             Assert.Contains("市場リサーチ 1/3", Screen());
             App.Run("key RightArrow", "wait 3");
@@ -103,11 +84,11 @@ namespace Game.Tests{
 
         [Fact]
         public void RenameTheCompanyFromMarketResearch(){
-            Office(App.RegisteredDataFolder());
+            App.Office(App.RegisteredDataFolder());
             object nick = Sdk("customNick", true), code = Sdk("nameCheck.code", 2), text = Sdk("nameCheck.text", "Company X");
             try {
                 // On the fans tab the panel's keys (DOWN to OK, SELECT) do nothing in the form.
-                Open(3, 2);
+                App.OpenMenu(3, 2);
                 App.Run("key RightArrow", "wait 2", "key F1", "wait 3", "key DownArrow", "wait 2", "key Return", "wait 3");
                 Assert.Equal("Company X", GameForm.KaishaName);
                 Sdk("nameCheck.code", 0);
@@ -123,9 +104,9 @@ namespace Game.Tests{
 
         [Fact]
         public void RenameWhileCustomNamesAreOffIsRefused(){
-            Office(App.RegisteredDataFolder());
+            App.Office(App.RegisteredDataFolder());
             string name = GameForm.KaishaName;
-            Open(3, 2);
+            App.OpenMenu(3, 2);
             App.Run("key F1", "wait 3");
             Assert.Contains("自定义功能维护中", Screen());
             Assert.Equal(name, GameForm.KaishaName);
@@ -133,8 +114,8 @@ namespace Game.Tests{
 
         [Fact]
         public void TrophiesPageBothWays(){
-            Office(App.RegisteredDataFolder());
-            Open(3, 3);
+            App.Office(App.RegisteredDataFolder());
+            App.OpenMenu(3, 3);
             Assert.Equal(50, GameForm.ModeForm);
             Assert.Contains("受賞トロフィー 1/5", Screen());
             App.Run("key RightArrow", "wait 3");
@@ -146,8 +127,8 @@ namespace Game.Tests{
         [Fact]
         public void SettingsAreKeptInTheSystemSave(){
             string data = App.RegisteredDataFolder();
-            Office(data);
-            Open(4, 0);
+            App.Office(data);
+            App.OpenMenu(4, 0);
             Assert.Equal(9, GameForm.ModeForm);
             AppData app = AppData.GetInstance();
             int filter = app.sysSave_.ints[14], rotation = app.sysSave_.ints[11];
@@ -173,8 +154,8 @@ namespace Game.Tests{
 
         [Fact]
         public void VolumeTouchWhileOnTheFirstRowSetsItsOwnChannel(){
-            Office(App.RegisteredDataFolder());
-            Open(4, 0);
+            App.Office(App.RegisteredDataFolder());
+            App.OpenMenu(4, 0);
             Assert.Equal(0, GameForm.StatusY);
             // The BGM row's + button and the SE row's - button.
             App.Tap(Touch.TYPE_SOUNDVOLUME_BGM | 4);
@@ -185,8 +166,8 @@ namespace Game.Tests{
 
         [Fact]
         public void HelpPagesForwardsAndBackwards(){
-            Office(App.RegisteredDataFolder());
-            Open(4, 1);
+            App.Office(App.RegisteredDataFolder());
+            App.OpenMenu(4, 1);
             Assert.Equal(7, GameForm.ModeForm);
             Assert.Contains("遊び方 1/29", Screen());
             App.Run("key RightArrow", "wait 2", "key Return", "wait 2");
@@ -201,8 +182,8 @@ namespace Game.Tests{
 
         [Fact]
         public void HighScoresInTheTrialAreATalk(){
-            Office(App.RegisteredDataFolder());
-            Open(4, 3);
+            App.Office(App.RegisteredDataFolder());
+            App.OpenMenu(4, 3);
             Assert.Equal(14, GameForm.ModeForm);
             Assert.Contains("ハイスコア機能は正式版", Screen());
         }
@@ -210,11 +191,11 @@ namespace Game.Tests{
         [Fact]
         public void HighScoresShowTheLocalRecords(){
             string data = App.RegisteredDataFolder();
-            Office(data);
+            App.Office(data);
             bool trial = bririlin.common.cfg.Config.TRIAL_VERSION;
             bririlin.common.cfg.Config.TRIAL_VERSION = false;
             try {
-                Open(4, 3);
+                App.OpenMenu(4, 3);
             } finally {
                 bririlin.common.cfg.Config.TRIAL_VERSION = trial;
             }
@@ -238,9 +219,9 @@ namespace Game.Tests{
         [Fact]
         public void SwitchSaveReturnsToTheStart(){
             string data = App.RegisteredDataFolder();
-            Office(data);
+            App.Office(data);
             App.Run("key F1", "wait 3", "key Return", "wait 3");
-            Open(4, 2);
+            App.OpenMenu(4, 2);
             Assert.True(App.RunUntil(() => FormManagerBase.GetInstance().GetTopForm() is TitleForm));
             Assert.Equal(1, FormManagerBase.GetInstance().GetFormsNum());
             Assert.Equal(0, GameForm.ModeForm);

@@ -16,9 +16,7 @@ namespace Game.Tests{
 
         /// <summary>A new game on the free office screen, clock set to the last hours of this week.</summary>
         private static string OfficeAt(int day){
-            string data = App.RegisteredDataFolder();
-            App.StartNewGame(data);
-            App.ReadTalks();
+            string data = App.Office();
             GameForm.TimeDay = day;
             GameForm.TimeHour = GameForm.TimeDayWidth - 5;
             return data;

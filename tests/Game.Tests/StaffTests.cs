@@ -21,22 +21,14 @@ namespace Game.Tests{
 
         /// <summary>A new game on the office screen with these staff seated as a hire seats them.</summary>
         static void NewGame(params int[] staff){
-            App.StartNewGame(App.RegisteredDataFolder());
-            App.ReadTalks();
-            foreach (int s in staff){
-                Game.CommonCode(1, s, 0);
-                Read();
-            }
+            App.Office();
+            App.Seat(staff);
         }
 
         /// <summary>Opens the side menu (SOFT2), its row `side`, then row `row` of that menu.</summary>
         static void Menu(int side, int row){
             Assert.True(Advance(() => GameForm.ModeForm == 0 && GameForm.ModeMenu == 0));
-            App.Run("key F2", "wait 3");
-            while (GameForm.MenuSubY != side) App.Run("key DownArrow", "wait 3");
-            App.Run("key Return", "wait 3");
-            while (GameForm.StatusY != row) App.Run("key DownArrow", "wait 3");
-            App.Run("key Return", "wait 3");
+            App.OpenMenu(side, row);
         }
 
         /// <summary>The recruiting drive's result (event 3), as the drive's last day queues it.</summary>
