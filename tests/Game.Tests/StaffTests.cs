@@ -99,6 +99,8 @@ namespace Game.Tests{
         [Fact]
         public void EducationPaysSpendsStaminaAndRaisesTheAbilities(){
             NewGame(1);
+            // No super level up left, so the course's own gains apply (a super one comes at random).
+            GameForm.SyainSuperMax[1] = 0;
             int human = GameForm.SyainHuman[1], stamina = GameForm.HumanTairyoku[human];
             Menu(1, 0);
             App.Run("key Return", "wait 3");
