@@ -304,19 +304,10 @@ namespace main
 			GameForm.KaishaName = company;
 			GameForm.GameStart = 1;
 			// Every seat and desk starts free (-1); the president (staff 0) takes seat and desk 0.
-			for (int i = 0; i < GameForm.ZisyaSyain.Length; i++)
-			{
-				GameForm.ZisyaSyain[i] = -1;
-			}
-			for (int i = 0; i < GameForm.DeskSyain.Length; i++)
-			{
-				GameForm.DeskSyain[i] = -1;
-			}
+			Array.Fill(GameForm.ZisyaSyain, -1);
+			Array.Fill(GameForm.DeskSyain, -1);
 			// Every sales slot starts empty (-1), as the save data and CommonCode(9) read it.
-			for (int i = 0; i < GameForm.HanbaiGame.Length; i++)
-			{
-				GameForm.HanbaiGame[i] = -1;
-			}
+			Array.Fill(GameForm.HanbaiGame, -1);
 			// The office layout gives the seat count (KaishaZisyaMax) and the targets the president walks to.
 			game.CallHikkosi(GameForm.KaishaOffice, 0);
 			game.CallSyain(0, 0, 0);
