@@ -749,6 +749,8 @@ namespace form
 				SyainEnabled[i] = -1;
 			}
 			LoadPara(-1);
+			// The PC (hard 0, the plan sheet's first console, licence price 0) is held from the start.
+			HardLicenseHave[0] = 1;
 			// The award ceremony starts each year's rival list again from the table's rows.
 			TaisyoMotoCorpMax = TaisyoCorpMax;
 		}

@@ -193,6 +193,19 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void PcIsHeldFromTheStart(){
+            App.Office();
+            DevelopMenu(0);
+            Assert.True(App.RunUntil(() => GameForm.ModeForm == 13 || App.Run("key Return", "wait 3") == null, 100));
+            // ﾊｰﾄﾞ: the console list opens on the PC, which the plan sheet takes with no licence talk.
+            App.Run("key Return", "wait 3");
+            Assert.Equal(21, GameForm.ModeForm);
+            App.Run("key Return", "wait 3");
+            Assert.Equal(13, GameForm.ModeForm);
+            Assert.Equal(0, GameForm.KikakuHard);
+        }
+
+        [Fact]
         public void ConsoleLicenceIsBoughtAtTheLicenceMeeting(){
             App.Office();
             GameForm.GameMax = 1;
