@@ -14,6 +14,8 @@ namespace form
 	{
 		public override bool Resume() {
 			base.Resume();
+			// Keys still held as the form above closes are this form's now, so their release reaches it.
+			oldKey_ = Canvas.GetInstance().GetKeyState();
 			return true;
 		}
 		

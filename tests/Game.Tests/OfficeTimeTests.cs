@@ -111,6 +111,17 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void AFormClosedWithBackLeavesTheSideMenuShut(){
+            OfficeAt(20);
+            GameForm.HanbaiGame[0] = 0;
+            App.Run("key Return", "wait 3");
+            Assert.NotEqual(0, GameForm.ModeForm);
+            App.Run("key F2", "wait 3");
+            Assert.Equal(0, GameForm.ModeForm);
+            Assert.False(RunOffice(() => GameForm.ModeMenu != 0, 2000));
+        }
+
+        [Fact]
         public void TickerScrollsWhileAnEventIsQueued(){
             OfficeAt(20);
             GameForm.HanbaiGame[0] = 0;
