@@ -75,7 +75,8 @@ namespace Game.Tests{
             App.StartToTitle(data);
             string title = App.Run("wait 1", "screen");
             Assert.Contains(name, title);
-            Assert.Contains("1年 6月 1週", title);
+            // The autosave is listed a week on, as continuing turns the week.
+            Assert.Contains("1年 6月 2週", title);
             Assert.Contains("3,210万円", title);
             App.Run("key Return", "wait 5", "key Return", "wait 5");
             Assert.Same(Game, FormManagerBase.GetInstance().GetTopForm());

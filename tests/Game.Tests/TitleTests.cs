@@ -42,6 +42,47 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void ContinueWithBothSavesOffersTheChoiceAndLoadsEach(){
+            string data = App.Office();
+            string quick = GameForm.KaishaName;
+            GameForm.Shikin = 4321;
+            GameForm.TimeDay = 17;
+            App.Run("key F1", "wait 3", "key Return", "wait 3");
+            // A new company over the save, played on past its first autosave.
+            App.StartToTitle(data);
+            App.Run("key Return", "wait 5", "key DownArrow", "wait 2", "key Return", "wait 5");
+            Assert.Equal(122, GameForm.ModeForm);
+            App.Tap(Touch.TYPE_RANDOMNAME);
+            App.Tap(Touch.TYPE_NICK_NEW_START);
+            App.ReadTalks();
+            GameForm.KaishaName = "Company B";
+            GameForm.Shikin = 3210;
+            GameForm.TimeDay = 20;
+            GameForm.TimeHour = GameForm.TimeDayWidth - 5;
+            Assert.True(App.RunUntil(() => GameForm.TimeDay == 21, 20));
+            for (int slot = 0; slot < 2; slot++){
+                App.StartToTitle(data);
+                Assert.DoesNotContain("万円", App.Run("wait 1", "screen"));
+                App.Run("key Return", "wait 5", "key Return", "wait 5");
+                Assert.Equal(101, GameForm.ModeForm);
+                string choice = App.Run(slot == 1 ? "key DownArrow" : "wait 1", "wait 2", "screen");
+                // The autosave comes first and shows a week on, as the game goes on after it.
+                Assert.Contains("Company B", choice);
+                Assert.Contains("1年 6月 2週", choice);
+                Assert.Contains("3,210万円", choice);
+                Assert.Contains(quick, choice);
+                Assert.Contains("1年 5月 2週", choice);
+                Assert.Contains("4,321万円", choice);
+                App.Run("key Return", "wait 5");
+                Assert.Same(AppData.GetInstance().frmGame_, FormManagerBase.GetInstance().GetTopForm());
+                Assert.Equal(0, GameForm.MainMode);
+                Assert.Equal(slot == 0 ? "Company B" : quick, GameForm.KaishaName);
+                Assert.Equal(slot == 0 ? 3210 : 4321, GameForm.Shikin);
+                Assert.Equal(slot == 0 ? 21 : 17, GameForm.TimeDay);
+            }
+        }
+
+        [Fact]
         public void NameEntryWhileCustomNamesAreOffIsRefused(){
             App.StartToTitle(App.RegisteredDataFolder());
             App.Run("key Return", "wait 2");

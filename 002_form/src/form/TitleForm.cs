@@ -6,7 +6,8 @@ namespace form
 	/// <summary>
 	/// The title form that boot hands over to (GameForm's title mode, MainMode 5). SELECT (or a
 	/// tap) opens the save menu when a save exists (StatusY 1), else the company-name dialog that
-	/// SubForm draws as form 122; continue loads the latest save, which the title lists.
+	/// SubForm draws as form 122. Continue opens the save choice (form 101) when both the
+	/// autosave and the quick save exist, else loads the one there is, which the title lists.
 	/// </summary>
 	public class TitleForm : MyFormBase
 	{
@@ -16,12 +17,16 @@ namespace form
 
 		private const int FORM_NEW_GAME = 122;
 
+		private const int FORM_LOAD_GAME = 101;
+
 		/// <summary>The common resource pack the title screens draw from.</summary>
 		public ResourceManager resCom_;
 
 		private int state_;
 
 		private MenuForm menu_;
+
+		private SubForm choice_;
 
 		public TitleForm() : base(1)
 		{
@@ -43,6 +48,12 @@ namespace form
 		public override bool Update()
 		{
 			base.Update();
+			if (choice_ != null)
+			{
+				// Back from the save choice without a load: the title is not started.
+				choice_ = null;
+				GameForm.GameStart = 0;
+			}
 			if (menu_ != null)
 			{
 				// The save menu has closed: 0 is continue, 1 is create, -1 is back.
@@ -51,7 +62,14 @@ namespace form
 				if (result == 0)
 				{
 					GameForm.GameStart = 1;
-					apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, SaveSlot());
+					if (SaveSlot() == 0)
+					{
+						OpenLoadGame();
+					}
+					else
+					{
+						apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, SaveSlot());
+					}
 				}
 				else if (result == 1)
 				{
@@ -77,10 +95,11 @@ namespace form
 		{
 			base.Draw(g);
 			apdat_.frmGame_.SmartBeginPaint(g);
-			if (GameForm.StatusY == 1)
+			if (GameForm.StatusY == 1 && SaveSlot() != 0)
 			{
 				bool auto = SaveSlot() == 2;
-				int day = auto ? GameForm.KirokuLoadAutoDay : GameForm.KirokuLoadGameDay;
+				// The autosave is shown a week on, as form 101 shows it.
+				int day = auto ? GameForm.KirokuLoadAutoDay + 1 : GameForm.KirokuLoadGameDay;
 				string date = (day / GameForm.DebugFaceMax + 1) + "\t" + (day / 4 - day / GameForm.DebugFaceMax * 12 + 1) + "\t" + (day % 4 + 1);
 				int x = view_.GetGameWidth() / 2;
 				int y = view_.GetGameHeight() / 2 - 60;
@@ -101,10 +120,23 @@ namespace form
 			}
 		}
 
-		/// <summary>The save continue loads: slot 1 (quick save) or slot 2 (autosave), whichever is further on.</summary>
+		/// <summary>The save continue loads: slot 1 (quick save) or slot 2 (autosave), whichever exists; 0 when both do.</summary>
 		private int SaveSlot()
 		{
-			return (GameForm.KirokuLoadAuto == 1 && (GameForm.KirokuLoadGame != 1 || GameForm.KirokuLoadAutoDay > GameForm.KirokuLoadGameDay)) ? 2 : 1;
+			if (GameForm.KirokuLoadAuto == 1)
+			{
+				return GameForm.KirokuLoadGame == 1 ? 0 : 2;
+			}
+			return 1;
+		}
+
+		/// <summary>Form 101 lists both saves, the autosave first, and loads the one chosen.</summary>
+		private void OpenLoadGame()
+		{
+			GameForm.StatusX = 0;
+			GameForm.ModeForm = FORM_LOAD_GAME;
+			choice_ = new SubForm(SubForm.TYPE_FORMS);
+			Push(choice_);
 		}
 
 		private void OpenNewGame()
