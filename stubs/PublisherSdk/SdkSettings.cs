@@ -20,6 +20,7 @@ namespace PublisherSdk{
         public string sdkReplyCode;
         public string microState;
         public NameCheck nameCheck;
+        public System.Collections.Generic.List<LTFramework.NoticeVManager.NoticeValue> notices;
 
         /// <summary>The reply every name check gets.</summary>
         public sealed class NameCheck{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Application; paths set by the host, Quit raises a flag.
+// Stand-in for the Unity engine: UnityEngine.Application; paths set by the host, Quit raises a flag, OpenURL notes the address.
 using System;
 using System.IO;
 
@@ -20,6 +20,13 @@ namespace UnityEngine{
 
         public static void Quit(){
             QuitRequested = true;
+        }
+
+        /// <summary>Set by OpenURL: no browser here, the last address asked for.</summary>
+        public static string OpenedURL { get; set; }
+
+        public static void OpenURL(string url){
+            OpenedURL = url;
         }
     }
 }

@@ -50,10 +50,25 @@ namespace Game.Tests{
             return data;
         }
 
+        /// <summary>NoticeForm's close button: back to the list from a notice, closed from the list.</summary>
+        public const int NOTICE_CLOSE = 0x270000;
+
         /// <summary>Starts the app on a registered data folder and runs it until the title is on top.</summary>
         public static void StartToTitle(string data){
             Start(data);
-            RunUntil(() => bririlin.unity.form.FormManagerBase.GetInstance().GetTopForm() is form.TitleForm);
+            ToTitle();
+        }
+
+        /// <summary>Runs the app until the title is on top, closing the notices that open over it (they
+        /// stay unread); returns whether the title is on top.</summary>
+        public static bool ToTitle(){
+            bririlin.unity.form.FormManagerBase forms = bririlin.unity.form.FormManagerBase.GetInstance();
+            RunUntil(() => forms.GetTopForm() is form.TitleForm || forms.GetTopForm() is form.NoticeForm);
+            if (forms.GetTopForm() is form.NoticeForm){
+                Run("wait 2");
+                Tap(NOTICE_CLOSE);
+            }
+            return forms.GetTopForm() is form.TitleForm;
         }
 
         /// <summary>Taps the middle of the touch area with this value that the last frame drew.</summary>

@@ -222,7 +222,7 @@ namespace Game.Tests{
             App.Office(data);
             App.Run("key F1", "wait 3", "key Return", "wait 3");
             App.OpenMenu(4, 2);
-            Assert.True(App.RunUntil(() => FormManagerBase.GetInstance().GetTopForm() is TitleForm));
+            Assert.True(App.ToTitle());
             Assert.Equal(1, FormManagerBase.GetInstance().GetFormsNum());
             Assert.Equal(0, GameForm.ModeForm);
             App.Run("key Return", "wait 5");

@@ -27,7 +27,7 @@ namespace Game.Tests{
             string data = App.RegisteredDataFolder();
             App.Start(data);
             Assert.True(App.RunUntil(() => App.Run("screen").Contains("ｱﾌﾟﾘ起動中")));
-            Assert.True(App.RunUntil(() => FormManagerBase.GetInstance().GetTopForm() is TitleForm && GameForm.MainMode == 5));
+            Assert.True(App.RunUntil(() => FormManagerBase.GetInstance().GetForm(0) is TitleForm && GameForm.MainMode == 5));
             Assert.NotNull(AppData.GetInstance().resCom_);
             Assert.Equal(202, GameForm.ResourceVersion);
             Assert.Equal(new[] { 3, 3 }, GameForm.SoundVolume);

@@ -83,6 +83,42 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void NoticesOpenOverTheTitleUntilEachIsRead(){
+            string data = App.RegisteredDataFolder();
+            UnityEngine.Application.OpenedURL = null;
+            for (int notice = 0; notice < 3; notice++){
+                App.Start(data);
+                Assert.True(App.RunUntil(() => FormManagerBase.GetInstance().GetForm(0) is TitleForm));
+                if (notice == 2){
+                    Assert.IsType<TitleForm>(FormManagerBase.GetInstance().GetTopForm());
+                    break;
+                }
+                Assert.IsType<NoticeForm>(FormManagerBase.GetInstance().GetTopForm());
+                string list = App.Run("wait 2", "screen");
+                Assert.Contains("公告", list);
+                Assert.Contains("Notice 1", list);
+                Assert.Contains("Notice 2", list);
+                // A row picks the notice, SELECT opens its text; this launch reads one of the two.
+                App.Tap(0x240000 | notice);
+                App.Run("key Return", "wait 2");
+                Assert.Contains(notice == 0 ? "Notice 1, page 1" : "Notice 2, one page", App.Run("screen"));
+                App.Run(notice == 0 ? "key RightArrow" : "key Return", "wait 2");
+                if (notice == 0){
+                    Assert.Contains("Notice 1, page 2", App.Run("screen"));
+                    Assert.Null(UnityEngine.Application.OpenedURL);
+                }
+                else{
+                    Assert.Equal("http://127.0.0.1/notice", UnityEngine.Application.OpenedURL);
+                }
+                App.Tap(App.NOTICE_CLOSE);
+                Assert.Contains("公告", App.Run("screen"));
+                App.Tap(App.NOTICE_CLOSE);
+                Assert.IsType<TitleForm>(FormManagerBase.GetInstance().GetTopForm());
+                Assert.DoesNotContain("公告", App.Run("screen"));
+            }
+        }
+
+        [Fact]
         public void NameEntryWhileCustomNamesAreOffIsRefused(){
             App.StartToTitle(App.RegisteredDataFolder());
             App.Run("key Return", "wait 2");

@@ -104,9 +104,9 @@ namespace bririlin.unity.ui{
             }
         }
 
-        /// <summary>No browser on this build: the address is logged and the frame noted.</summary>
+        /// <summary>Opens the address in the browser (Application.OpenURL); the frame is noted.</summary>
         public static void OpenBrowser(string url){
-            Log.Info("OpenBrowser (no browser on this build): " + url);
+            Application.OpenURL(url);
             IApplication app = IApplication.GetCurrentApp();
             lastOpenBrowserFrame_ = (app != null) ? app.GetTotalFrames() : 0;
         }

@@ -8,6 +8,7 @@ namespace form
 	/// tap) opens the save menu when a save exists (StatusY 1), else the company-name dialog that
 	/// SubForm draws as form 122. Continue opens the save choice (form 101) when both the
 	/// autosave and the quick save exist, else loads the one there is, which the title lists.
+	/// The notices open over the title when it comes up with one not yet read.
 	/// </summary>
 	public class TitleForm : MyFormBase
 	{
@@ -42,6 +43,7 @@ namespace form
 			base.Init();
 			resCom_ = apdat_.resCom_;
 			ChangeState(STATE_TITLE);
+			OpenNotices();
 			return true;
 		}
 
@@ -137,6 +139,17 @@ namespace form
 			GameForm.ModeForm = FORM_LOAD_GAME;
 			choice_ = new SubForm(SubForm.TYPE_FORMS);
 			Push(choice_);
+		}
+
+		/// <summary>Opens the notices over the title when the notice service lists one not yet read.</summary>
+		private void OpenNotices()
+		{
+			LTFramework.NoticeVManager notice = LTFramework.NoticeVManager.Instance;
+			System.Collections.Generic.List<LTFramework.NoticeVManager.NoticeValue> list = notice.GetNoticeList();
+			if (list.Exists(n => !notice.IsRead(n.index)))
+			{
+				Push(new NoticeForm(list));
+			}
 		}
 
 		private void OpenNewGame()
