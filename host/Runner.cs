@@ -1,6 +1,7 @@
 // The host's loop, playing Unity's part: it makes the app's GameObject with the main.AppData component,
-// calls Awake and Start as Unity does, then runs frames 20 a second (each: Update, LateUpdate, OnGUI once
-// per input event, then once for Repaint), fed by a script, until the app quits or the script ends.
+// calls Awake and Start as Unity does, then runs frames at the rate the app asks for (Application.targetFrameRate,
+// 20 a second until it asks; each: Update, LateUpdate, OnGUI once per input event, then once for Repaint),
+// fed by a script, until the app quits or the script ends.
 // Script lines: `key NAME` (pressed one frame, released the next), `hold NAME N` (pressed N frames, then
 // released), `tap X Y` (mouse down one frame at X,Y from the top-left, up the next), `wait N` (N frames),
 // `screen` (prints the last Repaint's texts, `x,y text` top to bottom, then `--`); blank and # lines skipped.
@@ -18,7 +19,7 @@ using UEvent = UnityEngine.Event;
 
 namespace Host{
     public static class Runner{
-        private const int FrameMillis = 50;
+        private const int DefaultRate = 20;
         private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         private static readonly Stopwatch clock_ = new Stopwatch();
@@ -161,14 +162,15 @@ namespace Host{
             if (Application.QuitRequested){
                 return;
             }
+            int rate = Application.targetFrameRate > 0 ? Application.targetFrameRate : DefaultRate;
             if (!fast_){
                 long wait = nextFrameAt_ - clock_.ElapsedMilliseconds;
                 if (wait > 0){
                     Thread.Sleep((int)wait);
                 }
-                nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + FrameMillis;
+                nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + 1000 / rate;
             }
-            Time.Advance(FrameMillis / 1000f);
+            Time.Advance(1f / rate);
             input?.Invoke();
             Call(update_);
             Call(lateUpdate_);

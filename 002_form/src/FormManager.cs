@@ -71,6 +71,12 @@ namespace form
 
 			//ループ
 			loopCounter_ = (loopCounter_ + 1) % int.MaxValue;
+			// The loop's target follows the frame rate the current form asks for.
+			MyFormBase current = GetCurrentForm() as MyFormBase;
+			if (current != null)
+			{
+				SetTargetFps(current.sleepWait_);
+			}
 
 			base.Updated();
 

@@ -20,7 +20,7 @@ namespace form
 		public new void MainProcess()
 		{
 			this.Ch_extraSeTime();
-			// Frame delay: 30 at normal speed on the main screen with no form or menu open,
+			// Frame rate: 30 at high speed on the main screen with no form or menu open,
 			// otherwise 20.
 			this.sleepWait_ = 20;
 			if (GameSpeed == 1 && ModeForm == 0 && MainMode == 0 && ModeMenu == 0)

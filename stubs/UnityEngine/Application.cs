@@ -15,6 +15,9 @@ namespace UnityEngine{
         public static RuntimePlatform platform { get; } = RuntimePlatform.LinuxPlayer;
         public static bool isPlaying { get; set; } = true;
 
+        /// <summary>The frame rate the app asks for (-1: the platform's own); the host paces its frames by it.</summary>
+        public static int targetFrameRate { get; set; } = -1;
+
         /// <summary>Set by Quit; the host ends its loop when it sees it.</summary>
         public static bool QuitRequested { get; set; }
 

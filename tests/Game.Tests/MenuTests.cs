@@ -153,6 +153,23 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void HighGameSpeedAsksFor30FramesOnTheFreeOffice(){
+            App.Office();
+            App.OpenMenu(4, 0);
+            App.Run("key RightArrow", "wait 2");
+            Assert.Equal(1, GameForm.GameSpeed);
+            Assert.Equal(20, UnityEngine.Application.targetFrameRate);
+            App.Run("key F2", "wait 3");
+            Assert.Equal(0, GameForm.ModeForm);
+            Assert.Equal(0, GameForm.ModeMenu);
+            Assert.Equal(30, UnityEngine.Application.targetFrameRate);
+            App.OpenMenu(4, 0);
+            App.Run("key RightArrow", "wait 2", "key F2", "wait 3");
+            Assert.Equal(0, GameForm.GameSpeed);
+            Assert.Equal(20, UnityEngine.Application.targetFrameRate);
+        }
+
+        [Fact]
         public void VolumeTouchWhileOnTheFirstRowSetsItsOwnChannel(){
             App.Office(App.RegisteredDataFolder());
             App.OpenMenu(4, 0);

@@ -270,8 +270,10 @@ namespace bririlin.unity.form{
         // State
         // ---------------------------------------------------------------
 
+        /// <summary>The form loop's frame rate, which the app asks the engine for.</summary>
         public void SetTargetFps(int fps){
             targetFps_ = fps;
+            UnityEngine.Application.targetFrameRate = fps;
         }
 
         public int GetTargetFps(){

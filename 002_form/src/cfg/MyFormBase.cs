@@ -42,8 +42,8 @@ namespace cfg
 
 		protected GamePad pad_;
 
-		/// <summary>Frame wait (ms) the game logic asks for; the form manager's frame rate paces the loop.</summary>
-		protected int sleepWait_;
+		/// <summary>Frames a second the form asks for (GameForm: 30 at 高速 on the free office); the form loop's target follows it.</summary>
+		protected internal int sleepWait_ = 20;
 
 		public MyFormBase(int id) : base(id)
 		{
