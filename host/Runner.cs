@@ -5,6 +5,11 @@
 // Script lines: `key NAME` (pressed one frame, released the next), `hold NAME N` (pressed N frames, then
 // released), `tap X Y` (mouse down one frame at X,Y from the top-left, up the next), `wait N` (N frames),
 // `screen` (prints the last Repaint's texts, `x,y text` top to bottom, then `--`); blank and # lines skipped.
+// NAME may join keys with + (Alpha9+Return), pressed and released together.
+// Frames run on a thread of their own, the only one that runs the app's frames (Awake and Start too); a line
+// queues its frames' input and waits for them. Paced (without --fast), a Run goes on with frames without
+// input while it waits for the next line, as Unity does. A frame that does not end (the app waits in it,
+// polling the keys) gets the key lines' input as they come, each change once the app has read the last one.
 // Tests drive the same loop: Run with a script, or Start and then Execute line by line.
 using System;
 using System.Collections.Generic;
@@ -20,13 +25,18 @@ using UEvent = UnityEngine.Event;
 namespace Host{
     public static class Runner{
         private const int DefaultRate = 20;
+        // A frame that runs this long is held: the app waits in it.
+        private const int HeldMillis = 1000;
         private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         private static readonly Stopwatch clock_ = new Stopwatch();
         private static readonly List<UEvent> events_ = new List<UEvent>();
+        // The input of each frame to come (null: none); its lock guards the frame thread's state below.
+        private static readonly Queue<Action> steps_ = new Queue<Action>();
         private static MethodInfo update_, lateUpdate_, onGUI_;
-        private static long nextFrameAt_;
-        private static bool fast_;
+        private static Thread thread_;
+        private static long nextFrameAt_, queued_, taken_, done_, frameBegan_ = -1;
+        private static bool fast_, launch_, idle_;
 
         /// <summary>The app component (a main.AppData).</summary>
         public static MonoBehaviour App { get; private set; }
@@ -46,9 +56,14 @@ namespace Host{
                 using (TextReader file = script == null && path != null ? File.OpenText(path) : null){
                     TextReader reader = script ?? file ?? Console.In;
                     string line;
-                    while (!Application.QuitRequested && (line = reader.ReadLine()) != null){
-                        number++;
-                        Execute(line, output);
+                    Idle(!fast_);
+                    try {
+                        while (!Application.QuitRequested && (line = reader.ReadLine()) != null){
+                            number++;
+                            Execute(line, output);
+                        }
+                    } finally {
+                        Idle(false);
                     }
                 }
                 return 0;
@@ -89,12 +104,97 @@ namespace Host{
             Screen.width = width;
             Screen.height = height;
             Frames = 0;
-            LastScreen.Clear();
-            events_.Clear();
-            Launch();
+            lock (LastScreen){
+                LastScreen.Clear();
+            }
+            lock (steps_){
+                steps_.Clear();
+                events_.Clear();
+                queued_ = taken_ = done_ = 0;
+                launch_ = true;
+                if (thread_ == null){
+                    thread_ = new Thread(Loop) { IsBackground = true, Name = "frames" };
+                    thread_.Start();
+                }
+                Monitor.PulseAll(steps_);
+                while (launch_){
+                    Monitor.Wait(steps_);
+                }
+            }
             clock_.Restart();
             nextFrameAt_ = 0;
             return path;
+        }
+
+        // While set (a paced Run waiting for its lines), frames run on without input; when cleared, the frame
+        // that runs ends first, unless it is held.
+        private static void Idle(bool idle){
+            lock (steps_){
+                idle_ = idle;
+                Monitor.PulseAll(steps_);
+                while (!idle && frameBegan_ >= 0 && !Held()){
+                    Monitor.Wait(steps_, 10);
+                }
+            }
+        }
+
+        // The frame thread: makes the app when Start asks, else runs a frame when one is due, with the next
+        // queued input. A key changed while a frame was held that the app has not read yet gets a frame first.
+        private static void Loop(){
+            bool gated = false;
+            while (true){
+                lock (steps_){
+                    while (!launch_ && !Due()){
+                        Monitor.Wait(steps_);
+                    }
+                }
+                if (!fast_ && !launch_){
+                    long wait = nextFrameAt_ - clock_.ElapsedMilliseconds;
+                    if (wait > 0){
+                        Thread.Sleep((int)wait);
+                    }
+                    nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + 1000 / Rate();
+                }
+                bool launch;
+                lock (steps_){
+                    launch = launch_;
+                    if (!launch && !Due()){
+                        continue;
+                    }
+                    if (!launch && steps_.Count > 0){
+                        gated = !gated && !Input.Seen;
+                        if (!gated){
+                            steps_.Dequeue()?.Invoke();
+                            taken_++;
+                        }
+                    }
+                    frameBegan_ = clock_.ElapsedMilliseconds;
+                }
+                if (launch){
+                    Launch();
+                } else {
+                    Frame();
+                }
+                lock (steps_){
+                    launch_ &= !launch;
+                    done_ = taken_;
+                    frameBegan_ = -1;
+                    Monitor.PulseAll(steps_);
+                }
+            }
+        }
+
+        // A frame is due when input is queued, or while idle, until the app quits.
+        private static bool Due(){
+            return !Application.QuitRequested && (steps_.Count > 0 || idle_);
+        }
+
+        private static bool Held(){
+            return frameBegan_ >= 0 && clock_.ElapsedMilliseconds - frameBegan_ >= HeldMillis;
+        }
+
+        private static int Rate(){
+            return Application.targetFrameRate > 0 ? Application.targetFrameRate : DefaultRate;
         }
 
         // Makes the app's GameObject anew and calls its Awake and Start, as loading the start scene does.
@@ -121,35 +221,58 @@ namespace Host{
             if (w.Length != words){
                 throw new FormatException(w[0] + " wants " + (words - 1) + " argument(s)");
             }
+            List<Action> frames = new List<Action>();
             switch (w[0]){
                 case "key":
                 case "hold":
-                    KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]);
-                    Frame(() => Input.SetKey(key, true));
+                    KeyCode[] keys = w[1].Split('+').Select(k => (KeyCode)Enum.Parse(typeof(KeyCode), k)).ToArray();
+                    frames.Add(() => Array.ForEach(keys, k => Input.SetKey(k, true)));
                     for (int n = w[0] == "key" ? 1 : int.Parse(w[2]); n > 1; n--){
-                        Frame(null);
+                        frames.Add(null);
                     }
-                    Frame(() => Input.SetKey(key, false));
+                    frames.Add(() => Array.ForEach(keys, k => Input.SetKey(k, false)));
                     break;
                 case "tap":
                     float x = float.Parse(w[1], Inv), y = float.Parse(w[2], Inv);
-                    Frame(() => Mouse(EventType.MouseDown, x, y));
-                    Frame(() => Mouse(EventType.MouseUp, x, y));
+                    frames.Add(() => Mouse(EventType.MouseDown, x, y));
+                    frames.Add(() => Mouse(EventType.MouseUp, x, y));
                     break;
                 case "wait":
                     for (int n = int.Parse(w[1]); n > 0; n--){
-                        Frame(null);
+                        frames.Add(null);
                     }
                     break;
                 case "screen":
-                    foreach (string text in LastScreen){
-                        output.WriteLine(text);
+                    lock (LastScreen){
+                        foreach (string text in LastScreen){
+                            output.WriteLine(text);
+                        }
                     }
                     output.WriteLine("--");
                     output.Flush();
                     break;
                 default:
                     throw new FormatException("unknown command " + w[0]);
+            }
+            Play(frames);
+        }
+
+        // Queues the frames' input and waits until they have run. While a frame is held, each input in turn is
+        // applied at once, when the app has read the keys the last one changed; a frame without input waits
+        // for the held one to end.
+        private static void Play(List<Action> frames){
+            lock (steps_){
+                frames.ForEach(steps_.Enqueue);
+                long last = queued_ += frames.Count;
+                Monitor.PulseAll(steps_);
+                while (done_ < last && !Application.QuitRequested && !(Held() && taken_ >= last)){
+                    if (Held() && steps_.Count > 0 && steps_.Peek() != null && Input.Seen){
+                        steps_.Dequeue()();
+                        taken_++;
+                    } else {
+                        Monitor.Wait(steps_, 10);
+                    }
+                }
             }
         }
 
@@ -158,34 +281,28 @@ namespace Host{
             events_.Add(new UEvent { type = type, mousePosition = new Vector2(x, y) });
         }
 
-        private static void Frame(Action input){
-            if (Application.QuitRequested){
-                return;
-            }
-            int rate = Application.targetFrameRate > 0 ? Application.targetFrameRate : DefaultRate;
-            if (!fast_){
-                long wait = nextFrameAt_ - clock_.ElapsedMilliseconds;
-                if (wait > 0){
-                    Thread.Sleep((int)wait);
-                }
-                nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + 1000 / rate;
-            }
-            Time.Advance(1f / rate);
-            input?.Invoke();
+        private static void Frame(){
+            Time.Advance(1f / Rate());
             Call(update_);
             Call(lateUpdate_);
-            foreach (UEvent e in events_){
+            UEvent[] events;
+            lock (steps_){
+                events = events_.ToArray();
+                events_.Clear();
+            }
+            foreach (UEvent e in events){
                 UEvent.current = e;
                 Call(onGUI_);
             }
-            events_.Clear();
             GUI.DrawnTexts.Clear();
             UEvent.current = new UEvent { type = EventType.Repaint };
             Call(onGUI_);
             UEvent.current = null;
-            LastScreen.Clear();
-            LastScreen.AddRange(GUI.DrawnTexts.OrderBy(t => t.Y).ThenBy(t => t.X).Select(t =>
-                t.X.ToString("0.##", Inv) + "," + t.Y.ToString("0.##", Inv) + " " + (t.Text ?? "").Replace("\n", "\\n")));
+            lock (LastScreen){
+                LastScreen.Clear();
+                LastScreen.AddRange(GUI.DrawnTexts.OrderBy(t => t.Y).ThenBy(t => t.X).Select(t =>
+                    t.X.ToString("0.##", Inv) + "," + t.Y.ToString("0.##", Inv) + " " + (t.Text ?? "").Replace("\n", "\\n")));
+            }
             Input.NextFrame();
             Frames++;
             // A scene load (the app's switch of save data) ends at the start scene, which makes the app anew.

@@ -1,10 +1,11 @@
-// Stand-in for the Unity engine: UnityEngine.Input, fed by the host.
+// Stand-in for the Unity engine: UnityEngine.Input, fed by the host (from another thread while a frame waits).
 using System.Collections.Generic;
 
 namespace UnityEngine{
     public static class Input{
         private static readonly HashSet<KeyCode> keys_ = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> lastKeys_ = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> unread_ = new HashSet<KeyCode>();
         private static bool mouse_;
         private static bool lastMouse_;
 
@@ -16,15 +17,22 @@ namespace UnityEngine{
         }
 
         public static bool GetKey(KeyCode key){
-            return keys_.Contains(key);
+            lock (keys_){
+                unread_.Remove(key);
+                return keys_.Contains(key);
+            }
         }
 
         public static bool GetKeyDown(KeyCode key){
-            return keys_.Contains(key) && !lastKeys_.Contains(key);
+            lock (keys_){
+                return keys_.Contains(key) && !lastKeys_.Contains(key);
+            }
         }
 
         public static bool GetKeyUp(KeyCode key){
-            return !keys_.Contains(key) && lastKeys_.Contains(key);
+            lock (keys_){
+                return !keys_.Contains(key) && lastKeys_.Contains(key);
+            }
         }
 
         public static bool GetMouseButton(int button){
@@ -42,10 +50,19 @@ namespace UnityEngine{
         // Host side.
 
         public static void SetKey(KeyCode key, bool down){
-            if (down){
-                keys_.Add(key);
-            } else {
-                keys_.Remove(key);
+            lock (keys_){
+                if (down ? keys_.Add(key) : keys_.Remove(key)){
+                    unread_.Add(key);
+                }
+            }
+        }
+
+        /// <summary>Whether GetKey has read every key changed since it was set.</summary>
+        public static bool Seen{
+            get {
+                lock (keys_){
+                    return unread_.Count == 0;
+                }
             }
         }
 
@@ -57,8 +74,10 @@ namespace UnityEngine{
 
         /// <summary>The current state becomes the previous one for GetKeyDown/Up and GetMouseButtonDown/Up.</summary>
         public static void NextFrame(){
-            lastKeys_.Clear();
-            lastKeys_.UnionWith(keys_);
+            lock (keys_){
+                lastKeys_.Clear();
+                lastKeys_.UnionWith(keys_);
+            }
             lastMouse_ = mouse_;
         }
     }

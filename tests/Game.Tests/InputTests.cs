@@ -111,50 +111,25 @@ namespace Game.Tests{
         }
 
         /// <summary>
-        /// KEY_9 held with SELECT opens the send screen, which waits in its own loop for a new SELECT
-        /// press; the host cannot feed keys while a frame waits, so this test starts the app on a thread
-        /// of its own and presses SELECT from the test's thread. up selects whether the server is up
-        /// from the start; if not, it comes up once the retry dialog is offered.
+        /// KEY_9 held with SELECT opens the send screen, which waits inside its frame, polling the keys, for a
+        /// new SELECT; the host's key lines reach it there. up selects whether the server is up from the start;
+        /// if not, it comes up once the retry dialog is offered.
         /// </summary>
         private static string SendSave(string folder, bool up){
             int port = FreePort();
-            string company = null;
-            Exception error = null;
-            ManualResetEventSlim ready = new ManualResetEventSlim();
             SaveServer.Server server = up ? new SaveServer.Server(port, folder) : null;
             string url = NetSystem.SP_OUT_URL;
             NetSystem.SP_OUT_URL = "http://127.0.0.1:" + port + "/";
-            Thread app = new Thread(() => {
-                try {
-                    App.Office();
-                    company = GameForm.KaishaName;
-                    Input.SetKey(KeyCode.Alpha9, true);
-                    ready.Set();
-                    App.Run("key Return");
-                    Input.SetKey(KeyCode.Alpha9, false);
-                    App.Run("wait 2");
-                } catch (Exception e) {
-                    error = e;
-                }
-            });
             try {
-                app.Start();
-                Assert.True(ready.Wait(60000));
-                Thread.Sleep(500);
-                int frames = Host.Runner.Frames;
-                Assert.True(app.IsAlive);
-                Input.SetKey(KeyCode.Return, false);
-                Thread.Sleep(300);
-                Assert.Equal(frames, Host.Runner.Frames);
-                Input.SetKey(KeyCode.Return, true);
+                App.Office();
+                App.Run("key Alpha9+Return", "key Return");
                 if (!up){
                     FieldInfo title = typeof(IApplication).GetField("inputTitle_", BindingFlags.Instance | BindingFlags.NonPublic);
                     Assert.True(SpinWait.SpinUntil(() => "ｴﾗｰ".Equals(title.GetValue(IApplication.GetCurrentApp())), 10000));
                     server = new SaveServer.Server(port, folder);
                 }
-                Assert.True(app.Join(30000));
-                Assert.Null(error);
-                return company;
+                App.Run("wait 2");
+                return GameForm.KaishaName;
             } finally {
                 NetSystem.SP_OUT_URL = url;
                 server?.Dispose();

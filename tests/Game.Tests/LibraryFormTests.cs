@@ -1,4 +1,5 @@
 // The framework's library forms, which the game does not call, pushed over the title and driven by keys.
+using System;
 using bririlin.common.cfg;
 using bririlin.unity.form;
 using bririlin.unity.native;
@@ -42,22 +43,30 @@ namespace Game.Tests{
             Assert.Equal(1, FormManagerBase.GetInstance().Count);
         }
 
+        // The panel's calls run on the app's UI thread, the host's frame thread: each is queued for the next frame.
+        private static T OnUiThread<T>(Func<T> call){
+            T result = default(T);
+            bririlin.unity.ui.IApplication.GetCurrentApp().RunOnUiThread(() => { result = call(); });
+            App.Run("wait 1");
+            return result;
+        }
+
         [Fact]
         public void LanguagePanelGivesTheChosenRow(){
             App.StartToTitle(App.RegisteredDataFolder());
             bool form = Config.FORM_LANGUAGESELECT;
             Config.FORM_LANGUAGESELECT = true;
             try {
-                BririlinPlugin.StartLanguagePanel(new[] { "Language 1", "Language 2", "Language 3" }, 0, null);
+                OnUiThread(() => { BririlinPlugin.StartLanguagePanel(new[] { "Language 1", "Language 2", "Language 3" }, 0, null); return 0; });
                 Assert.IsType<LanguageSelectForm>(Top());
-                Assert.Contains("Language 3", App.Run("wait 1", "screen"));
+                Assert.Contains("Language 3", App.Run("screen"));
                 App.Run("key DownArrow", "key Return", "wait 1");
                 Assert.IsType<TitleForm>(Top());
-                Assert.True(BririlinPlugin.IsLanguagePanelFinish());
-                Assert.Equal(new string[] { "1", null }, BririlinPlugin.GetLanguagePanelResult());
-                BririlinPlugin.StartLanguagePanel(new[] { "Language 1", "Language 2" }, 1, null);
+                Assert.True(OnUiThread(BririlinPlugin.IsLanguagePanelFinish));
+                Assert.Equal(new string[] { "1", null }, OnUiThread(BririlinPlugin.GetLanguagePanelResult));
+                OnUiThread(() => { BririlinPlugin.StartLanguagePanel(new[] { "Language 1", "Language 2" }, 1, null); return 0; });
                 App.Run("key F2", "wait 1");
-                Assert.Equal(new string[2], BririlinPlugin.GetLanguagePanelResult());
+                Assert.Equal(new string[2], OnUiThread(BririlinPlugin.GetLanguagePanelResult));
             } finally {
                 Config.FORM_LANGUAGESELECT = form;
             }

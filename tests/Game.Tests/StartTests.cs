@@ -1,5 +1,6 @@
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using bririlin.unity.form;
 using bririlin.unity.ui;
 using form;
@@ -45,6 +46,34 @@ namespace Game.Tests{
             App.StartToTitle(data);
             Assert.Equal(launches + 1, GameForm.KidouKaisuu);
             Assert.Equal(new[] { 5, 1 }, GameForm.SoundVolume);
+        }
+
+        // Script lines whose first one comes a second late, as a player's at standard input.
+        private class LateReader : StringReader{
+            private bool late_ = true;
+
+            public LateReader(string lines) : base(lines){
+            }
+
+            public override string ReadLine(){
+                if (late_){
+                    late_ = false;
+                    Thread.Sleep(1000);
+                }
+                return base.ReadLine();
+            }
+        }
+
+        [Fact]
+        public void PacedRunWhoseFirstLineComesLateStartsANewGame(){
+            string data = App.RegisteredDataFolder();
+            App.Start(data);
+            StringWriter output = new StringWriter();
+            string script = "wait 60\nkey Return\nwait 2\ntap 400 330\nwait 2\ntap 250 485\nwait 10\nscreen\n";
+            Assert.Equal(0, Host.Runner.Run(new[] { "--data", data }, new LateReader(script), output, false));
+            Assert.False(UnityEngine.Application.QuitRequested);
+            Assert.Equal(1, GameForm.GameStart);
+            Assert.Contains("1年 4月 1週", output.ToString());
         }
     }
 }
