@@ -69,7 +69,8 @@ namespace Game.Tests{
             string data = App.RegisteredDataFolder();
             App.Start(data);
             StringWriter output = new StringWriter();
-            string script = "wait 60\nkey Return\nwait 2\ntap 400 330\nwait 2\ntap 250 485\nwait 10\nscreen\n";
+            // The notices open over the title on a new folder: their close button (450,94) first.
+            string script = "wait 60\ntap 450 94\nwait 2\nkey Return\nwait 2\ntap 400 330\nwait 2\ntap 250 485\nwait 10\nscreen\n";
             Assert.Equal(0, Host.Runner.Run(new[] { "--data", data }, new LateReader(script), output, false));
             Assert.False(UnityEngine.Application.QuitRequested);
             Assert.Equal(1, GameForm.GameStart);
