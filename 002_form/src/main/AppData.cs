@@ -308,8 +308,21 @@ namespace main
 			Array.Fill(GameForm.DeskSyain, -1);
 			// Every sales slot starts empty (-1), as the save data and CommonCode(9) read it.
 			Array.Fill(GameForm.HanbaiGame, -1);
-			// The office layout gives the seat count (KaishaZisyaMax) and the targets the president walks to.
-			game.CallHikkosi(GameForm.KaishaOffice, 0);
+			// Each seat 0..8 has its desk, chair, chair back and PC. A chair's point is its sitter (-1: free),
+			// as the sitting code reads it; a PC's point is its seat, as DrawObj reads it.
+			for (int i = 0; i < 9; i++)
+			{
+				GameForm.DeskObjec[i] = game.AddObjec(5, 0, 0, 0, 0, 0, 0, 0);
+				GameForm.ChairMainObjec[i] = game.AddObjec(4, 0, 0, 0, 0, 0, 0, 0);
+				GameForm.ChairSubObjec[i] = game.AddObjec(4, 0, 0, 0, 0, 0, 0, 0);
+				GameForm.PCObjec[i] = game.AddObjec(3, 0, 0, 0, 0, 0, 0, 0);
+				GameForm.ObjecPoint[GameForm.ChairMainObjec[i]] = -1;
+				GameForm.ObjecPoint[GameForm.ChairSubObjec[i]] = -1;
+				GameForm.ObjecPoint[GameForm.PCObjec[i]] = i;
+			}
+			// The office layout gives the seat count (KaishaZisyaMax) and the targets the president walks
+			// to; mode 1 also places each seat's furniture (there is no staff to reseat yet).
+			game.CallHikkosi(GameForm.KaishaOffice, 1);
 			game.CallSyain(0, 0, 0);
 			GameForm.DeskSyain[0] = 0;
 			GameForm.SyainMyDesk[0] = 0;
