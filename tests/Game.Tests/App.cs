@@ -92,12 +92,35 @@ namespace Game.Tests{
             return data;
         }
 
-        /// <summary>Seats these staff as hiring them does (CommonCode 1) and reads each one's greeting.</summary>
-        public static void Seat(params int[] staff){
-            foreach (int s in staff){
-                main.AppData.GetInstance().frmGame_.CommonCode(1, s, 0);
-                Assert.True(RunUntil(() => GameForm.ModeForm == 0 || Run("key Return", "wait 3") == null, 100));
+        /// <summary>Lets the weeks run, reading talks, notices, news and reports (SELECT), until the condition
+        /// holds; a side menu that opens meanwhile is closed (SOFT2).</summary>
+        public static bool Advance(Func<bool> condition, int frames = 20000){
+            return RunUntil(() => condition() || Run(Array.IndexOf(new[] { 14, 15, 25, 35, 37, 49 }, GameForm.ModeForm) >= 0 ? "key Return" : GameForm.ModeForm == 0 && GameForm.ModeMenu == 1 ? "key F2" : "wait 1", "wait 2") == null, frames);
+        }
+
+        /// <summary>After the first week, 社員 › 雇用する with the second drive; runs until its candidates are listed.</summary>
+        public static void Recruit(){
+            Assert.True(Advance(() => GameForm.TimeDay >= 1 && GameForm.ModeForm == 0 && GameForm.ModeMenu == 0));
+            OpenMenu(1, 2);
+            Run("key DownArrow", "wait 2", "key Return", "wait 3");
+            Assert.True(Advance(() => GameForm.ModeForm == 19 && GameForm.FormPageNow == 2));
+        }
+
+        /// <summary>Hires this many of a drive's first candidates as a player does; returns them once they
+        /// sit at their desks.</summary>
+        public static int[] Hire(int count){
+            Recruit();
+            int[] staff = new int[count];
+            for (int i = 0; i < count; i++){
+                staff[i] = GameForm.KoyoList[GameForm.StatusX];
+                Run("key Return", "wait 3");
+                Assert.True(Advance(() => GameForm.ModeForm != 14));
             }
+            if (GameForm.ModeForm == 19){
+                Run("key F2", "wait 3", "key Return", "wait 3");
+            }
+            Assert.True(Advance(() => Array.TrueForAll(staff, s => GameForm.ObjecPoint[GameForm.ChairMainObjec[GameForm.SyainMyDesk[s]]] == GameForm.SyainHuman[s]), 3000));
+            return staff;
         }
 
         /// <summary>Opens the side menu (SOFT2), its row `side`, then row `row` of that menu, moving with DOWN.</summary>

@@ -8,20 +8,15 @@ namespace Game.Tests{
     public class DevelopTests{
         static GameForm Game => AppData.GetInstance().frmGame_;
 
-        /// <summary>A new company in its office with staff 1, 2 and 3 seated, as hiring them leaves it.</summary>
+        /// <summary>A new company in its office with three staff hired through the menus.</summary>
         static void OfficeWithStaff(){
             App.Office();
-            App.Seat(1, 2, 3);
+            App.Hire(3);
         }
 
         /// <summary>Side menu, 開発, then the given row of the develop menu.</summary>
         static void DevelopMenu(int row){
-            App.Run("key F2", "wait 3", "key Return", "wait 3");
-            Assert.Equal(8, GameForm.ModeForm);
-            for (int i = 0; i < row; i++){
-                App.Run("key DownArrow", "wait 2");
-            }
-            App.Run("key Return", "wait 3");
+            App.OpenMenu(0, row);
         }
 
         /// <summary>Reads talks and answers what the project asks with the first choice (SELECT) until the
@@ -65,10 +60,11 @@ namespace Game.Tests{
         [Fact]
         public void PlannedGameIsDevelopedByTheStaffThroughBugFixing(){
             OfficeWithStaff();
+            long funds = GameForm.Shikin;
             PlanAndStart();
             int price = GameForm.KikakuHiyou;
             Assert.True(price > 0);
-            Assert.Equal(5000 - price, GameForm.Shikin);
+            Assert.Equal(funds - price, GameForm.Shikin);
             Assert.Equal(1, GameForm.HoukouPoint.Sum());
             Assert.True(GameForm.KikakuSigotoMax > 0);
             // Talk, then who plans (form 19 page 5); the alpha and the beta ask who draws and who composes.

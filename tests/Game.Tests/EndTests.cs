@@ -27,25 +27,24 @@ namespace Game.Tests{
             }
         }
 
-        /// <summary>A new game moved to the largest office with funds and one hardware engineer at seat 1.</summary>
+        /// <summary>A new game with one hire, moved to the largest office with funds; the hire takes this job.</summary>
         private static void LargestOffice(int jobType){
             App.Office();
+            int staff = App.Hire(1)[0];
             GameForm game = AppData.GetInstance().frmGame_;
             GameForm.TimeDay = 200;
             GameForm.Shikin = 100000;
             GameForm.KaishaOffice = 2;
             game.EventGChange(0, 2);
             game.CallHikkosi(2, 1);
-            game.CommonCode(1, 1, 0);
-            GameForm.SyainJobType[1] = jobType;
-            App.ReadTalks();
+            GameForm.SyainJobType[staff] = jobType;
         }
 
         [Fact]
         public void OwnConsoleIsDevelopedInTwoStagesNamedShippedAndSold(){
             PastTheTrial(() => {
                 LargestOffice(6);
-                App.Run("key F2", "wait 3", "key Return", "wait 3", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 3");
+                App.OpenMenu(0, 3);
                 Assert.Equal(55, GameForm.ModeForm);
                 Assert.Contains("4,000万", App.Run("screen"));
                 App.Run("key DownArrow", "wait 2", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 3");
@@ -86,7 +85,7 @@ namespace Game.Tests{
         public void OwnConsoleNeedsAHardwareEngineer(){
             PastTheTrial(() => {
                 LargestOffice(1);
-                App.Run("key F2", "wait 3", "key Return", "wait 3", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 3");
+                App.OpenMenu(0, 3);
                 Assert.Equal(14, GameForm.ModeForm);
                 Assert.Contains("自社ハードを開発するには", App.Run("screen"));
                 Assert.Equal(0, GameForm.KikakuMode);

@@ -19,9 +19,9 @@ namespace Game.Tests{
         [Fact]
         public void ContractIsOfferedAcceptedDeliveredAndPaid(){
             App.Office();
-            EndOfWeek();
+            App.Hire(4);
             Assert.Contains(1, GameForm.ZyuchuEnabled);
-            App.Run("key F2", "wait 2", "key Return", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 2");
+            App.OpenMenu(0, 1);
             Assert.Equal(28, GameForm.ModeForm);
             App.Run("key Return", "wait 2", "key RightArrow", "wait 2");
             Assert.Equal(42, GameForm.ModeForm);
@@ -31,13 +31,10 @@ namespace Game.Tests{
             Assert.Equal(offer, GameForm.KikakuZyuchu);
             Assert.Equal(2, GameForm.ZyuchuEnabled[offer]);
             App.ReadTalks();
-            long funds = GameForm.Shikin;
-            for (int i = 0; i < 4; i++){
-                GameForm.KikakuPara[i] = GameForm.ZyuchuPara[offer][i];
-            }
-            Assert.True(App.RunUntil(() => GameForm.ModeForm == 14));
-            Assert.True(Confirm(52, 50));
+            // The staff work until the contract's targets are met.
+            Assert.True(App.Advance(() => GameForm.ModeForm == 52));
             Assert.Contains("納品完了", App.Run("wait 2", "screen"));
+            long funds = GameForm.Shikin;
             App.Run("key Return", "wait 3");
             Assert.Equal(funds + GameForm.ZyuchuHousyu[offer], GameForm.Shikin);
             Assert.Equal(0, GameForm.KikakuMode);
@@ -124,11 +121,10 @@ namespace Game.Tests{
             App.Run("key F2", "wait 3");
             Assert.True(Confirm(0));
             int item = GameForm.ItemIndex, para = GameForm.ItemPoint[item];
-            main.AppData.GetInstance().frmGame_.CommonCode(1, 1, 0);
-            Assert.True(Confirm(0));
+            App.Hire(1);
             GameForm.KikakuSigotoNow = 1;
             GameForm.KaishaData = 100;
-            App.Run("key F2", "wait 2", "key DownArrow", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 2", "key DownArrow", "wait 2", "key Return", "wait 2");
+            App.OpenMenu(2, 1);
             Assert.Equal(40, GameForm.ModeForm);
             Assert.Equal(0, GameForm.FormPageNow);
             App.Run("key Return", "wait 2");
@@ -143,6 +139,7 @@ namespace Game.Tests{
         [Fact]
         public void OfficeMoveOfferMovesToTheLargerOffice(){
             App.Office();
+            int staff = App.Hire(1)[0];
             GameForm.Shikin = 20000;
             long cost = GameForm.OfficeHikkosiHiyou[0];
             main.AppData.GetInstance().frmGame_.AddEvent(10, 0, 0);
@@ -151,8 +148,8 @@ namespace Game.Tests{
             Assert.Equal(1, GameForm.KaishaOffice);
             Assert.Equal(20000 - cost, GameForm.Shikin);
             Assert.Equal(GameForm.OfficeZisyaMax[1], GameForm.KaishaZisyaMax);
-            App.Run("wait 100");
-            Assert.Equal(0, GameForm.ModeForm);
+            // The hire walks in again and sits at the desk's chair in the new office.
+            Assert.True(App.Advance(() => GameForm.ObjecPoint[GameForm.ChairMainObjec[GameForm.SyainMyDesk[staff]]] == GameForm.SyainHuman[staff], 3000));
         }
 
         [Fact]
