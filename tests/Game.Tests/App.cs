@@ -108,9 +108,9 @@ namespace Game.Tests{
         }
 
         /// <summary>Lets the weeks run, reading talks, notices, news and reports (SELECT), until the condition
-        /// holds; a side menu that opens meanwhile is closed (SOFT2).</summary>
+        /// holds.</summary>
         public static bool Advance(Func<bool> condition, int frames = 20000){
-            return RunUntil(() => condition() || Run(Array.IndexOf(new[] { 14, 15, 25, 35, 37, 49 }, GameForm.ModeForm) >= 0 ? "key Return" : GameForm.ModeForm == 0 && GameForm.ModeMenu == 1 ? "key F2" : "wait 1", "wait 2") == null, frames);
+            return RunUntil(() => condition() || Run(Array.IndexOf(new[] { 14, 15, 25, 35, 37, 49 }, GameForm.ModeForm) >= 0 ? "key Return" : "wait 1", "wait 2") == null, frames);
         }
 
         /// <summary>After the first week, 社員 › 雇用する with the second drive; runs until its candidates are listed.</summary>

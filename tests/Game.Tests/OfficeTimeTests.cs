@@ -67,7 +67,10 @@ namespace Game.Tests{
 
         [Fact]
         public void AutosaveAtTheEndOfTheWeekContinuesFromTheTitle(){
-            string data = OfficeAt(20);
+            string data = App.Office();
+            int staff = App.Hire(1)[0];
+            GameForm.TimeDay = 20;
+            GameForm.TimeHour = GameForm.TimeDayWidth - 5;
             string name = GameForm.KaishaName;
             GameForm.Shikin = 3210;
             Assert.True(App.RunUntil(() => GameForm.TimeDay == 21, 20));
@@ -84,6 +87,9 @@ namespace Game.Tests{
             Assert.Equal(3210, GameForm.Shikin);
             // Saved on the week's last hour, so the week turns on the first tick after continuing.
             Assert.Equal(21, GameForm.TimeDay);
+            // The hire keeps the desk's own chair, as the save holds each desk's furniture.
+            App.Run("wait 20");
+            Assert.Equal(GameForm.SyainHuman[staff], GameForm.ObjecPoint[GameForm.ChairMainObjec[GameForm.SyainMyDesk[staff]]]);
         }
 
         [Fact]

@@ -22,7 +22,6 @@ namespace Game.Tests{
             string data = App.RegisteredDataFolder();
             App.StartNewGame(data);
             App.ReadTalks();
-            int staff = App.Hire(1)[0];
             string name = GameForm.KaishaName;
             GameForm.Shikin = 4321;
             GameForm.TimeDay = 17;
@@ -40,9 +39,6 @@ namespace Game.Tests{
             Assert.Equal(name, GameForm.KaishaName);
             Assert.Equal(4321, GameForm.Shikin);
             Assert.Equal(0, GameForm.MainMode);
-            // The hire keeps the desk's own chair, as the save holds each desk's furniture.
-            App.Run("wait 20");
-            Assert.Equal(GameForm.SyainHuman[staff], GameForm.ObjecPoint[GameForm.ChairMainObjec[GameForm.SyainMyDesk[staff]]]);
         }
 
         [Fact]
