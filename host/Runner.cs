@@ -257,15 +257,15 @@ namespace Host{
             Play(frames);
         }
 
-        // Queues the frames' input and waits until they have run. While a frame is held, each input in turn is
-        // applied at once, when the app has read the keys the last one changed; a frame without input waits
-        // for the held one to end.
+        // Queues the frames' input and waits until they have run, or the app has quit and its last frame has
+        // ended. While a frame is held, each input in turn is applied at once, when the app has read the keys
+        // the last one changed; a frame without input waits for the held one to end.
         private static void Play(List<Action> frames){
             lock (steps_){
                 frames.ForEach(steps_.Enqueue);
                 long last = queued_ += frames.Count;
                 Monitor.PulseAll(steps_);
-                while (done_ < last && !Application.QuitRequested && !(Held() && taken_ >= last)){
+                while (done_ < last && !(Application.QuitRequested && frameBegan_ < 0) && !(Held() && taken_ >= last)){
                     if (Held() && steps_.Count > 0 && steps_.Peek() != null && Input.Seen){
                         steps_.Dequeue()();
                         taken_++;

@@ -34,6 +34,8 @@ namespace Game.Tests{
             // The staff work until the contract's targets are met.
             Assert.True(App.Advance(() => GameForm.ModeForm == 52));
             Assert.Contains("納品完了", App.Run("wait 2", "screen"));
+            // Not in the week's last hours: a week's turn would list a new offer in the freed slot.
+            GameForm.TimeHour = 0;
             long funds = GameForm.Shikin;
             App.Run("key Return", "wait 3");
             Assert.Equal(funds + GameForm.ZyuchuHousyu[offer], GameForm.Shikin);
