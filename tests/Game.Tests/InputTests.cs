@@ -113,7 +113,8 @@ namespace Game.Tests{
         /// <summary>
         /// KEY_9 held with SELECT opens the send screen, which waits inside its frame, polling the keys, for a
         /// new SELECT; the host's key lines reach it there. up selects whether the server is up from the start;
-        /// if not, it comes up once the retry dialog is offered.
+        /// if not, the retry box is declined, then the send is made again and the server comes up while the
+        /// box waits.
         /// </summary>
         private static string SendSave(string folder, bool up){
             int port = FreePort();
@@ -124,9 +125,14 @@ namespace Game.Tests{
                 App.Office();
                 App.Run("key Alpha9+Return", "key Return");
                 if (!up){
-                    FieldInfo title = typeof(IApplication).GetField("inputTitle_", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(SpinWait.SpinUntil(() => "ｴﾗｰ".Equals(title.GetValue(IApplication.GetCurrentApp())), 10000));
+                    RetryBox();
+                    App.Run("key RightArrow", "key Return", "wait 2", "key F2");
+                    Assert.True(App.RunUntil(() => GameForm.MainMode == 0 && GameForm.ModeForm == 0));
+                    Assert.Empty(Directory.GetDirectories(folder));
+                    App.Run("key Alpha9+Return", "key Return");
+                    RetryBox();
                     server = new SaveServer.Server(port, folder);
+                    App.Run("key Return");
                 }
                 App.Run("wait 2");
                 return GameForm.KaishaName;
@@ -134,6 +140,13 @@ namespace Game.Tests{
                 NetSystem.SP_OUT_URL = url;
                 server?.Dispose();
             }
+        }
+
+        // Waits until the send's frame asks 「リトライしますか？」.
+        private static void RetryBox(){
+            IApplication app = IApplication.GetCurrentApp();
+            FieldInfo title = typeof(IApplication).GetField("inputTitle_", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(SpinWait.SpinUntil(() => "ｴﾗｰ".Equals(title.GetValue(app)) && app.GetGUI_Result() == 0, 10000));
         }
 
         [Fact]
@@ -154,12 +167,13 @@ namespace Game.Tests{
         }
 
         [Fact]
-        public void FailedPostOffersTheRetryDialogAndSendsOnRetry(){
+        public void FailedPostAsksToRetryNoEndsTheSendYesPostsAgain(){
             string folder = App.NewDataFolder();
             SendSave(folder, false);
             string dir = Assert.Single(Directory.GetDirectories(folder));
             Assert.True(File.Exists(Path.Combine(dir, "info_0")));
             Assert.True(File.Exists(Path.Combine(dir, "save_0")));
+            Assert.Contains("送信を完了しました", App.Run("screen"));
         }
     }
 }

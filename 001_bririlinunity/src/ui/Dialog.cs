@@ -9,9 +9,10 @@ namespace bririlin.unity.ui{
     /// IApplication's IMGUI dialog: 1 OK, 4 yes, 8 no, 2 abort.
     /// With Config.GUI_DIALOG the box is IApplication's IMGUI dialog (StartGUI_Dialog), answered
     /// in OnGUI with the keys or the buttons. Show() waits for the answer when called from another
-    /// thread; the UI thread cannot wait for its own OnGUI, so there Show() returns -1 (no answer
-    /// yet, as BririlinPlugin.ShowDialog does) and the box stays up. Show(onClose) runs onClose in
-    /// the first update after the box is answered.
+    /// thread. On the UI thread a box that asks (types 3 and 4) waits too, reading the keys itself
+    /// as the frame would (LEFT/RIGHT move, SELECT picks, and that press is used up); a box that
+    /// only tells returns -1 there (no answer yet, as BririlinPlugin.ShowDialog does) and stays up.
+    /// Show(onClose) runs onClose in the first update after the box is answered.
     /// </summary>
     public class Dialog{
         private readonly int type_;
@@ -80,7 +81,15 @@ namespace bririlin.unity.ui{
             IApplication app = IApplication.GetCurrentApp();
             StartGUI(app, type, title, text, cmds);
             if (app.CheckUiThread()){
-                return -1;
+                if (type != 3 && type != 4){
+                    return -1;
+                }
+                Canvas canvas = Canvas.GetInstance();
+                do {
+                    JThread.Sleep(10);
+                    canvas.DecideKeyState();
+                } while (!app.IsEndGUI());
+                canvas.ClearKeyBuffer();
             }
             while (app.GetGUI_Result() == 0){
                 JThread.Sleep(10);
