@@ -71,6 +71,12 @@ namespace form
 
 			//ループ
 			loopCounter_ = (loopCounter_ + 1) % int.MaxValue;
+			// The back key's press goes to the top form once its Update has read this frame's keys.
+			MyFormBase top = GetTopForm() as MyFormBase;
+			if (top != null && bririlin.unity.ui.Canvas.GetInstance().CheckKeyPulse(int.MinValue))
+			{
+				top.ProcessBackKey();
+			}
 			// The loop's target follows the frame rate the current form asks for.
 			MyFormBase current = GetCurrentForm() as MyFormBase;
 			if (current != null)

@@ -97,6 +97,19 @@ namespace Game.Tests{
             Assert.Equal(122, GameForm.ModeForm);
         }
 
+        /// <summary>Escape is the phone's back key: on the free office it does nothing; a notice takes it
+        /// as its closing row.</summary>
+        [Fact]
+        public void EscapeClosesANotice(){
+            App.Office();
+            App.Run("key Escape", "wait 3");
+            Assert.Equal(0, GameForm.ModeMenu);
+            Assert.True(App.RunUntil(() => GameForm.ModeForm == 15, 3000));
+            int back = GameForm.ModeFormBack;
+            App.Run("key Escape", "wait 3");
+            Assert.Equal(back, GameForm.ModeForm);
+        }
+
         [Fact]
         public void Key9IsHeldUntilReleased(){
             App.Office();

@@ -7,7 +7,7 @@ namespace bririlin.unity.ui{
     /// <summary>
     /// The screen: soft labels, the key state and the touch input of the surfaces.
     /// Keys are masks 1 &lt;&lt; code (KEY_0..9 = 0..9, * 10, # 11, LEFT 16, UP 17, RIGHT 18, DOWN 19,
-    /// SELECT 20, SOFT1 21, SOFT2 22). DecideKeyState, once a frame, fixes the state the frame
+    /// SELECT 20, SOFT1 21, SOFT2 22, the phone's back key 31: Escape). DecideKeyState, once a frame, fixes the state the frame
     /// sees: held keys, the keys pressed since the last frame (pulse) and the repeat (the pulse,
     /// then every repeat interval while held).
     /// </summary>
@@ -22,13 +22,13 @@ namespace bririlin.unity.ui{
             KeyCode.Alpha5, KeyCode.Alpha6, KeyCode.Alpha7, KeyCode.Alpha8, KeyCode.Alpha9,
             KeyCode.KeypadMultiply, KeyCode.Hash,
             KeyCode.LeftArrow, KeyCode.UpArrow, KeyCode.RightArrow, KeyCode.DownArrow,
-            KeyCode.Return, KeyCode.F1, KeyCode.F2,
+            KeyCode.Return, KeyCode.F1, KeyCode.F2, KeyCode.Escape,
         };
         private static readonly int[] KEY_BITS = {
             0, 1, 2, 3, 4, 5, 6, 7, 8, 9,
             10, 11,
             16, 17, 18, 19,
-            20, 21, 22,
+            20, 21, 22, 31,
         };
 
         /// <summary>Set while touches are being ignored; IApplication clears it once no finger is down.</summary>
