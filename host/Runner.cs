@@ -7,8 +7,9 @@
 // `screen` (prints the last Repaint's texts, `x,y text` top to bottom, then `--`); blank and # lines skipped.
 // NAME may join keys with + (Alpha9+Return), pressed and released together.
 // Frames run on a thread of their own, the only one that runs the app's frames (Awake and Start too); a line
-// queues its frames' input and waits for them. Paced (without --fast), a Run goes on with frames without
-// input while it waits for the next line, as Unity does. A frame that does not end (the app waits in it,
+// queues its frames' input and waits for them. While a Run waits for the next line it goes on with frames
+// without input at the app's rate, as Unity does, unless it is fast and reads a script file; fast, a line's
+// own frames run without waiting. A frame that does not end (the app waits in it,
 // polling the keys) gets the key lines' input as they come, each change once the app has read the last one.
 // Tests drive the same loop: Run with a script, or Start and then Execute line by line.
 using System;
@@ -48,7 +49,8 @@ namespace Host{
         public static List<string> LastScreen { get; } = new List<string>();
 
         /// <summary>Starts the app, then plays the script (when null: the file named in args, else stdin);
-        /// fast runs frames without waiting. Returns 0, or 2 for a bad argument or script line.</summary>
+        /// fast runs the lines' frames without waiting (all frames, for a script file). Returns 0, or 2 for a bad
+        /// argument or script line.</summary>
         public static int Run(string[] args, TextReader script, TextWriter output, bool fast){
             int number = 0;
             try {
@@ -56,7 +58,7 @@ namespace Host{
                 using (TextReader file = script == null && path != null ? File.OpenText(path) : null){
                     TextReader reader = script ?? file ?? Console.In;
                     string line;
-                    Idle(!fast_);
+                    Idle(!fast_ || file == null);
                     try {
                         while (!Application.QuitRequested && (line = reader.ReadLine()) != null){
                             number++;
@@ -126,7 +128,7 @@ namespace Host{
             return path;
         }
 
-        // While set (a paced Run waiting for its lines), frames run on without input; when cleared, the frame
+        // While set (a Run waiting for its lines), frames run on without input; when cleared, the frame
         // that runs ends first, unless it is held.
         private static void Idle(bool idle){
             lock (steps_){
@@ -148,10 +150,12 @@ namespace Host{
                         Monitor.Wait(steps_);
                     }
                 }
-                if (!fast_ && !launch_){
-                    long wait = nextFrameAt_ - clock_.ElapsedMilliseconds;
-                    if (wait > 0){
-                        Thread.Sleep((int)wait);
+                if (!launch_ && (!fast_ || steps_.Count == 0)){
+                    lock (steps_){
+                        long wait;
+                        while ((wait = nextFrameAt_ - clock_.ElapsedMilliseconds) > 0 && (!fast_ || steps_.Count == 0)){
+                            Monitor.Wait(steps_, (int)wait);
+                        }
                     }
                     nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + 1000 / Rate();
                 }

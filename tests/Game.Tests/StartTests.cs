@@ -48,7 +48,7 @@ namespace Game.Tests{
             Assert.Equal(new[] { 5, 1 }, GameForm.SoundVolume);
         }
 
-        // Script lines whose first one comes a second late, as a player's at standard input.
+        // Script lines whose first one comes three seconds late, as a player's at standard input.
         private class LateReader : StringReader{
             private bool late_ = true;
 
@@ -58,20 +58,24 @@ namespace Game.Tests{
             public override string ReadLine(){
                 if (late_){
                     late_ = false;
-                    Thread.Sleep(1000);
+                    Thread.Sleep(3000);
                 }
                 return base.ReadLine();
             }
         }
 
-        [Fact]
-        public void PacedRunWhoseFirstLineComesLateStartsANewGame(){
+        // Paced or fast, frames run on while the first line is awaited (the game's font is made by a frame
+        // during the loading).
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RunFromInputWhoseFirstLineComesLateStartsANewGame(bool fast){
             string data = App.RegisteredDataFolder();
             App.Start(data);
             StringWriter output = new StringWriter();
             // The notices open over the title on a new folder: their close button (450,94) first.
             string script = "wait 60\ntap 450 94\nwait 2\nkey Return\nwait 2\ntap 400 330\nwait 2\ntap 250 485\nwait 10\nscreen\n";
-            Assert.Equal(0, Host.Runner.Run(new[] { "--data", data }, new LateReader(script), output, false));
+            Assert.Equal(0, Host.Runner.Run(new[] { "--data", data }, new LateReader(script), output, fast));
             Assert.False(UnityEngine.Application.QuitRequested);
             Assert.Equal(1, GameForm.GameStart);
             Assert.Contains("1年 4月 1週", output.ToString());
