@@ -19,11 +19,15 @@ namespace Game.Tests{
 
         /// <summary>Starts the app (Awake, Start) on the data folder, frames run without waiting.</summary>
         public static void Start(string dataFolder){
-            // A new process starts with no forms and the game not yet installed in memory.
+            NewProcess();
+            Runner.Start(new[] { "--data", dataFolder }, true);
+        }
+
+        /// <summary>A new process starts with no forms and the game not yet installed in memory.</summary>
+        public static void NewProcess(){
             bririlin.unity.form.FormManagerBase.GetInstance()?.RemoveAllForms();
             main.AppData.GetInstance()?.frmGame_?.ResetInstance();
             form.GameForm.GameInstall = 0;
-            Runner.Start(new[] { "--data", dataFolder }, true);
         }
 
         /// <summary>Runs frames until the condition holds or the frames run out; returns whether it held.</summary>

@@ -71,7 +71,7 @@ namespace Game.Tests{
         [InlineData(true)]
         public void RunFromInputWhoseFirstLineComesLateStartsANewGame(bool fast){
             string data = App.RegisteredDataFolder();
-            App.Start(data);
+            App.NewProcess();
             StringWriter output = new StringWriter();
             // The notices open over the title on a new folder: their close button (450,94) first.
             string script = "wait 60\ntap 450 94\nwait 2\nkey Return\nwait 2\ntap 400 330\nwait 2\ntap 250 485\nwait 10\nscreen\n";
