@@ -9,8 +9,8 @@
 // Frames run on a thread of their own, the only one that runs the app's frames (Awake and Start too); a line
 // queues its frames' input and waits for them. While a Run waits for the next line it goes on with frames
 // without input at the app's rate, as Unity does, unless it is fast and reads a script file; fast, a line's
-// own frames run without waiting. A frame that does not end (the app waits in it,
-// polling the keys) gets the key lines' input as they come, each change once the app has read the last one.
+// own frames run without waiting. A frame that does not end (the app waits in it, polling the keys) gets the
+// key lines' input as they come, each change once the app has read the last one.
 // Tests drive the same loop: Run with a script, or Start and then Execute line by line.
 using System;
 using System.Collections.Generic;

@@ -7,9 +7,9 @@ namespace bririlin.unity.ui{
     /// <summary>
     /// The screen: soft labels, the key state and the touch input of the surfaces.
     /// Keys are masks 1 &lt;&lt; code (KEY_0..9 = 0..9, * 10, # 11, LEFT 16, UP 17, RIGHT 18, DOWN 19,
-    /// SELECT 20, SOFT1 21, SOFT2 22, the phone's back key 31: Escape). DecideKeyState, once a frame, fixes the state the frame
-    /// sees: held keys, the keys pressed since the last frame (pulse) and the repeat (the pulse,
-    /// then every repeat interval while held).
+    /// SELECT 20, SOFT1 21, SOFT2 22, the phone's back key 31: Escape). DecideKeyState, once a frame,
+    /// fixes the state the frame sees: held keys, the keys pressed since the last frame (pulse) and
+    /// the repeat (the pulse, then every repeat interval while held).
     /// </summary>
     public class Canvas{
         private static Canvas instance_;
