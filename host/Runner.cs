@@ -145,22 +145,18 @@ namespace Host{
         private static void Loop(){
             bool gated = false;
             while (true){
+                bool launch;
                 lock (steps_){
                     while (!launch_ && !Due()){
                         Monitor.Wait(steps_);
                     }
-                }
-                if (!launch_ && (!fast_ || steps_.Count == 0)){
-                    lock (steps_){
+                    if (!launch_ && Paced()){
                         long wait;
-                        while ((wait = nextFrameAt_ - clock_.ElapsedMilliseconds) > 0 && (!fast_ || steps_.Count == 0)){
+                        while ((wait = nextFrameAt_ - clock_.ElapsedMilliseconds) > 0 && Paced()){
                             Monitor.Wait(steps_, (int)wait);
                         }
+                        nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + 1000 / Rate();
                     }
-                    nextFrameAt_ = Math.Max(nextFrameAt_, clock_.ElapsedMilliseconds) + 1000 / Rate();
-                }
-                bool launch;
-                lock (steps_){
                     launch = launch_;
                     if (!launch && !Due()){
                         continue;
@@ -191,6 +187,11 @@ namespace Host{
         // A frame is due when input is queued, or while idle, until the app quits.
         private static bool Due(){
             return !Application.QuitRequested && (steps_.Count > 0 || idle_);
+        }
+
+        // The next frame waits for its time, unless it is fast and has input.
+        private static bool Paced(){
+            return !fast_ || steps_.Count == 0;
         }
 
         private static bool Held(){
