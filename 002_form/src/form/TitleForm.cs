@@ -64,13 +64,14 @@ namespace form
 				if (result == 0)
 				{
 					GameForm.GameStart = 1;
-					if (SaveSlot() == 0)
+					int slot = SaveSlot();
+					if (slot == 0)
 					{
 						OpenLoadGame();
 					}
 					else
 					{
-						apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, SaveSlot());
+						apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, slot);
 					}
 				}
 				else if (result == 1)
@@ -97,9 +98,10 @@ namespace form
 		{
 			base.Draw(g);
 			apdat_.frmGame_.SmartBeginPaint(g);
-			if (GameForm.StatusY == 1 && SaveSlot() != 0)
+			int slot = SaveSlot();
+			if (GameForm.StatusY == 1 && slot != 0)
 			{
-				bool auto = SaveSlot() == 2;
+				bool auto = slot == 2;
 				// The autosave is shown a week on, as form 101 shows it.
 				int day = auto ? GameForm.KirokuLoadAutoDay + 1 : GameForm.KirokuLoadGameDay;
 				string date = (day / GameForm.DebugFaceMax + 1) + "\t" + (day / 4 - day / GameForm.DebugFaceMax * 12 + 1) + "\t" + (day % 4 + 1);
