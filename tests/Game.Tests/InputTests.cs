@@ -63,16 +63,34 @@ namespace Game.Tests{
                 Assert.Equal(flags[i], GameForm.KeyFlag);
                 App.Run("wait 2");
             }
-            // SELECT opens the form of the chosen news row; over menus the pad is plain, without buttons.
+            // SELECT opens the form of the chosen news row; over it the pad keeps its mode and buttons.
             TapPad(PAD_SELECT);
             App.Run("wait 2");
             Assert.NotEqual(0, GameForm.ModeForm);
-            Assert.Equal(GamePad.MODE_PLAIN, GamePad.GetInstance().GetMode());
+            Assert.Equal(GamePad.MODE_FULL, GamePad.GetInstance().GetMode());
             App.Run("key F2");
             Assert.True(App.RunUntil(() => GameForm.ModeForm == 0, 20));
             // Back on the office the plain pad has the soft keys: SOFT2 opens the side menu.
             TapPad(PAD_SOFT2);
             Assert.True(App.RunUntil(() => GameForm.ModeMenu == 1, 20));
+        }
+
+        /// <summary>By taps alone: ｼｽﾃﾑ › 設定変更 from the side menu, a setting changed by its area, and the
+        /// pad's SOFT2, labelled 戻る, leaves the screen with the setting kept.</summary>
+        [Fact]
+        public void SettingsAreLeftByTapsThroughThePadSoft2(){
+            App.Office();
+            TapPad(PAD_SOFT2);
+            App.Run("wait 3");
+            App.Tap(Touch.TYPE_MENU_SUBY | 4);
+            App.Tap(Touch.TYPE_STATUS_Y | 0);
+            Assert.Equal(9, GameForm.ModeForm);
+            App.Tap(Touch.TYPE_GAMESPEED | 1);
+            float padY = GamePad.GetInstance().GetY();
+            Assert.Contains(App.Run("wait 1", "screen").Split('\n'), l => l.EndsWith(" 戻る") && float.Parse(l.Split(',', ' ')[1]) > padY);
+            TapPad(PAD_SOFT2);
+            Assert.True(App.RunUntil(() => GameForm.ModeForm == 0 && GameForm.ModeMenu == 0, 20));
+            Assert.Equal(1, GameForm.GameSpeed);
         }
 
         [Fact]

@@ -108,6 +108,7 @@ namespace bririlin.unity.surface{
             } finally {
                 g.Scale(100);
                 g.ClearRenderRect();
+                g.ClearClip();
             }
         }
 

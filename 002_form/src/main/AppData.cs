@@ -455,10 +455,13 @@ namespace main
 			}
 		}
 
-		/// <summary>Whether a company is being run (the game has started and is past the title).</summary>
+		/// <summary>
+		/// Whether the pad's soft keys are hidden over the game's sub forms: never on this build, as every
+		/// in-game screen gets its soft key labels from SoftKeyChange.
+		/// </summary>
 		public bool GetGameState()
 		{
-			return GameForm.GameStart == 1 && GameForm.MainMode != 5;
+			return false;
 		}
 
 		/// <summary>
