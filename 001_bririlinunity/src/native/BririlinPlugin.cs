@@ -2005,7 +2005,7 @@ namespace bririlin.unity.native
                 {
                     return 0;
                 }
-                return Utility.CallStatic<int>("getNotificationFilter", null);
+                return Utility.CallStatic<int>("getNotificationFilter");
             }
             , true);
         }
@@ -2454,7 +2454,7 @@ namespace bririlin.unity.native
                 {
                     return Utility.CallStatic<string>("getErrMsg");
                 }
-                return 0;
+                return "";
             }
             , true);
         }
@@ -2821,7 +2821,7 @@ namespace bririlin.unity.native
         {
             return (bool)app_.RunOnUiThread(() =>
             {
-                if (Config.UNITY_EDITOR)
+                if (Config.UNITY_EDITOR || Config.APPLI_TYPE != APPLITYPE_ANDROID)
                 {
                     // エディタ上では常にfalse
                     return false;
@@ -2944,7 +2944,7 @@ namespace bririlin.unity.native
                         extrasString += extras[index][0] + " = \"" + extras[index][1].Replace("\"", "\\\"") + "\" ";
                     }
                 }
-                if (!Config.UNITY_EDITOR)
+                if (!Config.UNITY_EDITOR && Config.APPLI_TYPE == APPLITYPE_ANDROID)
                 {
                     Utility.CallStatic("setResult", resultCode, extrasString);
                 }
