@@ -72,6 +72,22 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void UpdateHandlerAddedTwiceAroundAnotherRunsOncePerFrame(){
+            App.Start(App.NewDataFolder());
+            IApplication app = IApplication.GetCurrentApp();
+            int panel = 0, dialog = 0;
+            EventHandler onPanel = delegate { panel++; }, onDialog = delegate { dialog++; };
+            app.Updated += onPanel;
+            app.Updated += onDialog;
+            app.Updated += onPanel;
+            App.Run("wait 2");
+            app.Updated -= onPanel;
+            app.Updated -= onDialog;
+            Assert.Equal(2, panel);
+            Assert.Equal(2, dialog);
+        }
+
+        [Fact]
         public void DialogFormReturnsTheButtonChosenWithTheKeys(){
             App.Start(App.NewDataFolder());
             FormManagerBase.GetInstance().RemoveAllForms();

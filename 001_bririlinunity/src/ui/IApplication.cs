@@ -1421,7 +1421,7 @@ namespace bririlin.unity.ui {
 			GUILayout.Space(offset);
 			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
-			for (int i = 0; i < inputButtonsResult_.Length; i++) {
+			for (int i = 0; i < inputButtonsResult_.Length && i < inputButtonsText_.Length; i++) {
 				GUI.SetNextControlName("DialogButton" + i);
 				if (GUILayout.Button(inputButtonsText_[i], m_buttonStyle, GUILayout.Width(button_w), GUILayout.MaxWidth(button_max_w))) {
 					guiSelect_ = (i);
@@ -2158,7 +2158,7 @@ namespace bririlin.unity.ui {
 				Delegate q = d[i];
 				if (q != null) {
 					for (int j = i+1; j < d.Length; j++) {
-						if (d[i].Target == d[j].Target && d[i].Method == d[j].Method) {
+						if (d[j] != null && d[i].Target == d[j].Target && d[i].Method == d[j].Method) {
 							eventHandler -= (EventHandler)d[j];
 							d[j] = null;
 						}
