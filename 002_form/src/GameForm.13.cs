@@ -290,13 +290,13 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 60)
                 {
-                    // Goal 0 is the only goal reached straight from 60; goals 1 and 10 go through
-                    // 53.
+                    // Goal 0 is the only goal reached straight from 60; every other goal goes
+                    // through 53.
                     if (a == 0)
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 0 || a == 1 || a == 10)
+                    else
                     {
                         HumanNowPoint[t] = 53;
                     }

@@ -64,6 +64,19 @@ namespace Game.Tests{
         }
 
         [Fact]
+        public void WalkFromThePresidentsDeskReachesAnotherDesk(){
+            NewGame();
+            int human = GameForm.SyainHuman[0];
+            // The free office's desk 0 leads to 60, and from there desk 2 lies through 53.
+            GameForm.HumanNowPoint[human] = 0;
+            GameForm.HumanGoalPoint[human] = 2;
+            for (int hop = 0; hop < 5 && GameForm.HumanNowPoint[human] != 2; hop++){
+                Game.NextPoint(human);
+            }
+            Assert.Equal(2, GameForm.HumanNowPoint[human]);
+        }
+
+        [Fact]
         public void DismissalAsksThenFreesTheSeatAndDesk(){
             int[] s = NewGame(2);
             Menu(1, 3);
