@@ -653,8 +653,8 @@ namespace form
 			}
 		};
 		/// <summary>
-		/// PC sprite by KaishaPC on imgBihin_[0]: 0 x, 1 y, 2 width, 3 height facing left (also the
-		/// frame step), 4 height facing right, 5-6 offset facing right, 7-8 offset facing left,
+		/// PC sprite by KaishaPC on imgBihin_[0]: 0 x, 1 y, 2 width, 3 height of every frame (also
+		/// the frame step), 4 not read, 5-6 offset facing right, 7-8 offset facing left,
 		/// 9 sort height facing right, 10 facing left, 11-12 offset of the working screen, 13 its
 		/// x, 14 its y, 15 width, 16 height (frames run down).
 		/// </summary>

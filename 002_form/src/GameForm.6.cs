@@ -140,7 +140,7 @@ public partial class GameForm
             // Frames are stacked vertically, [3] pixels apart, so direction 2 starts at [1] + 2 ×
             // [3].
             ObjecCY[objec] = PCImgData[TPC][1] + PCImgData[TPC][3] * direction;
-            ObjecWY[objec] = PCImgData[TPC][3 + direction];
+            ObjecWY[objec] = PCImgData[TPC][3];
             ObjecWX[objec] = PCImgData[TPC][2];
         }
     }
@@ -761,7 +761,10 @@ public partial class GameForm
             HumanBallTime[HumanIndex] = 0;
             SyainGoalHome[SyainIndex] = 0;
             SyainZisya[SyainIndex] = -1;
-            ZisyaSyain[HumanZisya[HumanIndex]] = -1;
+            if (HumanSyurui[HumanIndex] == 0)
+            {
+                ZisyaSyain[HumanZisya[HumanIndex]] = -1;
+            }
             SyainEnabled[SyainIndex] = 1;
             result = 0;
             ObjecRefresh = 1;
