@@ -114,6 +114,7 @@ namespace form
 			// Entries are appended to menus_ in display order. A type with no matching branch
 			// leaves menus_ null, and FrameMenu cannot work on it.
 			SetSoftLabel(AppData.softLabels_[pd], AppData.softLabels_[pdm], null, null);
+			menus_ = null;
 			if (type_ == 1)
 			{
 				AddMenu(1, 1);
