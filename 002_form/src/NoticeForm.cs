@@ -609,7 +609,7 @@ namespace form
                     select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
                 }
 
-                if (canvas_.CheckKeyPulse(1048576))
+                if (canvas_.CheckKeyPulse(1048576) && storeSelect_ < noticeData_.Count)
                 {
                     Debug.Log("click touch TYPE_MENU_STORE_LOAD select : " + storeSelect_);
                     ChangeState(TYPE_MENU_DERAIL);
