@@ -488,8 +488,8 @@ namespace form{
 							apdat_.frmGame_.DrawString(g, GameForm.KikakuSigotoNow * 100 / GameForm.KikakuSigotoMax + "%", 210, 106 + 16 * i, 1);
 						}else if(GameForm.FormPageNow == 5){
 							if(Language.Japanese()){
-								// The Japanese font pushed here is never popped within this
-								// method.
+								// The Japanese font pushed here is popped once the row is
+								// drawn.
 								g.PushFont(10);
 							}
 							if(Language.Japanese()){
@@ -517,6 +517,9 @@ namespace form{
 								g.PopFont();
 							}else{
 								t.Draw(g, 32, (94 + 16 * i));
+							}
+							if(Language.Japanese()){
+								g.PopFont();
 							}
 						}else if(GameForm.FormPageNow == 6){
 							apdat_.frmGame_.DrawString(g, GameForm.BosyuName[p], 32, 106 + 16 * i);
