@@ -2,7 +2,7 @@ namespace form
 {
 	public partial class GameForm
 	{
-		// Static fields that ResetInstance (GameForm.2) resets. Each starts at the value
+		// Static fields that ResetInstance (GameForm.Reset.cs) resets. Each starts at the value
 		// ResetInstance gives it, because BootForm fills some of them (SoundVolume, imgBihin_,
 		// imgBody, KumiZyanruNaiyo) before any reset runs.
 		public static string ErrorMessage = string.Empty;
@@ -433,7 +433,7 @@ namespace form
 
 		/// <summary>
 		/// Soft-key label pair per state_ (STATE_MAIN, STATE_CAPTURE, STATE_CAPTURE_EXE). All rows
-		/// are null: the main screen sets its labels itself (GameForm.12) and the capture states
+		/// are null: the main screen sets its labels itself (SoftKeyChange) and the capture states
 		/// keep the labels they find.
 		/// </summary>
 		private static readonly int[][] softLabels_ = new int[3][];
@@ -582,7 +582,7 @@ namespace form
 		};
 
 		/// <summary>
-		/// atan2(y, x) for x, y in 0..15, in 4096 units per full turn (GameForm.10 Atan2).
+		/// atan2(y, x) for x, y in 0..15, in 4096 units per full turn (Atan2).
 		/// </summary>
 		public static readonly int[,] atantbl = MakeAtanTable();
 		/// <summary>
