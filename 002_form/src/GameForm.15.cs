@@ -72,12 +72,12 @@ namespace form
 					{
 						Shikin = 999999999;
 					}
-					// Only the first CrossDendo games (or GameMax, if fewer) are ranked. Both
+					// Only the first 32 games (or GameMax, if fewer) are ranked. Both
 					// lists are rebuilt from scratch each tick.
 					int listMax = GameMax;
-					if (listMax > CrossDendo)
+					if (listMax > 32)
 					{
-						listMax = CrossDendo;
+						listMax = 32;
 					}
 					for (int i = 0; i < listMax; i++)
 					{
@@ -150,7 +150,7 @@ namespace form
 							this.SoundPlay(0, -1);
 							this.AddEvent(14, 0, 0);
 						}
-						if (HelpTalk[9] == 0 && KaishaData >= PINCH_SACLE_PADDING)
+						if (HelpTalk[9] == 0 && KaishaData >= 40)
 						{
 							HelpTalk[9] = 1;
 							this.AddEvent(14, 9, 0);
@@ -283,7 +283,7 @@ namespace form
 							}
 							// The three slots of SyusiList and SyukkaList are totals over three
 							// spans: [2] cleared every day, [1] every 4 days, [0] every
-							// DebugFaceMax days. Sales add to all three.
+							// WEEKS_PER_YEAR days. Sales add to all three.
 							for (int k = 0; k < SyusiList.Length; k++)
 							{
 								SyusiList[k][0][2] = 0;
@@ -305,7 +305,7 @@ namespace form
 									KaishaNinki--;
 								}
 							}
-							if (TimeDay % DebugFaceMax + 1 == 1)
+							if (TimeDay % WEEKS_PER_YEAR + 1 == 1)
 							{
 								for (int k = 0; k < SyusiList.Length; k++)
 								{
@@ -321,35 +321,35 @@ namespace form
 									GameKakoZinko += GameZinko[k % 5][k / 5];
 								}
 							}
-							// TimeDay / 4 − TimeDay / DebugFaceMax * 12 + 1 acts as the 1-based
+							// TimeDay / 4 − TimeDay / WEEKS_PER_YEAR * 12 + 1 acts as the 1-based
 							// month (tested against 1..12), TimeDay % 4 + 1 as the week within it
-							// (1..4), and TimeDay / DebugFaceMax + 1 as the year. For example,
+							// (1..4), and TimeDay / WEEKS_PER_YEAR + 1 as the year. For example,
 							// TimeDay 9 gives week 2.
-							if (TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 7 && TimeDay % 4 + 1 == 1 && KaishaOffice >= 1)
+							if (TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 7 && TimeDay % 4 + 1 == 1 && KaishaOffice >= 1)
 							{
 								this.AddEvent(8, 0, 0);
 							}
-							if (TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 12 && TimeDay % 4 + 1 == 3 && KaishaOffice >= 1)
+							if (TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 12 && TimeDay % 4 + 1 == 3 && KaishaOffice >= 1)
 							{
 								this.AddEvent(2, 0, 1);
 							}
-							if (TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 1 || TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 7)
+							if (TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 1 || TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 7)
 							{
 								if (TimeDay % 4 + 1 == 1)
 								{
 									this.CommonCode(5);
 								}
 							}
-							if (TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 1 && TimeDay % 4 + 1 == 2 && HelpTalk[7] == 1)
+							if (TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 1 && TimeDay % 4 + 1 == 2 && HelpTalk[7] == 1)
 							{
 								HelpTalk[7] = 2;
 								this.AddEvent(20, 1, 0);
 							}
 							// Not guarded by a flag, so the event is queued on every rollover that
 							// meets the condition.
-							if (MyConfig.TRIAL_VERSION && TimeDay / DebugFaceMax + 1 >= 4 && TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 >= 4 && TimeDay % 4 + 1 >= 1)
+							if (MyConfig.TRIAL_VERSION && TimeDay / WEEKS_PER_YEAR + 1 >= 4 && TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 >= 4 && TimeDay % 4 + 1 >= 1)
 							{
-								this.AddEvent(CrossDendo, 0, 0);
+								this.AddEvent(32, 0, 0);
 							}
 							// Release day moves a game from state 1 to state 2. Later states are
 							// 3, sale ended, and 4, slot released.
@@ -445,18 +445,18 @@ namespace form
 							// The factors go by rank position and are applied one after another.
 							// With three or fewer machines on sale, the leader also receives one
 							// of the bottom factors on top of its leader factor.
-							Anim.TNinki_1[Anim.TUpDown_1[0]] = Anim.TNinki_1[Anim.TUpDown_1[0]] * 120 / DLGID_TESTLIMIT;
+							Anim.TNinki_1[Anim.TUpDown_1[0]] = Anim.TNinki_1[Anim.TUpDown_1[0]] * 120 / 100;
 							if (activeCount - 1 >= 0)
 							{
-								Anim.TNinki_1[Anim.TUpDown_1[activeCount - 1]] = Anim.TNinki_1[Anim.TUpDown_1[activeCount - 1]] * 50 / DLGID_TESTLIMIT;
+								Anim.TNinki_1[Anim.TUpDown_1[activeCount - 1]] = Anim.TNinki_1[Anim.TUpDown_1[activeCount - 1]] * 50 / 100;
 							}
 							if (activeCount - 2 >= 0)
 							{
-								Anim.TNinki_1[Anim.TUpDown_1[activeCount - 2]] = Anim.TNinki_1[Anim.TUpDown_1[activeCount - 2]] * 70 / DLGID_TESTLIMIT;
+								Anim.TNinki_1[Anim.TUpDown_1[activeCount - 2]] = Anim.TNinki_1[Anim.TUpDown_1[activeCount - 2]] * 70 / 100;
 							}
 							if (activeCount - 3 >= 0)
 							{
-								Anim.TNinki_1[Anim.TUpDown_1[activeCount - 3]] = Anim.TNinki_1[Anim.TUpDown_1[activeCount - 3]] * 85 / DLGID_TESTLIMIT;
+								Anim.TNinki_1[Anim.TUpDown_1[activeCount - 3]] = Anim.TNinki_1[Anim.TUpDown_1[activeCount - 3]] * 85 / 100;
 							}
 							for (int k = 0; k < HardMax; k++)
 							{
@@ -467,8 +467,8 @@ namespace form
 									// 120 = 2000 before the popularity and month factors. The
 									// player's own machine is skipped here and sold further down.
 									int sales = baseSales * Anim.TNinki_1[k] / ninkiTotal;
-									sales = sales * (DLGID_TESTLIMIT + HardUpNinki[k] * 2) / DLGID_TESTLIMIT;
-									sales = sales * KoubaiMonth[TimeDay / 4 - TimeDay / DebugFaceMax * 12] / DLGID_TESTLIMIT;
+									sales = sales * (100 + HardUpNinki[k] * 2) / 100;
+									sales = sales * KoubaiMonth[TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12] / 100;
 									HardSyukka[k] += sales;
 									if (HardSyukka[k] > 500000000)
 									{
@@ -499,16 +499,16 @@ namespace form
 								}
 							}
 							this.CallZyuchuList();
-							if (GameEndYear < TimeDay / DebugFaceMax + 1 && EventCall[VIEW_Y] == 0)
+							if (GameEndYear < TimeDay / WEEKS_PER_YEAR + 1 && EventCall[22] == 0)
 							{
-								EventCall[VIEW_Y] = 1;
+								EventCall[22] = 1;
 								this.AddEvent(30, 0, 0);
 							}
 						}
 						// The checkpoints below each match a single hour, so each fires at most
 						// once per day. They are fractions of TimeDayWidth scaled by
-						// DLGID_TESTLIMIT.
-						if (TimeHour == TimeDayWidth * 50 / DLGID_TESTLIMIT)
+						// 100.
+						if (TimeHour == TimeDayWidth * 50 / 100)
 						{
 							for (int i = 0; i < HardMax; i++)
 							{
@@ -518,7 +518,7 @@ namespace form
 									// hardware to state 3 on the day itself.
 									if (HardEndDay[i] - 12 == TimeDay)
 									{
-										this.AddEvent(MAINMENU_SIZE_H, i, 0);
+										this.AddEvent(26, i, 0);
 									}
 									if (HardEndDay[i] == TimeDay)
 									{
@@ -528,7 +528,7 @@ namespace form
 								}
 							}
 						}
-						if (TimeHour == TimeDayWidth * 70 / DLGID_TESTLIMIT)
+						if (TimeHour == TimeDayWidth * 70 / 100)
 						{
 							if (BosyuKetteiDay > 0)
 							{
@@ -545,10 +545,10 @@ namespace form
 							}
 							if (KikakuMode == 0 || KikakuMode == 1)
 							{
-								// KikakuSigotoNow × DLGID_TESTLIMIT / KikakuSigotoMax is project
-								// progress on the DLGID_TESTLIMIT scale, used throughout.
+								// KikakuSigotoNow × 100 / KikakuSigotoMax is project
+								// progress in percent, used throughout.
 								// KikakuEventTime[5] limits this to once per project.
-								if (KikakuSigotoNow > 0 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 60 && KikakuEventTime[5] == 0)
+								if (KikakuSigotoNow > 0 && KikakuSigotoNow * 100 / KikakuSigotoMax >= 60 && KikakuEventTime[5] == 0)
 								{
 									KikakuEventTime[5] = 1;
 									int renzoku = 0;
@@ -578,7 +578,7 @@ namespace form
 						{
 							if (KikakuSigotoNow > 0)
 							{
-								if (KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 20 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax <= VIEW_Y)
+								if (KikakuSigotoNow * 100 / KikakuSigotoMax >= 20 && KikakuSigotoNow * 100 / KikakuSigotoMax <= 22)
 								{
 									for (int i = 0; i < ZyanruMax; i++)
 									{
@@ -593,7 +593,7 @@ namespace form
 										}
 									}
 								}
-								if (KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 30 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax <= CrossDendo)
+								if (KikakuSigotoNow * 100 / KikakuSigotoMax >= 30 && KikakuSigotoNow * 100 / KikakuSigotoMax <= 32)
 								{
 									for (int i = 0; i < NaiyoMax; i++)
 									{
@@ -613,7 +613,7 @@ namespace form
 								}
 							}
 						}
-						if (TimeHour == TimeDayWidth * 30 / DLGID_TESTLIMIT)
+						if (TimeHour == TimeDayWidth * 30 / 100)
 						{
 							for (int i = 0; i < GameEnabled.Length; i++)
 							{
@@ -643,7 +643,7 @@ namespace form
 											{
 												reviewRank = this.Rndm(4) / 2;
 											}
-											else if (GameCrossTen[i] <= DebugBodyMax)
+											else if (GameCrossTen[i] <= 25)
 											{
 												reviewRank = 1 + this.Rndm(5) / 2;
 											}
@@ -655,11 +655,11 @@ namespace form
 											{
 												reviewRank = 3 + this.Rndm(4) / 2;
 											}
-											else if (GameCrossTen[i] <= PINCH_SACLE_PADDING)
+											else if (GameCrossTen[i] <= 40)
 											{
 												reviewRank = 4;
 											}
-											if (reviewRank >= 0 && this.Rndm(DLGID_TESTLIMIT) <= 55)
+											if (reviewRank >= 0 && this.Rndm(100) <= 55)
 											{
 												HanbaiEvent[GameHanbai[i]][4] = reviewRank + 1;
 												this.AddEvent(19, reviewRank, i);
@@ -671,12 +671,12 @@ namespace form
 						}
 						// EventCall[21] goes 0 → 1 on a release day, then 1 → 2 here, so the event
 						// fires once after the first release.
-						if (TimeHour == TimeDayWidth * 15 / DLGID_TESTLIMIT && EventCall[21] == 1)
+						if (TimeHour == TimeDayWidth * 15 / 100 && EventCall[21] == 1)
 						{
 							EventCall[21] = 2;
 							this.AddEvent(28, 0, 0);
 						}
-						if (TimeHour == TimeDayWidth * 60 / DLGID_TESTLIMIT)
+						if (TimeHour == TimeDayWidth * 60 / 100)
 						{
 							// At most one news item from the scan at the end is queued per
 							// checkpoint. The scripted NewsTalk items below do not check
@@ -724,7 +724,7 @@ namespace form
 							{
 								EventCall[73] = 1;
 							}
-							if (EventCall[74] == 0 && bestHonsu >= 20000000 && TimeDay / DebugFaceMax + 1 >= 14 && TaisyoZyusyoMax[4] >= 5 && GameDexSaiko >= 50000)
+							if (EventCall[74] == 0 && bestHonsu >= 20000000 && TimeDay / WEEKS_PER_YEAR + 1 >= 14 && TaisyoZyusyoMax[4] >= 5 && GameDexSaiko >= 50000)
 							{
 								EventCall[74] = 1;
 							}
@@ -885,7 +885,7 @@ namespace form
 							}
 							if (this.Rndm(4) == 0 && GameMax >= 3)
 							{
-								Anim.TEventGo_1[PINCH_SACLE_PADDING] = 1;
+								Anim.TEventGo_1[40] = 1;
 								if (Anim.TNaiyoPointMax_1[11] > 0)
 								{
 									Anim.TEventGo_1[41] = 1;
@@ -931,7 +931,7 @@ namespace form
 							}
 							// EventCall[19] holds a day number. EventCall[20] counts the reminders
 							// given, 0 → 1 → 2, for two reminders in all.
-							if (EventCall[20] == 0 && GameMax > 0 && TimeDay - EventCall[19] > CrossDendo)
+							if (EventCall[20] == 0 && GameMax > 0 && TimeDay - EventCall[19] > 32)
 							{
 								EventCall[20] += 1;
 								this.AddEvent(24, 4, 0);
@@ -960,7 +960,7 @@ namespace form
 							}
 							if (newsCalled == 0 && EventCall[15] == 0)
 							{
-								if (GameZinko[1][0] >= DLGID_TESTLIMIT || GameZinko[1][1] >= DLGID_TESTLIMIT)
+								if (GameZinko[1][0] >= 100 || GameZinko[1][1] >= 100)
 								{
 									EventCall[15] = 1;
 									this.AddEvent(15, 15, 0);
@@ -968,7 +968,7 @@ namespace form
 							}
 							if (newsCalled == 0 && EventCall[16] == 0)
 							{
-								if (GameZinko[3][0] >= DLGID_TESTLIMIT || GameZinko[3][1] >= DLGID_TESTLIMIT)
+								if (GameZinko[3][0] >= 100 || GameZinko[3][1] >= 100)
 								{
 									EventCall[16] = 1;
 									this.AddEvent(15, 16, 0);
@@ -983,22 +983,22 @@ namespace form
 									EventCall[30] = 1;
 									this.AddEvent(15, 30, 0);
 								}
-								else if (EventCall[31] == 0 && KaishaHoukouData[0] >= DLGID_TESTLIMIT)
+								else if (EventCall[31] == 0 && KaishaHoukouData[0] >= 100)
 								{
 									EventCall[31] = 1;
 									this.AddEvent(15, 31, 0);
 								}
-								else if (EventCall[CrossDendo] == 0 && KaishaHoukouData[2] >= 50)
+								else if (EventCall[32] == 0 && KaishaHoukouData[2] >= 50)
 								{
-									EventCall[CrossDendo] = 1;
-									this.AddEvent(15, CrossDendo, 0);
+									EventCall[32] = 1;
+									this.AddEvent(15, 32, 0);
 								}
 								else if (EventCall[33] == 0 && KaishaHoukouData[3] >= 80)
 								{
 									EventCall[33] = 1;
 									this.AddEvent(15, 33, 0);
 								}
-								else if (EventCall[34] == 0 && KaishaHoukouData[7] >= DLGID_TESTLIMIT)
+								else if (EventCall[34] == 0 && KaishaHoukouData[7] >= 100)
 								{
 									EventCall[34] = 1;
 									this.AddEvent(15, 34, 0);
@@ -1022,11 +1022,11 @@ namespace form
 								}
 							}
 						}
-						if (TimeHour == TimeDayWidth * 70 / DLGID_TESTLIMIT && (TimeDay / DebugFaceMax + 1) % 4 == 0 && TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 4 && TimeDay % 4 + 1 == 3)
+						if (TimeHour == TimeDayWidth * 70 / 100 && (TimeDay / WEEKS_PER_YEAR + 1) % 4 == 0 && TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 4 && TimeDay % 4 + 1 == 3)
 						{
-							this.AddEvent(VIEW_Y, 0, 0);
+							this.AddEvent(22, 0, 0);
 						}
-						if (TimeHour == TimeDayWidth * 80 / DLGID_TESTLIMIT)
+						if (TimeHour == TimeDayWidth * 80 / 100)
 						{
 							if (KikakuMode == 0 || KikakuMode == 1)
 							{
@@ -1058,7 +1058,7 @@ namespace form
 									}
 									else if (kumiType == 5)
 									{
-										if (KikakuPara[1] >= DLGID_TESTLIMIT)
+										if (KikakuPara[1] >= 100)
 										{
 											kumiBonus = 20;
 										}
@@ -1067,7 +1067,7 @@ namespace form
 											kumiBonus = -30;
 										}
 									}
-									if (KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 90)
+									if (KikakuSigotoNow * 100 / KikakuSigotoMax >= 90)
 									{
 										for (int i = 0; i < 4; i++)
 										{
@@ -1082,7 +1082,7 @@ namespace form
 									{
 										for (int i = 0; i < 4; i++)
 										{
-											if (KikakuPara[i] + kumiBonus >= 80 && this.Rndm(PINCH_SACLE_PADDING) == 0)
+											if (KikakuPara[i] + kumiBonus >= 80 && this.Rndm(40) == 0)
 											{
 												hitPara = i;
 											}
@@ -1116,13 +1116,13 @@ namespace form
 						// ItemRaikyakuRndGo is cleared at the start of every tick, so the
 						// substitution below only happens if a visitor is at point 101 in this
 						// same tick.
-						if (TimeHour == TimeDayWidth * 30 / DLGID_TESTLIMIT && TimeDay / DebugFaceMax + 1 >= 2 && TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 5 && TimeDay % 4 + 1 == 1)
+						if (TimeHour == TimeDayWidth * 30 / 100 && TimeDay / WEEKS_PER_YEAR + 1 >= 2 && TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 5 && TimeDay % 4 + 1 == 1)
 						{
 							ItemRaikyakuRndGo = 1;
 						}
 						// EventCall[14] is a cooldown, lowered once per qualifying day. After an
 						// offer it is set to 7.
-						if (TimeDay / DebugFaceMax + 1 >= 4 && TimeHour == TimeDayWidth * PINCH_SACLE_PADDING / DLGID_TESTLIMIT && KaishaOffice < 2 && GameMax > 0 && TimeDay % 4 + 1 == 3)
+						if (TimeDay / WEEKS_PER_YEAR + 1 >= 4 && TimeHour == TimeDayWidth * 40 / 100 && KaishaOffice < 2 && GameMax > 0 && TimeDay % 4 + 1 == 3)
 						{
 							if (EventCall[14] > 0)
 							{
@@ -1143,7 +1143,7 @@ namespace form
 							}
 							if (KaishaOffice == 0 || (KaishaOffice == 1 && awardCount >= 2))
 							{
-								if (OfficeHikkosiHiyou[KaishaOffice] * 120 / DLGID_TESTLIMIT <= Shikin && EventCall[14] == 0)
+								if (OfficeHikkosiHiyou[KaishaOffice] * 120 / 100 <= Shikin && EventCall[14] == 0)
 								{
 									EventCall[14] = 7;
 									this.AddEvent(10, 0, 0);
@@ -1158,7 +1158,7 @@ namespace form
 							this.ZyanruOK();
 							this.NaiyoOK();
 						}
-						if (TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 == 3 && TimeDay % 4 + 1 == 4 && TimeHour == TimeDayWidth - 1)
+						if (TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 == 3 && TimeDay % 4 + 1 == 4 && TimeHour == TimeDayWidth - 1)
 						{
 							this.AddEvent(20, 0, 0);
 						}
@@ -1171,44 +1171,44 @@ namespace form
 								if (HanbaiGame[i] >= 0 && HanbaiGame[i] != 999)
 								{
 									int weekly = HanbaiWeekly[i][0];
-									int chartScale = DLGID_TESTLIMIT;
+									int chartScale = 100;
 									int rank = 0;
-									// chartScale equals DLGID_TESTLIMIT, so every bracket factor
+									// chartScale equals 100, so every bracket factor
 									// is 1. Weekly 27500 gives 10 + 12500 × 20 / 25000 = 20, plus
 									// Rndm(3).
-									if (weekly < 15000 * (chartScale / DLGID_TESTLIMIT))
+									if (weekly < 15000 * (chartScale / 100))
 									{
 										rank = 31;
 									}
-									else if (weekly < 40000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 40000 * (chartScale / 100))
 									{
 										rank = 10 + (40000 - weekly) * 20 / 25000 + this.Rndm(3);
 									}
-									else if (weekly < 55000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 55000 * (chartScale / 100))
 									{
 										rank = 9 + this.Rndm(4);
 									}
-									else if (weekly < 75000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 75000 * (chartScale / 100))
 									{
 										rank = 8 + this.Rndm(3);
 									}
-									else if (weekly < 90000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 90000 * (chartScale / 100))
 									{
 										rank = 6 + this.Rndm(2);
 									}
-									else if (weekly < 120000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 120000 * (chartScale / 100))
 									{
 										rank = 5 + this.Rndm(2);
 									}
-									else if (weekly < 160000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 160000 * (chartScale / 100))
 									{
 										rank = 3 + this.Rndm(3);
 									}
-									else if (weekly < 230000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 230000 * (chartScale / 100))
 									{
 										rank = 3 + this.Rndm(2);
 									}
-									else if (weekly < 310000 * (chartScale / DLGID_TESTLIMIT))
+									else if (weekly < 310000 * (chartScale / 100))
 									{
 										rank = 2 + this.Rndm(2);
 									}
@@ -1262,21 +1262,21 @@ namespace form
 									int sales = (ninkiLong + HanbaiBonus[GameHanbai[i]] * 2) * 10 + ninkiLong * ninkiLong / 10;
 									sales += GameNinki[i] / 10;
 									sales = sales * GameNinki[i] / 200;
-									sales = sales * (150 + HardSyukka[GameHard[i]] / 10000) / DLGID_TESTLIMIT;
+									sales = sales * (150 + HardSyukka[GameHard[i]] / 10000) / 100;
 									int fanRate = 0;
 									int fanCount = KaishaFanMax;
 									int dexBonus = 0;
 									// From month 7 to 12, trade-show visitors count as extra fans.
-									// For example, GameDexHuman 5000 adds half of DLGID_TESTLIMIT.
-									if (TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 >= 7 && TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1 <= 12)
+									// For example, GameDexHuman 5000 adds half of 100.
+									if (TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 >= 7 && TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1 <= 12)
 									{
 										if (GameDexHuman <= 10000)
 										{
-											dexBonus = GameDexHuman * DLGID_TESTLIMIT / 10000;
+											dexBonus = GameDexHuman * 100 / 10000;
 										}
 										else if (GameDexHuman <= 50000)
 										{
-											dexBonus = DLGID_TESTLIMIT + (GameDexHuman - 10000) * 50 / 40000;
+											dexBonus = 100 + (GameDexHuman - 10000) * 50 / 40000;
 										}
 										else
 										{
@@ -1288,15 +1288,15 @@ namespace form
 									// 180 + 500 × 50 / 1000 = 205.
 									if (fanCount < 300)
 									{
-										fanRate = DLGID_TESTLIMIT + fanCount * 20 / 300;
+										fanRate = 100 + fanCount * 20 / 300;
 									}
 									else if (fanCount < 1000)
 									{
-										fanRate = 120 + (fanCount - 300) * PINCH_SACLE_PADDING / 700;
+										fanRate = 120 + (fanCount - 300) * 40 / 700;
 									}
 									else if (fanCount < 2000)
 									{
-										fanRate = 140 + (fanCount - 1000) * PINCH_SACLE_PADDING / 1000;
+										fanRate = 140 + (fanCount - 1000) * 40 / 1000;
 									}
 									else if (fanCount < 3000)
 									{
@@ -1304,21 +1304,21 @@ namespace form
 									}
 									else if (fanCount < 5000)
 									{
-										fanRate = 230 + (fanCount - 3000) * PINCH_SACLE_PADDING / 2000;
+										fanRate = 230 + (fanCount - 3000) * 40 / 2000;
 									}
 									else
 									{
-										fanRate = 270 + (fanCount - 5000) * PINCH_SACLE_PADDING / 5000;
+										fanRate = 270 + (fanCount - 5000) * 40 / 5000;
 									}
-									sales = sales * fanRate / DLGID_TESTLIMIT;
+									sales = sales * fanRate / 100;
 									// HanbaiLong counts down to the end of sale, so late in a
-									// title's life the divisor grows. HanbaiLong = DebugBodyMax −
+									// title's life the divisor grows. HanbaiLong = 25 −
 									// 4 divides sales by 4. The divisor is never below 1.
-									if (HanbaiLong[GameHanbai[i]] < DebugBodyMax)
+									if (HanbaiLong[GameHanbai[i]] < 25)
 									{
-										sales /= DebugBodyMax - HanbaiLong[GameHanbai[i]];
+										sales /= 25 - HanbaiLong[GameHanbai[i]];
 									}
-									sales = sales * KoubaiMonth[TimeDay / 4 - TimeDay / DebugFaceMax * 12] / DLGID_TESTLIMIT;
+									sales = sales * KoubaiMonth[TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12] / 100;
 									// Every title on sale sells at least one unit per sales tick.
 									if (sales < 1)
 									{
@@ -1537,23 +1537,23 @@ namespace form
 								hardSales = (hardNinkiLong + MyHardBonus * 2) * 10 + hardNinkiLong * MyHardNinki / 10;
 								hardSales += MyHardNinki;
 								hardSales = hardSales * MyHardNinki / 200;
-								hardSales += DLGID_TESTLIMIT;
-								if (MyHardLong < DebugBodyMax)
+								hardSales += 100;
+								if (MyHardLong < 25)
 								{
-									hardSales /= DebugBodyMax - MyHardLong;
+									hardSales /= 25 - MyHardLong;
 								}
 								int fanRate = 0;
 								if (KaishaFanMax < 300)
 								{
-									fanRate = DLGID_TESTLIMIT + KaishaFanMax * 20 / 300;
+									fanRate = 100 + KaishaFanMax * 20 / 300;
 								}
 								else if (KaishaFanMax < 1000)
 								{
-									fanRate = 120 + (KaishaFanMax - 300) * PINCH_SACLE_PADDING / 700;
+									fanRate = 120 + (KaishaFanMax - 300) * 40 / 700;
 								}
 								else if (KaishaFanMax < 2000)
 								{
-									fanRate = 140 + (KaishaFanMax - 1000) * DLGID_TESTLIMIT / 1000;
+									fanRate = 140 + (KaishaFanMax - 1000) * 100 / 1000;
 								}
 								else if (KaishaFanMax < 3000)
 								{
@@ -1567,7 +1567,7 @@ namespace form
 								{
 									fanRate = 300 + (KaishaFanMax - 5000) * 250 / 5000;
 								}
-								hardSales = hardSales * fanRate / DLGID_TESTLIMIT;
+								hardSales = hardSales * fanRate / 100;
 								if (MyHardMaxSyukka * 110L / 100L < HardSyukka[HardPointIndex[MyHardPoint]])
 								{
 									hardSales = 0;
@@ -1578,9 +1578,9 @@ namespace form
 								}
 								else if (MyHardMaxSyukka * 80L / 100L < HardSyukka[HardPointIndex[MyHardPoint]])
 								{
-									hardSales = hardSales * 50 / DLGID_TESTLIMIT;
+									hardSales = hardSales * 50 / 100;
 								}
-								hardSales = hardSales * KoubaiMonth[TimeDay / 4 - TimeDay / DebugFaceMax * 12] / DLGID_TESTLIMIT;
+								hardSales = hardSales * KoubaiMonth[TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12] / 100;
 								if (hardSales < 1)
 								{
 									hardSales = 1;
@@ -1598,7 +1598,7 @@ namespace form
 								}
 								// Own-hardware popularity decays the same way as games but stops
 								// at 20. MyHardLong stops at 10, so its divisor is at most
-								// DebugBodyMax − 10.
+								// 25 − 10.
 								if (MyHardNinkiLong > 20 && this.Rndm(42) != 0)
 								{
 									MyHardNinkiLong--;
@@ -1629,16 +1629,16 @@ namespace form
 								}
 								if (candidateCount > 0)
 								{
-									this.AddEvent(DebugBodyMax, candidates[this.Rndm(candidateCount)], 0);
+									this.AddEvent(25, candidates[this.Rndm(candidateCount)], 0);
 									KikakuEventTime[6] = 1;
 								}
 							}
 							// KikakuZenkaiTime[0] is capped at one span of days. [3] cycles every
 							// 7 days and resets to a small negative value, which adds jitter.
 							KikakuZenkaiTime[0]++;
-							if (KikakuZenkaiTime[0] > TimeDayWidth * DebugFaceMax)
+							if (KikakuZenkaiTime[0] > TimeDayWidth * WEEKS_PER_YEAR)
 							{
-								KikakuZenkaiTime[0] = TimeDayWidth * DebugFaceMax;
+								KikakuZenkaiTime[0] = TimeDayWidth * WEEKS_PER_YEAR;
 							}
 							KikakuZenkaiTime[1]++;
 							KikakuZenkaiTime[2]++;
@@ -1646,9 +1646,9 @@ namespace form
 							if (KikakuZenkaiTime[3] >= TimeDayWidth * 7)
 							{
 								KikakuZenkaiTime[3] = -this.Rndm(5);
-								if (KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 20)
+								if (KikakuSigotoNow * 100 / KikakuSigotoMax >= 20)
 								{
-									int roll = this.Rndm(DLGID_TESTLIMIT);
+									int roll = this.Rndm(100);
 									// Two event families, each allowed once per project through
 									// KikakuEventTime[7] and [8].
 									if (this.Rndm(2) == 0)
@@ -1667,12 +1667,12 @@ namespace form
 													}
 												}
 											}
-											else if (roll <= DebugBodyMax && GameMax >= 10)
+											else if (roll <= 25 && GameMax >= 10)
 											{
 												KikakuEventTime[7] = 2;
 												for (int i = 0; i < 4; i++)
 												{
-													KikakuPara[i] = KikakuPara[i] * (70 - this.Rndm(10)) / DLGID_TESTLIMIT;
+													KikakuPara[i] = KikakuPara[i] * (70 - this.Rndm(10)) / 100;
 												}
 											}
 											if (KikakuEventTime[7] > 0)
@@ -1687,30 +1687,30 @@ namespace form
 										{
 											if (KikakuPara[0] > 80 && GameMax >= 5)
 											{
-												if (HardDevelop[KikakuHard] >= 3 && HardDevelop[KikakuHard] <= 6 && this.Rndm(DLGID_TESTLIMIT) <= 90)
+												if (HardDevelop[KikakuHard] >= 3 && HardDevelop[KikakuHard] <= 6 && this.Rndm(100) <= 90)
 												{
 													KikakuEventTime[8] = 1;
 												}
-												else if (HardDevelop[KikakuHard] >= 7 && this.Rndm(DLGID_TESTLIMIT) <= 90)
+												else if (HardDevelop[KikakuHard] >= 7 && this.Rndm(100) <= 90)
 												{
 													KikakuEventTime[8] = 1;
 												}
 											}
 										}
-										else if (roll <= DebugBodyMax)
+										else if (roll <= 25)
 										{
 											if (GameMax >= 8 && KikakuPara[0] > 50)
 											{
 												KikakuEventTime[8] = 2;
 												KikakuPara[5] += 20;
-												if (KikakuPara[5] > DLGID_TESTLIMIT)
+												if (KikakuPara[5] > 100)
 												{
-													KikakuPara[5] = DLGID_TESTLIMIT;
+													KikakuPara[5] = 100;
 												}
 												KikakuPara[6] += 10;
-												if (KikakuPara[6] > DLGID_TESTLIMIT)
+												if (KikakuPara[6] > 100)
 												{
-													KikakuPara[6] = DLGID_TESTLIMIT;
+													KikakuPara[6] = 100;
 												}
 											}
 										}
@@ -1725,7 +1725,7 @@ namespace form
 												}
 												else
 												{
-													KikakuPara[i] = KikakuPara[i] * (115 + this.Rndm(30)) / DLGID_TESTLIMIT;
+													KikakuPara[i] = KikakuPara[i] * (115 + this.Rndm(30)) / 100;
 												}
 											}
 										}
@@ -1740,7 +1740,7 @@ namespace form
 						// After the counter passes 80 days' worth of ticks, EventCall[3] starts a
 						// second count. Past 30, event 16 is queued on every tick it stays above
 						// 30.
-						if (GameMax >= 3 && KikakuSigotoNow > 0 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 20 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax < 90)
+						if (GameMax >= 3 && KikakuSigotoNow > 0 && KikakuSigotoNow * 100 / KikakuSigotoMax >= 20 && KikakuSigotoNow * 100 / KikakuSigotoMax < 90)
 						{
 							EventCall[2]++;
 							if (EventCall[2] > TimeDayWidth * 80 && this.Rndm(3) == 0)
@@ -1781,7 +1781,7 @@ namespace form
 								HumanBodyG[visitor] = SyainBodyG[HumanSyain[visitor]];
 								HumanStop[visitor] = 1;
 								HumanMeetMode[visitor] = 8;
-								HumanNowPoint[visitor] = DLGID_TESTLIMIT;
+								HumanNowPoint[visitor] = POINT_DOOR;
 								HumanGoalPoint[visitor] = 10;
 								this.NextTarget(HumanNowPoint[visitor], visitor, 0);
 							}
@@ -1808,7 +1808,7 @@ namespace form
 								{
 									HumanGoHome[i] = 0;
 									HumanStop[i] = 0;
-									HumanGoalPoint[i] = DLGID_TESTLIMIT;
+									HumanGoalPoint[i] = POINT_DOOR;
 									HumanMeetMode[i] = 2;
 									HumanWalkLong[i] = 0;
 									HumanTime[i] = 0;
@@ -1832,7 +1832,7 @@ namespace form
 								}
 								// A meeting is cancelled when the target chair's occupant is no
 								// longer the intended person. Mode 3 returns to the desk, mode 7
-								// heads to point DLGID_TESTLIMIT.
+								// heads to point POINT_DOOR.
 								if (HumanMeetMode[i] == 3 || HumanMeetMode[i] == 7)
 								{
 									if (ObjecPoint[ChairMainObjec[HumanGoalPoint[i]]] != SyainHuman[HumanMeetSyain[i]])
@@ -1847,7 +1847,7 @@ namespace form
 										}
 										else
 										{
-											HumanGoalPoint[i] = DLGID_TESTLIMIT;
+											HumanGoalPoint[i] = POINT_DOOR;
 											HumanMeetMode[i] = 2;
 										}
 										HumanMode[i] = 0;
@@ -1886,13 +1886,13 @@ namespace form
 											{
 												HumanMode[i] = 3;
 												HumanTime[i] = 0;
-												this.CallFuki(i, 4, DebugBodyMax, 0, 1);
+												this.CallFuki(i, 4, 25, 0, 1);
 											}
 											if (HumanMeetMode[i] == 7 && HumanMode[i] == 0)
 											{
 												HumanMode[i] = 9;
 												HumanTime[i] = 0;
-												this.CallFuki(i, 24, DebugBodyMax, 0, 1);
+												this.CallFuki(i, 24, 25, 0, 1);
 											}
 										}
 										else
@@ -1965,10 +1965,10 @@ namespace form
 											// The tables have 240 entries spread over 360 degrees,
 											// so the index is (degree + 90) * 2 / 3 wrapped to
 											// 240. Degree 0 gives (0 + 450) * 2 / 3 % 240 = 60.
-											// The step is 15 per DLGID_TESTLIMIT of the table
+											// The step is 15 per 100 of the table
 											// value.
-											HumanX[i] += sintbl[(HumanDegree[i] + 90 + 360) * 2 / 3 % 240] * 15 / DLGID_TESTLIMIT;
-											HumanY[i] += costbl[(HumanDegree[i] + 90 + 360) * 2 / 3 % 240] * 15 / DLGID_TESTLIMIT;
+											HumanX[i] += sintbl[(HumanDegree[i] + 90 + 360) * 2 / 3 % 240] * 15 / 100;
+											HumanY[i] += costbl[(HumanDegree[i] + 90 + 360) * 2 / 3 % 240] * 15 / 100;
 											moved = 1;
 										}
 									}
@@ -1981,7 +1981,7 @@ namespace form
 										HumanBallTime[i] = 0;
 									}
 									ObjecWX[HumanObjec[i]] = 16;
-									ObjecWY[HumanObjec[i]] = CrossDendo;
+									ObjecWY[HumanObjec[i]] = 32;
 									ObjecSY[HumanObjec[i]] = 30;
 									if (moved == 1)
 									{
@@ -2007,7 +2007,7 @@ namespace form
 										ObjecAnime[HumanObjec[i]] = WalkAnime[HumanAnime[i] / 4] + (360 - HumanDegree[i] + 90 + 45) % 360 / 90 * 4;
 									}
 									ObjecCX[HumanObjec[i]] = WalkAnime[HumanAnime[i] / 4] * 16;
-									ObjecCY[HumanObjec[i]] = (360 - HumanDegree[i] + 90 + 45) % 360 / 90 * CrossDendo;
+									ObjecCY[HumanObjec[i]] = (360 - HumanDegree[i] + 90 + 45) % 360 / 90 * 32;
 								}
 								// Screen position is a moving average of recent projected
 								// positions. A jump of more than 50 on either axis refills the
@@ -2018,8 +2018,8 @@ namespace form
 									HumanAverageY[i][j] = HumanAverageY[i][j + 1];
 								}
 								int last = HumanAverageX[0].Length - 1;
-								HumanAverageX[i][last] = HumanX[i] * 60 / 12 / DLGID_TESTLIMIT - HumanY[i] * 60 / 12 / DLGID_TESTLIMIT - 8;
-								HumanAverageY[i][last] = HumanX[i] * 30 / 12 / DLGID_TESTLIMIT + HumanY[i] * 30 / 12 / DLGID_TESTLIMIT - 30;
+								HumanAverageX[i][last] = HumanX[i] * 60 / 12 / 100 - HumanY[i] * 60 / 12 / 100 - 8;
+								HumanAverageY[i][last] = HumanX[i] * 30 / 12 / 100 + HumanY[i] * 30 / 12 / 100 - 30;
 								if (!(HumanAverageX[i][last] - 50 <= HumanAverageX[i][last - 1] && HumanAverageX[i][last] + 50 >= HumanAverageX[i][last - 1] && HumanAverageY[i][last] - 50 <= HumanAverageY[i][last - 1] && HumanAverageY[i][last] + 50 >= HumanAverageY[i][last - 1]))
 								{
 									for (int j = 0; j < last; j++)
@@ -2052,7 +2052,7 @@ namespace form
 										if (HumanState[i] == 0)
 										{
 											HumanState[i] = 1;
-											this.CallFuki(i, 6, PINCH_SACLE_PADDING, 0, 1);
+											this.CallFuki(i, 6, 40, 0, 1);
 										}
 										if (HumanState[i] == 1)
 										{
@@ -2085,10 +2085,10 @@ namespace form
 										int working = 0;
 										if (SyainPoint[ZisyaSyain[HumanZisya[i]]] > 0 && HumanNowPoint[i] == SyainMyDesk[ZisyaSyain[HumanZisya[i]]] && KikakuStopTime == 0)
 										{
-											if (HumanMode[i] == 0 && this.Rndm(DLGID_TESTLIMIT) == 0 && HumanBallTime[i] == 0)
+											if (HumanMode[i] == 0 && this.Rndm(100) == 0 && HumanBallTime[i] == 0)
 											{
 												HumanTime[i] = 0;
-												int action = this.Rndm(DLGID_TESTLIMIT);
+												int action = this.Rndm(100);
 												if (action <= 10)
 												{
 													// The target must be seated with no other request
@@ -2135,7 +2135,7 @@ namespace form
 													HumanMode[i] = 1;
 													if (KikakuSigotoNow == 0 && this.Rndm(3) <= 0)
 													{
-														this.CallFuki(i, 15, PINCH_SACLE_PADDING, 0, 1);
+														this.CallFuki(i, 15, 40, 0, 1);
 													}
 												}
 												else
@@ -2150,9 +2150,9 @@ namespace form
 												{
 													// Only one person may be heading to the meeting at a
 													// time (HumanMeetMode 5).
-													if ((KikakuMode == 0 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax <= 95 && KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 20) || KikakuMode == 5)
+													if ((KikakuMode == 0 && KikakuSigotoNow * 100 / KikakuSigotoMax <= 95 && KikakuSigotoNow * 100 / KikakuSigotoMax >= 20) || KikakuMode == 5)
 													{
-														if (HumanBallTime[i] == 0 && KikakuZenkaiTime[0] > TimeDayWidth * 8 && this.Rndm(DLGID_TESTLIMIT) < 4)
+														if (HumanBallTime[i] == 0 && KikakuZenkaiTime[0] > TimeDayWidth * 8 && this.Rndm(100) < 4)
 														{
 															int meetingCount = 0;
 															for (int j = 0; j < HumanMax; j++)
@@ -2192,12 +2192,12 @@ namespace form
 													}
 													if (HumanTairyoku[i] == 20 && !(HumanBallTime[i] > 0 && HumanBallMode[i] == 2))
 													{
-														this.CallFuki(i, 2, PINCH_SACLE_PADDING, 0, 1);
+														this.CallFuki(i, 2, 40, 0, 1);
 													}
 													// Goes home when stamina falls to 5 per
-													// DLGID_TESTLIMIT of SyainTaikyu. SyainTaikyu must
+													// 100 of SyainTaikyu. SyainTaikyu must
 													// be nonzero.
-													if (HumanTairyoku[i] * DLGID_TESTLIMIT / SyainTaikyu[HumanSyain[i]] <= 5 && HumanDevProcess[i] == 0 && HumanWait[i] == 0)
+													if (HumanTairyoku[i] * 100 / SyainTaikyu[HumanSyain[i]] <= 5 && HumanDevProcess[i] == 0 && HumanWait[i] == 0)
 													{
 														HumanGoHome[i] = 1;
 													}
@@ -2274,7 +2274,7 @@ namespace form
 																		ballReady = 0;
 																	}
 																}
-																int roll = this.Rndm(DLGID_TESTLIMIT);
+																int roll = this.Rndm(100);
 																int ability = this.CallNouryoku(ZisyaSyain[HumanZisya[i]], HumanBallIndex[i]);
 																// The target check is repeated for the chosen index.
 																// When it fails, the ball is cancelled and its state
@@ -2290,7 +2290,7 @@ namespace form
 																			HumanBallNumber[i] = 2;
 																		}
 																	}
-																	else if (ability <= DebugBodyMax)
+																	else if (ability <= 25)
 																	{
 																		if (roll <= 50)
 																		{
@@ -2318,7 +2318,7 @@ namespace form
 																		else if (roll <= 85)
 																		{
 																			HumanBallMode[i] = 1;
-																			HumanBallNumber[i] = 2 + this.Rndm((ability - DebugBodyMax) / 8 + 1);
+																			HumanBallNumber[i] = 2 + this.Rndm((ability - 25) / 8 + 1);
 																		}
 																		else
 																		{
@@ -2361,15 +2361,15 @@ namespace form
 															}
 															if (ballReady == 1)
 															{
-																// Mistake chance out of Rndm(DLGID_TESTLIMIT) is a
+																// Mistake chance out of Rndm(100) is a
 																// base set by SyainPara[0], plus (60 − stamina) / 4
 																// when stamina is below 60. For example, para above
 																// 250 with stamina 20 gives 7 + 10 = 17. Mistakes
 																// apply only in KikakuMode 0; they turn the ball
 																// into index 4 with at most 6 points.
-																int mistakeRoll = this.Rndm(DLGID_TESTLIMIT);
+																int mistakeRoll = this.Rndm(100);
 																int mistakeRate = 0;
-																if (SyainPara[HumanSyain[i]][0] <= DebugBodyMax)
+																if (SyainPara[HumanSyain[i]][0] <= 25)
 																{
 																	mistakeRate += 15;
 																}
@@ -2377,7 +2377,7 @@ namespace form
 																{
 																	mistakeRate += 13;
 																}
-																else if (SyainPara[HumanSyain[i]][0] <= DLGID_TESTLIMIT)
+																else if (SyainPara[HumanSyain[i]][0] <= 100)
 																{
 																	mistakeRate += 10;
 																}
@@ -2404,7 +2404,7 @@ namespace form
 																// Only parameter balls (index 0..3) can become
 																// research data, so mistakes are excluded. A mode-2
 																// ball always qualifies once this roll passes.
-																if (this.Rndm(DLGID_TESTLIMIT) < 10 && HumanBallIndex[i] <= 3)
+																if (this.Rndm(100) < 10 && HumanBallIndex[i] <= 3)
 																{
 																	int research = 0;
 																	if (MyConfig.PRINT)
@@ -2419,7 +2419,7 @@ namespace form
 																			Print("OK A");
 																		}
 																	}
-																	else if (this.ParaData(HumanSyain[i], 0) * 120 / DLGID_TESTLIMIT > KaishaData && this.Rndm(2) == 1)
+																	else if (this.ParaData(HumanSyain[i], 0) * 120 / 100 > KaishaData && this.Rndm(2) == 1)
 																	{
 																		research = 1;
 																		if (MyConfig.PRINT)
@@ -2465,15 +2465,15 @@ namespace form
 																			{
 																				if (this.Rndm(4) <= 1)
 																				{
-																					HumanBallNumber[i] = HumanBallNumber[i] * 150 / DLGID_TESTLIMIT;
+																					HumanBallNumber[i] = HumanBallNumber[i] * 150 / 100;
 																				}
 																			}
-																			// EventCall[DebugBodyMax] is a stock of boosts. Each
+																			// EventCall[25] is a stock of boosts. Each
 																			// research ball or idea ball that uses one removes
 																			// it.
-																			if (EventCall[DebugBodyMax] > 0)
+																			if (EventCall[25] > 0)
 																			{
-																				EventCall[DebugBodyMax]--;
+																				EventCall[25]--;
 																				KaishaData += 2;
 																			}
 																		}
@@ -2522,7 +2522,7 @@ namespace form
 										}
 										// Ball timeline counted in ticks from 1. Modes 0 and 1
 										// call CallBallEnd(i, 0) at 15 and finish after
-										// DebugBodyMax. Mode 2 may grow between DebugBodyMax and
+										// 25. Mode 2 may grow between 25 and
 										// 75, calls CallBallEnd(i, 0) at 105 and finishes after
 										// 110.
 										if (HumanBallTime[i] > 0)
@@ -2535,7 +2535,7 @@ namespace form
 												// within 0..6 (4 for a mistake, 5 for mode 1, 6 for
 												// research).
 												ParaHonou[HumanBallIndex[i]] = 1;
-												if (HumanBallTime[i] >= DebugBodyMax && HumanBallTime[i] <= 75)
+												if (HumanBallTime[i] >= 25 && HumanBallTime[i] <= 75)
 												{
 													int honouAbility = this.CallNouryoku(ZisyaSyain[HumanZisya[i]], HumanBallIndex[i]);
 													if (KaishaZisyaMax == 4)
@@ -2550,7 +2550,7 @@ namespace form
 													{
 														honouAbility += 15;
 													}
-													int honouRoll = this.Rndm(DLGID_TESTLIMIT);
+													int honouRoll = this.Rndm(100);
 													// Growth chance rises with honouAbility. For
 													// example, honouAbility 20 grows on a roll below 5 +
 													// 20 / 5 = 9. The count is capped at 50.
@@ -2563,12 +2563,12 @@ namespace form
 													}
 													else if (honouAbility <= 45)
 													{
-														if (honouRoll < 10 + (honouAbility - 20) * 6 / DebugBodyMax)
+														if (honouRoll < 10 + (honouAbility - 20) * 6 / 25)
 														{
 															HumanBallNumber[i] += 1;
 														}
 													}
-													else if (honouAbility <= DLGID_TESTLIMIT)
+													else if (honouAbility <= 100)
 													{
 														if (honouRoll < 16 + (honouAbility - 45) * 7 / 55)
 														{
@@ -2577,7 +2577,7 @@ namespace form
 													}
 													else if (honouAbility <= 150)
 													{
-														if (honouRoll < 23 + (honouAbility - DLGID_TESTLIMIT) * 6 / 50)
+														if (honouRoll < 23 + (honouAbility - 100) * 6 / 50)
 														{
 															HumanBallNumber[i] += 1;
 														}
@@ -2589,7 +2589,7 @@ namespace form
 															HumanBallNumber[i] += 1;
 														}
 													}
-													else if (honouRoll < PINCH_SACLE_PADDING)
+													else if (honouRoll < 40)
 													{
 														HumanBallNumber[i] += 1;
 													}
@@ -2603,7 +2603,7 @@ namespace form
 											{
 												this.CallBallEnd(i, 0);
 											}
-											if ((HumanBallMode[i] <= 1 && HumanBallTime[i] > DebugBodyMax) || (HumanBallMode[i] == 2 && HumanBallTime[i] > 110))
+											if ((HumanBallMode[i] <= 1 && HumanBallTime[i] > 25) || (HumanBallMode[i] == 2 && HumanBallTime[i] > 110))
 											{
 												if (HumanBallMode[i] == 2)
 												{
@@ -2611,34 +2611,34 @@ namespace form
 													{
 														if (this.Rndm(2) == 0)
 														{
-															this.CallFuki(i, PINCH_SACLE_PADDING, PINCH_SACLE_PADDING, 0, 1);
+															this.CallFuki(i, 40, 40, 0, 1);
 														}
 														else
 														{
-															this.CallFuki(i, 42, PINCH_SACLE_PADDING, 0, 1);
+															this.CallFuki(i, 42, 40, 0, 1);
 														}
 													}
 													// A nonzero HumanWait blocks the go-home checks,
 													// which all require HumanWait == 0. That keeps the
 													// person at the desk for a while after a mode-2
 													// ball.
-													HumanWait[i] = PINCH_SACLE_PADDING;
+													HumanWait[i] = 40;
 												}
 												this.CallBallEnd(i, 1);
 												if (KikakuMode == 1)
 												{
 													if (KikakuPara[4] == 30)
 													{
-														this.CallFuki(i, 41, PINCH_SACLE_PADDING, 0, 1);
+														this.CallFuki(i, 41, 40, 0, 1);
 													}
 													if (KikakuPara[4] == 20)
 													{
-														this.CallFuki(i, 41, PINCH_SACLE_PADDING, 0, 1);
+														this.CallFuki(i, 41, 40, 0, 1);
 													}
 													if (KikakuPara[4] == 3)
 													{
-														this.CallFuki(i, 38 + this.Rndm(2), PINCH_SACLE_PADDING, 0, 1);
-														HumanWait[i] = PINCH_SACLE_PADDING;
+														this.CallFuki(i, 38 + this.Rndm(2), 40, 0, 1);
+														HumanWait[i] = 40;
 													}
 												}
 												if (KikakuMode == 0 && KikakuSigotoNow > 0 && HelpTalk[11] == 0)
@@ -2682,7 +2682,7 @@ namespace form
 										}
 										if (HumanDegree[i] == 0)
 										{
-											if (HumanMode[i] == 1 && HumanTime[i] >= 10 && HumanTime[i] <= PINCH_SACLE_PADDING)
+											if (HumanMode[i] == 1 && HumanTime[i] >= 10 && HumanTime[i] <= 40)
 											{
 												ObjecAnime[HumanObjec[i]] = 24;
 												ObjecSY[HumanObjec[i]] = 36;
@@ -2691,7 +2691,7 @@ namespace form
 											{
 												if (HumanTime[i] <= 15)
 												{
-													ObjecAnime[HumanObjec[i]] = VIEW_Y;
+													ObjecAnime[HumanObjec[i]] = 22;
 												}
 												else if (HumanTime[i] <= 30)
 												{
@@ -2711,19 +2711,19 @@ namespace form
 												}
 												else
 												{
-													ObjecAnime[HumanObjec[i]] = VIEW_Y;
+													ObjecAnime[HumanObjec[i]] = 22;
 												}
-												ObjecSY[HumanObjec[i]] = PINCH_SACLE_PADDING;
+												ObjecSY[HumanObjec[i]] = 40;
 											}
 											else
 											{
 												ObjecAnime[HumanObjec[i]] = 20 + workAnime;
-												ObjecSY[HumanObjec[i]] = PINCH_SACLE_PADDING;
+												ObjecSY[HumanObjec[i]] = 40;
 											}
 										}
 										else if (HumanDegree[i] == 180)
 										{
-											if (HumanMode[i] == 1 && HumanTime[i] >= 10 && HumanTime[i] <= PINCH_SACLE_PADDING)
+											if (HumanMode[i] == 1 && HumanTime[i] >= 10 && HumanTime[i] <= 40)
 											{
 												ObjecAnime[HumanObjec[i]] = 29;
 												ObjecSY[HumanObjec[i]] = 36;
@@ -2736,7 +2736,7 @@ namespace form
 												}
 												else if (HumanTime[i] <= 30)
 												{
-													ObjecAnime[HumanObjec[i]] = DebugBodyMax;
+													ObjecAnime[HumanObjec[i]] = 25;
 												}
 												else if (HumanTime[i] <= 45)
 												{
@@ -2758,7 +2758,7 @@ namespace form
 											}
 											else
 											{
-												ObjecAnime[HumanObjec[i]] = DebugBodyMax + workAnime;
+												ObjecAnime[HumanObjec[i]] = 25 + workAnime;
 												ObjecSY[HumanObjec[i]] = 36;
 											}
 										}
@@ -2769,7 +2769,7 @@ namespace form
 												int partnerAngle = this.Atan2(HumanX[i], HumanY[i], HumanX[SyainHuman[HumanMeetSyain[i]]], HumanY[SyainHuman[HumanMeetSyain[i]]]);
 												if (partnerAngle > 180)
 												{
-													ObjecAnime[HumanObjec[i]] = CrossDendo;
+													ObjecAnime[HumanObjec[i]] = 32;
 												}
 												else
 												{
@@ -2820,7 +2820,7 @@ namespace form
 									}
 									// Rest point: +2 stamina per tick. A fully rested person
 									// leaves only if no one else left within the last few ticks.
-									if (HumanNowPoint[i] == DLGID_TESTLIMIT)
+									if (HumanNowPoint[i] == POINT_DOOR)
 									{
 										int rested = 0;
 										HumanTairyoku[i] += 2;
@@ -2885,12 +2885,12 @@ namespace form
 										if (this.Rndm(3) == 0)
 										{
 											HumanReaction[partner] = 0;
-											this.CallFuki(partner, 5, DebugBodyMax, 0, 1);
+											this.CallFuki(partner, 5, 25, 0, 1);
 										}
 										else
 										{
 											HumanReaction[partner] = 1;
-											this.CallFuki(partner, 9, DebugBodyMax, 0, 1);
+											this.CallFuki(partner, 9, 25, 0, 1);
 										}
 									}
 									if (HumanTime[i] == 55 && HumanReaction[partner] == 1 && HumanBallTime[partner] == 0)
@@ -2908,7 +2908,7 @@ namespace form
 										{
 											ideaCount = 14 + this.Rndm(9);
 										}
-										else if (ideaPower > DLGID_TESTLIMIT)
+										else if (ideaPower > 100)
 										{
 											ideaCount = 12 + this.Rndm(5);
 										}
@@ -2920,22 +2920,22 @@ namespace form
 										{
 											ideaCount = 4 + this.Rndm(3);
 										}
-										if (EventCall[DebugBodyMax] > 0)
+										if (EventCall[25] > 0)
 										{
-											EventCall[DebugBodyMax]--;
+											EventCall[25]--;
 											ideaCount += 3;
 										}
-										if (KaishaData > DLGID_TESTLIMIT)
+										if (KaishaData > 100)
 										{
-											ideaCount = ideaCount * 50 / DLGID_TESTLIMIT;
+											ideaCount = ideaCount * 50 / 100;
 										}
 										else if (KaishaData > 75)
 										{
-											ideaCount = ideaCount * 70 / DLGID_TESTLIMIT;
+											ideaCount = ideaCount * 70 / 100;
 										}
 										else if (KaishaData > 50)
 										{
-											ideaCount = ideaCount * 85 / DLGID_TESTLIMIT;
+											ideaCount = ideaCount * 85 / 100;
 										}
 										if (ideaCount < 1)
 										{
@@ -3089,14 +3089,14 @@ namespace form
 											{
 												handled = 1;
 												this.AddEvent(6, i, 0);
-												HumanGoalPoint[i] = DLGID_TESTLIMIT;
+												HumanGoalPoint[i] = POINT_DOOR;
 												HumanMeetMode[i] = 2;
 											}
 											else if (HumanMode[i] == 10)
 											{
 												handled = 1;
 												this.AddEvent(7, 0, 0);
-												HumanGoalPoint[i] = DLGID_TESTLIMIT;
+												HumanGoalPoint[i] = POINT_DOOR;
 												HumanMeetMode[i] = 2;
 											}
 											if (handled == 1)
@@ -3110,11 +3110,11 @@ namespace form
 										}
 										if (handled == 0)
 										{
-											if (HumanTime[i] >= 15 && HumanTime[i] < DebugBodyMax)
+											if (HumanTime[i] >= 15 && HumanTime[i] < 25)
 											{
 												ObjecAnime[HumanObjec[i]] = 34 + (360 - HumanDegree[i] + 90 + 45) % 360 / 90 * 2;
 											}
-											if (HumanTime[i] >= DebugBodyMax && HumanTime[i] < 35)
+											if (HumanTime[i] >= 25 && HumanTime[i] < 35)
 											{
 												ObjecAnime[HumanObjec[i]] = (360 - HumanDegree[i] + 90 + 45) % 360 / 90 * 4;
 											}
@@ -3135,7 +3135,7 @@ namespace form
 												}
 												else
 												{
-													HumanGoalPoint[i] = DLGID_TESTLIMIT;
+													HumanGoalPoint[i] = POINT_DOOR;
 													HumanMeetMode[i] = 2;
 												}
 												HumanMode[i] = 0;
@@ -3181,7 +3181,7 @@ namespace form
 									}
 									else
 									{
-										HumanGoalPoint[i] = DLGID_TESTLIMIT;
+										HumanGoalPoint[i] = POINT_DOOR;
 										HumanMeetMode[i] = 2;
 									}
 									if (MyConfig.PRINT)
@@ -3212,12 +3212,12 @@ namespace form
 										if (this.Rndm(3) == 0)
 										{
 											HumanReaction[partner] = 0;
-											this.CallFuki(partner, 5, DebugBodyMax, 0, 1);
+											this.CallFuki(partner, 5, 25, 0, 1);
 										}
 										else
 										{
 											HumanReaction[partner] = 1;
-											this.CallFuki(partner, 9, DebugBodyMax, 0, 1);
+											this.CallFuki(partner, 9, 25, 0, 1);
 										}
 									}
 									if (HumanTime[i] == 55 && HumanReaction[partner] == 1 && HumanBallTime[partner] == 0)
@@ -3309,21 +3309,21 @@ namespace form
 								}
 								else
 								{
-									progress = DebugBodyMax;
+									progress = 25;
 								}
 								if (KikakuStopTime == 0)
 								{
-									// progressRate equals DLGID_TESTLIMIT, so the scaling is a
+									// progressRate equals 100, so the scaling is a
 									// factor of 1 and progress is added unchanged. No progress is
 									// added while KikakuStopTime is running.
-									int progressRate = DLGID_TESTLIMIT;
-									KikakuSigotoNow += progress * progressRate / DLGID_TESTLIMIT;
+									int progressRate = 100;
+									KikakuSigotoNow += progress * progressRate / 100;
 								}
 							}
 							// Each milestone pauses development once per project.
 							// KikakuEventTime[2] and [3] stay set after their event, so the pause
 							// never repeats.
-							if (KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= PINCH_SACLE_PADDING && KikakuEventTime[2] == 0)
+							if (KikakuSigotoNow * 100 / KikakuSigotoMax >= 40 && KikakuEventTime[2] == 0)
 							{
 								if (KikakuStopTime == 0)
 								{
@@ -3336,7 +3336,7 @@ namespace form
 									this.AddEvent(12, 0, 0);
 								}
 							}
-							if (KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax >= 80 && KikakuEventTime[3] == 0)
+							if (KikakuSigotoNow * 100 / KikakuSigotoMax >= 80 && KikakuEventTime[3] == 0)
 							{
 								if (KikakuStopTime == 0)
 								{
@@ -3487,7 +3487,7 @@ namespace form
 									HumanDexMode[i] = 0;
 								}
 							}
-							if (this.Distan(HumanDexX[i], HumanDexY[i], HumanDexPX[i], HumanDexPY[i]) <= PINCH_SACLE_PADDING)
+							if (this.Distan(HumanDexX[i], HumanDexY[i], HumanDexPX[i], HumanDexPY[i]) <= 40)
 							{
 								if (HumanDexMode[i] == 1)
 								{
@@ -3521,15 +3521,15 @@ namespace form
 									HumanDexWalk[i] = 0;
 								}
 								HumanDexAnime[i] = WalkAnime[HumanDexWalk[i] / 4] + (360 - HumanDexDegree[i] + 90) % 360 / 90 * 4;
-								HumanDexX[i] += sintbl[(HumanDexDegree[i] + 90 + 360) * 2 / 3 % 240] * 8 / DLGID_TESTLIMIT;
-								HumanDexY[i] += costbl[(HumanDexDegree[i] + 90 + 360) * 2 / 3 % 240] * 8 / DLGID_TESTLIMIT;
+								HumanDexX[i] += sintbl[(HumanDexDegree[i] + 90 + 360) * 2 / 3 % 240] * 8 / 100;
+								HumanDexY[i] += costbl[(HumanDexDegree[i] + 90 + 360) * 2 / 3 % 240] * 8 / 100;
 							}
 						}
 						if (GameDexTime % 8 == 0 && GameDexTime < GameDexEndTime)
 						{
 							int visitors = GameDexNinki * 3 + GameDexTimeido * 2 + this.Rndm((GameDexNinki * 2 + GameDexTimeido) / 5 + 1);
 							visitors += this.Rndm(4);
-							visitors = visitors * (DLGID_TESTLIMIT + DexGuest * 10) / DLGID_TESTLIMIT;
+							visitors = visitors * (100 + DexGuest * 10) / 100;
 							GameDexHuman += visitors;
 						}
 						if (GameDexSaiko < GameDexHuman && GameDexSaiko > 0 && DexSaikoTime == 0)
@@ -3641,14 +3641,14 @@ namespace form
 					InfoMode[InfoMax] = 3;
 					InfoMax++;
 				}
-				// Keeps KaishaNinki within 0..DLGID_TESTLIMIT.
+				// Keeps KaishaNinki within 0..100.
 				if (KaishaNinki < 0)
 				{
 					KaishaNinki = 0;
 				}
-				if (KaishaNinki > DLGID_TESTLIMIT)
+				if (KaishaNinki > 100)
 				{
-					KaishaNinki = DLGID_TESTLIMIT;
+					KaishaNinki = 100;
 				}
 				this.SoftKeyChange();
 			}

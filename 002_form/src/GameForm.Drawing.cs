@@ -58,7 +58,7 @@ namespace form
  		else{
  			// The ceremony count is the elapsed year plus one, using the same year division as the
  			// top bar date.
- 			DrawString(g,StringUtil.Replace(MyFormBase.LT("第 <0>回 日本ゲーム発展大賞"),""+((int)(TimeDay / DebugFaceMax) + 1)), 120, 24, -1);
+ 			DrawString(g,StringUtil.Replace(MyFormBase.LT("第 <0>回 日本ゲーム発展大賞"),""+((int)(TimeDay / WEEKS_PER_YEAR) + 1)), 120, 24, -1);
  		}
  		// Counters advance only on frames flagged for update, so repainting without an update step
  		// never speeds the animation up.
@@ -83,7 +83,7 @@ namespace form
  			else if(DexTaisyoMode == 2) {
  				j = 2;
  			}
- 			DrawImage(g, imgMain2, 120 -  font.StringWidth(MyFormBase.LT(awardNames[DexTaisyoMode])) / 2 - VIEW_Y, 58, j * 16, 176, 16, 17);
+ 			DrawImage(g, imgMain2, 120 -  font.StringWidth(MyFormBase.LT(awardNames[DexTaisyoMode])) / 2 - 22, 58, j * 16, 176, 16, 17);
  			DrawImage(g, imgMain2, 120 +  font.StringWidth(MyFormBase.LT(awardNames[DexTaisyoMode])) / 2 + 6, 58, j * 16, 176, 16, 17);
 
  			DrawString(g,MyFormBase.LT(awardNames[DexTaisyoMode]), 120, 74, -1);
@@ -127,7 +127,7 @@ namespace form
  		}
  		
  		// The memo brightness ramps with FormTime and is clamped to 255.
- 		n = FormTime * MAINMENU_SIZE_H;
+ 		n = FormTime * 26;
  		if(n > 255) {
  			n = 255;
  		}
@@ -191,7 +191,7 @@ namespace form
 	 		HardHappyouHand = 1;
 	 	}
 	 	if(HardHappyouHand == 1) {
-	 		DrawImage(g, imgEvent, 190 - 32, 112, 17, 170, MAINMENU_SIZE_H, 24);
+	 		DrawImage(g, imgEvent, 190 - 32, 112, 17, 170, 26, 24);
 	 	}
 	 	else {
 	 		DrawImage(g, imgEvent, 190 - 23, 112, 0, 170, 17, 24);
@@ -214,7 +214,7 @@ namespace form
 
 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
 
-		DrawString(g,StringUtil.Replace(MyFormBase.LT("第<0>回 ゲームデックス"),""+((int)(TimeDay / DebugFaceMax) + 1)), 120, 24, -1);
+		DrawString(g,StringUtil.Replace(MyFormBase.LT("第<0>回 ゲームデックス"),""+((int)(TimeDay / WEEKS_PER_YEAR) + 1)), 120, 24, -1);
 
  		// For 60 frames after a new attendance record, a banner blinks every 10 frames in place of
  		// the booth caption.
@@ -227,7 +227,7 @@ namespace form
  			}
  		}
  		else {
- 			TextLayout.Draw(g, StringUtil.Replace((MyFormBase.LT("<0>ブース前")),KaishaName),16, 230 - 14, 130, 12, g.GetColor(), 0, CrossDendo);
+ 			TextLayout.Draw(g, StringUtil.Replace((MyFormBase.LT("<0>ブース前")),KaishaName),16, 230 - 14, 130, 12, g.GetColor(), 0, 32);
  		}
 
  		DrawString(g, StringUtil.Replace(MyFormBase.LT("<0>人"), MyFormBase.UNI(string.Empty, GameDexHuman)), 224, 228, 1);
@@ -238,18 +238,18 @@ namespace form
  		}
  		if(DexIndex == 2) {
  			// Staff figures alternate between two animation frames every six key-animation ticks.
- 			DrawHuman(g, 82, 160 - 24, PINCH_SACLE_PADDING, 23, 4 + KeyAnimeT / 6 % 2);
- 			DrawHuman(g, 142, 160 - 24, PINCH_SACLE_PADDING, 23, 8 + KeyAnimeT / 6 % 2);
+ 			DrawHuman(g, 82, 160 - 24, 40, 23, 4 + KeyAnimeT / 6 % 2);
+ 			DrawHuman(g, 142, 160 - 24, 40, 23, 8 + KeyAnimeT / 6 % 2);
  		}
  		if(DexIndex == 3) {
  			DrawImage(g, imgEvent, 82, 160 - 23, 132, 196, 16, 31);
  			DrawImage(g, imgEvent, 142, 160 - 23, 164, 196, 16, 31);
  		}
  		if(DexIndex == 4) {
- 			DrawHuman(g, 76, 160 - 24, PINCH_SACLE_PADDING, 23, 4 + KeyAnimeT / 6 % 2);
+ 			DrawHuman(g, 76, 160 - 24, 40, 23, 4 + KeyAnimeT / 6 % 2);
  			DrawImage(g, imgEvent, 94, 160 - 23, 132, 196, 16, 31);
  			DrawImage(g, imgEvent, 130, 160 - 23, 164, 196, 16, 31);
- 			DrawHuman(g, 148, 160 - 24, CrossDendo, 20, 8 + KeyAnimeT / 6 % 2);
+ 			DrawHuman(g, 148, 160 - 24, 32, 20, 8 + KeyAnimeT / 6 % 2);
  		}
  		if(GameDexTime >= 20) {
  			// Crowd sprites cycle through three frames, changing every 20 ticks of GameDexTime.
@@ -313,7 +313,7 @@ namespace form
 	 		k = 30;
 	 	}
 
-	 	DrawImage(g, imgEvent, k, 69, 0, 170, 188, MAINMENU_SIZE_H);
+	 	DrawImage(g, imgEvent, k, 69, 0, 170, 188, 26);
 
 	 	g.SetOrigin(0, 0);
 	 	int viewWidth = view_.GetGameWidth();
@@ -335,7 +335,7 @@ namespace form
 		// The office view takes touches only while this form is on top and no menu or sub-form is
 		// open.
 		if (FormManager.GetInstance().GetTopForm() == this)
- 		surface.GameView.AddTouch(g, 4, 0, -50, 240, view_.GetGameHeight(), VIEW_Y);
+ 		surface.GameView.AddTouch(g, 4, 0, -50, 240, view_.GetGameHeight(), 22);
  		
  		}
  	g.SetOrigin((view_.GetGameWidth() - 240) / 2, (view_.GetGameHeight() - 240) / 2);
@@ -487,11 +487,11 @@ namespace form
 			DebugDrawMax++;
 			
 	 	}
-	 	if(KaishaData >= DLGID_TESTLIMIT) {
+	 	if(KaishaData >= 100) {
 	 		DrawImage(g, imgMain,
 	 			6 + n - 9,
 	 			28, 
-	 			((KaishaData / DLGID_TESTLIMIT) % 10) * 10, 139, 10, 11);
+	 			((KaishaData / 100) % 10) * 10, 139, 10, 11);
 			DebugDrawMax++;
 			
 	 	}
@@ -551,14 +551,14 @@ namespace form
 	 	if(cfg.MyConfig.DEBUG == false || cfg.MyConfig.debugFlag_[5] == false) {
 	 		// 画面上バー
 	 		g.SetOrigin(0, 0);
- 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(51, MAINMENU_SIZE_H, 89));
+ 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(51, 26, 89));
  			g.ClearClip();
 
-	 		str = (int)(TimeDay / DebugFaceMax) + 1 + "\t";
+	 		str = (int)(TimeDay / WEEKS_PER_YEAR) + 1 + "\t";
 	 		// Derives the date from TimeDay: four weeks per month, so the month is TimeDay/4 minus
 	 		// twelve for each completed year, and the week is TimeDay%4. All three are shown
 	 		// 1-based.
-	 		str = str + ((int)((TimeDay / 4) - (((int)(TimeDay / DebugFaceMax)) * 12)) + 1 + "\t");
+	 		str = str + ((int)((TimeDay / 4) - (((int)(TimeDay / WEEKS_PER_YEAR)) * 12)) + 1 + "\t");
 	 		str = str + ((int)(TimeDay % 4) + 1 + "");
 
 
@@ -577,28 +577,28 @@ namespace form
 	 			// width beyond that is filled by stretching an 8-pixel slice.
 	 			if(width > (40 + 53)) {
 	 				int leftWidth = (width) - (40 + 53);
-	 				g.DrawScaledImage(imgInterface, 0, 0, leftWidth, 22, 0, 0 + 5 * 21, 8, VIEW_Y);
+	 				g.DrawScaledImage(imgInterface, 0, 0, leftWidth, 22, 0, 0 + 5 * 21, 8, 22);
 
-	 				g.DrawScaledImage(imgInterface, left + viewWidth + (40 + 53), 0, leftWidth + 1, 22, 197, 0 + 5 * 21, 8, VIEW_Y);
+	 				g.DrawScaledImage(imgInterface, left + viewWidth + (40 + 53), 0, leftWidth + 1, 22, 197, 0 + 5 * 21, 8, 22);
 
- 					g.DrawImage(imgInterface, left - (40 + 53), 0, 8, 0 + 5 * 21, (40 + 53), VIEW_Y);
+ 					g.DrawImage(imgInterface, left - (40 + 53), 0, 8, 0 + 5 * 21, (40 + 53), 22);
 
-	 				g.DrawImage(imgInterface, left + viewWidth, 0, 104, 0 + 5 * 21, (40 + 53), VIEW_Y);
+	 				g.DrawImage(imgInterface, left + viewWidth, 0, 104, 0 + 5 * 21, (40 + 53), 22);
  					
 	 			}
 	 			else {
 	 				
- 					g.DrawImage(imgInterface, left - width, 0, 8, 0 + 5 * 21, (40 + 53), VIEW_Y);
+ 					g.DrawImage(imgInterface, left - width, 0, 8, 0 + 5 * 21, (40 + 53), 22);
 
-	 				g.DrawImage(imgInterface, left + viewWidth, 0, 104, 0 + 5 * 21, 94, VIEW_Y);
+	 				g.DrawImage(imgInterface, left + viewWidth, 0, 104, 0 + 5 * 21, 94, 22);
 	 			}
 	 		}
 
- 			g.DrawImage(imgInterface, left, 0, 0, 0, 8, VIEW_Y);
+ 			g.DrawImage(imgInterface, left, 0, 0, 0, 8, 22);
 					
- 			g.DrawScaledImage(imgInterface, left + 8, 0, viewWidth - 16, 22, 8, 0 + 0 * (21), 8 * 28, VIEW_Y);
+ 			g.DrawScaledImage(imgInterface, left + 8, 0, viewWidth - 16, 22, 8, 0 + 0 * (21), 8 * 28, 22);
 
- 			g.DrawImage(imgInterface, left + viewWidth - 8, 0, 8 * 29, 0 + 0 * (21), 8, VIEW_Y);
+ 			g.DrawImage(imgInterface, left + viewWidth - 8, 0, 8 * 29, 0 + 0 * (21), 8, 22);
 
 	 		g.SetOrigin((view_.GetGameWidth() - 240) / 2, 0);
 	 			DrawString(g, str, 8, 17);
@@ -610,7 +610,7 @@ namespace form
 	 		// TimeDayWidth must be at least 10, or the divisor becomes zero.
 	 		FillRect(g,font.StringWidth(str ) + 12, 0 + 6 + TimeHour / (TimeDayWidth / 10), 2, 2);
 	 		RefreshEvent[2] = TimeHour / (TimeDayWidth / 10);
-	 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(51, MAINMENU_SIZE_H, 89));
+	 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(51, 26, 89));
 	 		RefreshEvent[0] = Shikin;
 	 		str = MyFormBase.YEN("万円", Shikin);
 	 		DrawString(g, str, 232, 17, 1);
@@ -655,7 +655,7 @@ namespace form
 
 			// ゲームレーダー
 			surface.GameView.AddTouch(g, 14, (240 - viewWidth) / 2, 240 - (40 + 1), viewWidth, 41, 0, bririlin.unity.surface.TouchOption.Drag(0, 10, 4));
-			g.DrawScaledImage(imgInterface, (240 - viewWidth) / 2, 240 - (40 + 1), viewWidth, 42, 0, VIEW_Y + 0 * (24), 8 * 30, 40 + 1 + 1);
+			g.DrawScaledImage(imgInterface, (240 - viewWidth) / 2, 240 - (40 + 1), viewWidth, 42, 0, 22 + 0 * (24), 8 * 30, 40 + 1 + 1);
 
 	 		g.SetClip(0, 202, 240 - 2, 40 - 4);
 			if(InfoMax > 0) {
@@ -689,7 +689,7 @@ namespace form
 						8,
 						18,
 						24,
-						CrossDendo,
+						32,
 						36,
 					};
 					q = BASEY[m];
@@ -701,10 +701,10 @@ namespace form
 				
 				} else {
 	 				
-	 				DrawImage(g, imgInterface, 240 - (2 + 5), 240 - (40 + 1), 8 * 29 + 1, VIEW_Y + 0 * (24), 5 + 2, 41);
+	 				DrawImage(g, imgInterface, 240 - (2 + 5), 240 - (40 + 1), 8 * 29 + 1, 22 + 0 * (24), 5 + 2, 41);
  				}
 
-			DrawScrollBarY(g, 240 - (5 + 2), 240 - (40 + 1) + 8, MAINMENU_SIZE_H, 1, n, InfoMax, touchPanel_.CheckFirstTouch(14) && bottomBarScrollMode_);
+			DrawScrollBarY(g, 240 - (5 + 2), 240 - (40 + 1) + 8, 26, 1, n, InfoMax, touchPanel_.CheckFirstTouch(14) && bottomBarScrollMode_);
 			DrawImage(g, imgMain, 233, 203, 6 * 9, 0 * (24), 6, 3);
 			DrawImage(g, imgMain, 233, 234, 6 * 10, 0 * (24), 6, 3);
 			
@@ -755,10 +755,10 @@ namespace form
 							balance = balance + (SyusiList[i][0][0]);
 							balance = balance - (SyusiList[i][1][0]);
 						}
-				 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+				 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 
-				 		TextLayout.Draw(g, MyFormBase.LT("年間販売"),8, p + k, 60, 12, g.GetColor(), 0, CrossDendo);
-				 		TextLayout.Draw(g, MyFormBase.LT("年間利益"), 8, p + 17 + k, 60, 12, g.GetColor(), 0, CrossDendo);
+				 		TextLayout.Draw(g, MyFormBase.LT("年間販売"),8, p + k, 60, 12, g.GetColor(), 0, 32);
+				 		TextLayout.Draw(g, MyFormBase.LT("年間利益"), 8, p + 17 + k, 60, 12, g.GetColor(), 0, 32);
 
  						if(balance >= 0) {
  							g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
@@ -786,7 +786,7 @@ namespace form
 
 					 	if(KikakuSigotoNow > 0) {
 					 		if(KikakuMode <= 2) {
-					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 						 		if(KikakuSeries == -1) {
 
 						 			int shift = 0;
@@ -808,7 +808,7 @@ namespace form
 									// Progress is a percentage scaled to the bar's inner width of
 									// 50 pixels. KikakuSigotoMax must be non-zero while
 									// development is in progress.
-									int percent = KikakuSigotoNow * DLGID_TESTLIMIT / KikakuSigotoMax;
+									int percent = KikakuSigotoNow * 100 / KikakuSigotoMax;
 
 								 	g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 								 	if(Language.Japanese()) {
@@ -821,7 +821,7 @@ namespace form
 								 	
 								 	int barWidth = 52;
 								 	DrawImage(g, imgMain, 149, p + 17 + 3, 52 * 2 + 30, 148, 52, 8);
-								 	DrawImage(g, imgMain, 149 + 1, p + 17 + 3, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (percent)) / DLGID_TESTLIMIT, 8);
+								 	DrawImage(g, imgMain, 149 + 1, p + 17 + 3, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (percent)) / 100, 8);
 								 }
 								 else {
 								 	g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 30, 30));
@@ -834,11 +834,11 @@ namespace form
 					 		else if(KikakuMode == 5) {
 
 					 			int shift = 0;
-					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 					 			if(!Language.Japanese()) {
 					 				shift = -5;
 					 			}
-						 		TextLayout.Draw(g, MyFormBase.LT("受注"), 146 + shift, p + k, 33, 12, g.GetColor(), 0, CrossDendo);
+						 		TextLayout.Draw(g, MyFormBase.LT("受注"), 146 + shift, p + k, 33, 12, g.GetColor(), 0, 32);
 						 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 						 		if(Language.Japanese()) {
 							 		shift = 0;
@@ -860,18 +860,18 @@ namespace form
 						 				current = current + KikakuPara[i];
 						 			}
 						 		}
-						 		int percent = (current) * DLGID_TESTLIMIT / required;
+						 		int percent = (current) * 100 / required;
 
 							 	g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 							 	DrawString(g, percent + "%", 158, p + 12 + 17, -1 + k);
 
 							 	int barWidth = 52;
 							 	DrawImage(g, imgMain, 178, p + 17 + 2, 52 * 2 + 30, 148, 52, 8);
-							 	DrawImage(g, imgMain, 178 + 1, p + 17 + 2, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (percent)) / DLGID_TESTLIMIT, 8);
+							 	DrawImage(g, imgMain, 178 + 1, p + 17 + 2, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (percent)) / 100, 8);
 					 		}
 					 		else if(KikakuMode == 7 || KikakuMode == 8) {
 
-					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 						 		
 						 		if(KikakuMode == 7) {
 							 			DrawString(g, MyFormBase.LT("ﾊｰﾄﾞ 前半工程"), 146, p + 12 + k);
@@ -889,14 +889,14 @@ namespace form
 							 				current = current + KikakuPara[i];
 							 			}
 							 		}
-							 		int percent = (current) * DLGID_TESTLIMIT / required;
+							 		int percent = (current) * 100 / required;
 							 		
 							 	g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 							 	DrawString(g, percent + "%", 158, p + 12 + 17 + k, -1);
 
 							 	int barWidth = 52;
 							 	DrawImage(g, imgMain, 178, p + 17 + 2, 52 * 2 + 30, 148, 52, 8);
-							 	DrawImage(g, imgMain, 178 + 1, p + 17 + 2, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (percent)) / DLGID_TESTLIMIT, 8);
+							 	DrawImage(g, imgMain, 178 + 1, p + 17 + 2, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (percent)) / 100, 8);
 
 					 		}
 					 	} 
@@ -906,15 +906,15 @@ namespace form
 							if(KikakuMode == 1) {
 
 								g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 30, 30));
-								DrawImage(g, imgMain, 4, p + 12 + 6, PINCH_SACLE_PADDING, 180, 41, 11);
+								DrawImage(g, imgMain, 4, p + 12 + 6, 40, 180, 41, 11);
 							}
 							else {
 								
-						 		int percent = (KikakuSigotoNow) * DLGID_TESTLIMIT / KikakuSigotoMax;
+						 		int percent = (KikakuSigotoNow) * 100 / KikakuSigotoMax;
 						 		
 						 		// At 100 percent or more, a single "full" sprite is drawn in place
 						 		// of the digits.
-						 		if(percent >= DLGID_TESTLIMIT) {
+						 		if(percent >= 100) {
 						 			DrawImage(g, imgMain, 8, p + 17 + 1, 112, 139, 20, 11);
 						 		}
 						 		else {
@@ -928,7 +928,7 @@ namespace form
 					 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 					 		if(KikakuSeries == -1) {
 
-					 			TextLayout.Draw(g, MyFormBase.LT("新作"), 11, p + 1 + k, 35, 12, g.GetColor(), 0, CrossDendo);
+					 			TextLayout.Draw(g, MyFormBase.LT("新作"), 11, p + 1 + k, 35, 12, g.GetColor(), 0, 32);
 
 					 		}
 					 		else {
@@ -936,13 +936,13 @@ namespace form
 						 			DrawString(g, MyFormBase.LT("続編"), 11, p + 12 + 1 + k);
 						 		}
 						 		else {
-						 			DrawString(g, MyFormBase.LT("続編"), DebugBodyMax, p + 12 + 1 + k, -1);
+						 			DrawString(g, MyFormBase.LT("続編"), 25, p + 12 + 1 + k, -1);
 						 		}
 					 		}
-					 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+					 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 					 		
-					 		TextLayout.Draw(g, MyFormBase.LT("期待度"), 52, p + 17 + k, 37, 11, g.GetColor(), 0, CrossDendo);
-							TextLayout.Draw(g, MyFormBase.LT("知名度"), 118, p + 17 + k, 38, 12, g.GetColor(), 0, CrossDendo);
+					 		TextLayout.Draw(g, MyFormBase.LT("期待度"), 52, p + 17 + k, 37, 11, g.GetColor(), 0, 32);
+							TextLayout.Draw(g, MyFormBase.LT("知名度"), 118, p + 17 + k, 38, 12, g.GetColor(), 0, 32);
 
 						 	g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 						 	DrawString(g, KikakuPara[5] + "", 106, p + 12 + 17 + k, 1);
@@ -951,7 +951,7 @@ namespace form
 
 						 	for(i = 0; i < 4; i++) {
 
-						 		DrawImage(g, imgMain, DebugFaceMax + 47 * i, p + (0 + 1) - 3 + main.Anim.TPururu_1[i], 132 + 18 * i, 111, 18, 18);
+						 		DrawImage(g, imgMain, 48 + 47 * i, p + (0 + 1) - 3 + main.Anim.TPururu_1[i], 132 + 18 * i, 111, 18, 18);
 
 						 		DrawImage(g, imgMain,
 						 			52 + 46 * i + 30,
@@ -963,11 +963,11 @@ namespace form
 						 				p + 3 + main.Anim.TTop_1[i][1],
 						 				((KikakuPara[i] / 10) % 10) * 10, 139, 10, 11);
 						 		}
-						 		if(KikakuPara[i] >= DLGID_TESTLIMIT) {
+						 		if(KikakuPara[i] >= 100) {
 						 			DrawImage(g, imgMain,
 						 				52 + 46 * i + 30 - 18,
 						 				p + 3,
-						 				((KikakuPara[i] / DLGID_TESTLIMIT) % 10) * 10, 139, 10, 11);
+						 				((KikakuPara[i] / 100) % 10) * 10, 139, 10, 11);
 						 		}
 						 	}
 						 	// The fifth stat uses a separate layout and digit row, so it is drawn
@@ -986,17 +986,17 @@ namespace form
 						 				p + 3 + 17 - 1 + main.Anim.TTop_1[i][1],
 						 				((KikakuPara[i] / 10) % 10) * 10, 150, 10, 11);
 						 		}
-						 		if(KikakuPara[i] >= DLGID_TESTLIMIT) {
+						 		if(KikakuPara[i] >= 100) {
 						 			DrawImage(g, imgMain,
 						 				202,
 						 				p + 3 + 17 - 1,
-						 				((KikakuPara[i] / DLGID_TESTLIMIT) % 10) * 10, 150, 10, 11);
+						 				((KikakuPara[i] / 100) % 10) * 10, 150, 10, 11);
 						 		}
 	 					
 					}
 							else if(KikakuMode == 5) {
 
-					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 					 			DrawString(g, MyFormBase.LT("受注開発"),8, p + 12);
 
 						 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
@@ -1005,7 +1005,7 @@ namespace form
 						 			DrawString(g, StringUtil.Replace(MyFormBase.LT("<0>週"), ""+ZyuchuSimekiri[KikakuZyuchu]), 56, p + 12 + 17 + k, 1);
 						 		}
 						 		else {
-						 			TextLayout.Draw(g, MyFormBase.LT("納期"), 4, p + 12 + 17 - 13, 32, 13, g.GetColor(), 0, CrossDendo);
+						 			TextLayout.Draw(g, MyFormBase.LT("納期"), 4, p + 12 + 17 - 13, 32, 13, g.GetColor(), 0, 32);
 
 						 			TextLayout.Draw(g, StringUtil.Replace(MyFormBase.LT("<0>週"), ""+ZyuchuSimekiri[KikakuZyuchu]), 38, p + 12 + 17 + k - 11, 30, 11, g.GetColor(), 0, 36);
 						 			
@@ -1028,11 +1028,11 @@ namespace form
 							 				p + 2 + (0 + 17) * yCount + main.Anim.TTop_1[i][1],
 							 			((KikakuPara[i] / 10) % 10) * 10, 139, 10, 11);
 							 		}
-							 		if(KikakuPara[i] >= DLGID_TESTLIMIT) {
+							 		if(KikakuPara[i] >= 100) {
 							 			DrawImage(g, imgMain,
 							 				116 - 10 - 9 - 9, 
 							 				p + 2 + (0 + 17) * yCount,
-							 				((KikakuPara[i] / DLGID_TESTLIMIT) % 10) * 10, 139, 10, 11);
+							 				((KikakuPara[i] / 100) % 10) * 10, 139, 10, 11);
 							 		}
 						 					int figure ;
 						 					
@@ -1051,11 +1051,11 @@ namespace form
 							 				p + 2 + (0 + 17) * yCount,
 							 			((ZyuchuPara[KikakuZyuchu][i] / 10) % 10) * 10, 139, 10, 11);
 							 		}
-							 		if(ZyuchuPara[KikakuZyuchu][i] >= DLGID_TESTLIMIT) {
+							 		if(ZyuchuPara[KikakuZyuchu][i] >= 100) {
 							 			DrawImage(g, imgMain,
 							 				116 + 29 - 27 + 9 * figure - 9 - 9, 
 							 				p + 2 + (0 + 17) * yCount,
-							 				((ZyuchuPara[KikakuZyuchu][i] / DLGID_TESTLIMIT) % 10) * 10, 139, 10, 11);
+							 				((ZyuchuPara[KikakuZyuchu][i] / 100) % 10) * 10, 139, 10, 11);
 							 			}
 
 											DrawImage(g, imgMain, 69, p + -3 + (0 + 17) * yCount + main.Anim.TPururu_1[i], 132 + 18 * i, 111, 18, 18);
@@ -1063,17 +1063,17 @@ namespace form
 											// The per-stat rate uses the requirement as its
 											// divisor; the surrounding check ensures that
 											// requirement is positive.
-											int rate = (KikakuPara[i]) * DLGID_TESTLIMIT / ZyuchuPara[KikakuZyuchu][i];
+											int rate = (KikakuPara[i]) * 100 / ZyuchuPara[KikakuZyuchu][i];
 											int barWidth = 52;
 									 		DrawImage(g, imgMain, 166, p + 3 + (0 + 17) * yCount, 52 * 2 + 30, 148, 52, 8);
-									 		DrawImage(g, imgMain, 166 + 1, p + 3 + (0 + 17) * yCount, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (rate)) / DLGID_TESTLIMIT, 8);
+									 		DrawImage(g, imgMain, 166 + 1, p + 3 + (0 + 17) * yCount, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (rate)) / 100, 8);
 											yCount++;
 										}
 						 		}
 							}
 							else if(KikakuMode == 7 || KikakuMode == 8) {
 
-					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+					 			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 					 			DrawString(g, MyFormBase.LT("ﾊｰﾄﾞ開発"), 8, p + 12 + k);
 						 		
 						 		if(KikakuMode == 7) {
@@ -1099,11 +1099,11 @@ namespace form
 							 				p + 2 + (0 + 17) * yCount + main.Anim.TTop_1[i][1],
 							 			((KikakuPara[i] / 10) % 10) * 10, 139, 10, 11);
 							 		}
-							 		if(KikakuPara[i] >= DLGID_TESTLIMIT) {
+							 		if(KikakuPara[i] >= 100) {
 							 			DrawImage(g, imgMain,
 							 				116 - 10 - 9 - 9, 
 							 				p + 2 + (0 + 17) * yCount,
-							 				((KikakuPara[i] / DLGID_TESTLIMIT) % 10) * 10, 139, 10, 11);
+							 				((KikakuPara[i] / 100) % 10) * 10, 139, 10, 11);
 							 		}
 						 					int figure;
 						 					
@@ -1119,19 +1119,19 @@ namespace form
 							 				p + 2 + (0 + 17) * yCount,
 							 			((KikakuNewHardPara[i] / 10) % 10) * 10, 139, 10, 11);
 							 		}
-							 		if(KikakuNewHardPara[i] >= DLGID_TESTLIMIT) {
+							 		if(KikakuNewHardPara[i] >= 100) {
 							 			DrawImage(g, imgMain,
 							 				116 + 29 - 27 + 9 * figure - 9 - 9, 
 							 				p + 2 + (0 + 17) * yCount,
-							 				((KikakuNewHardPara[i] / DLGID_TESTLIMIT) % 10) * 10, 139, 10, 11);
+							 				((KikakuNewHardPara[i] / 100) % 10) * 10, 139, 10, 11);
 							 			}
 
 											DrawImage(g, imgMain, 76 - 10, p + -3 + (0 + 17) * yCount + main.Anim.TPururu_1[i], 132 + 18 * i, 111, 18, 18);
 
-											int rate = (KikakuPara[i]) * DLGID_TESTLIMIT / KikakuNewHardPara[i];
+											int rate = (KikakuPara[i]) * 100 / KikakuNewHardPara[i];
 											int barWidth = 52;
 									 		DrawImage(g, imgMain, 166, p + 3 + (0 + 17) * yCount, 52 * 2 + 30, 148, 52, 8);
-									 		DrawImage(g, imgMain, 166 + 1, p + 3 + (0 + 17) * yCount, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (rate)) / DLGID_TESTLIMIT, 8);
+									 		DrawImage(g, imgMain, 166 + 1, p + 3 + (0 + 17) * yCount, 52 * 2 + 31, 148 + 8, ((barWidth - 2) * (rate)) / 100, 8);
 											yCount++;
 										}
 						 		}
@@ -1153,7 +1153,7 @@ namespace form
 						 	}
 							TextLayout textLayout = new TextLayout(true, true);
 							textLayout.SetColor(g.GetColor() );
-							textLayout.SetAnchor(CrossDendo);
+							textLayout.SetAnchor(32);
 							textLayout.SetSize(90 - 2 - 1, 15 - 3);
 							textLayout.SetText((GameTitle[HanbaiGame[InfoList[n]]]));
 							textLayout.Flush();
@@ -1164,7 +1164,7 @@ namespace form
 							if(widthFont < 8) {
 								g.PushFont(8);
 								g.SetClip(0, 202, 114, 36);
-								g.DrawString((GameTitle[HanbaiGame[InfoList[n]]]), 8 + iconSpace, p + k + 6, CrossDendo);
+								g.DrawString((GameTitle[HanbaiGame[InfoList[n]]]), 8 + iconSpace, p + k + 6, 32);
 								g.ClearClip();
 								g.PopFont();
 							
@@ -1224,7 +1224,7 @@ namespace form
 						 		for(i = 0; i < 12; i++) {
 						 			int barH = (31 - HanbaiChart[GameHanbai[HanbaiGame[InfoList[n]]]][i]);
 						 			if(HanbaiChart[GameHanbai[HanbaiGame[InfoList[n]]]][i] > 0) {
-						 				g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(PINCH_SACLE_PADDING, 185, PINCH_SACLE_PADDING));
+						 				g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(40, 185, 40));
 										FillRect(g,221 - 9 * i + 1,p + 30 - barH - 1, 4, 3);
 
 						 				g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
@@ -1233,7 +1233,7 @@ namespace form
 						 		}
 
 								if(GameEnabled[HanbaiGame[InfoList[n]]] <= 2) {
-									g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
+									g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
 									// Until one week of chart data exists, the rank is shown as
 									// blank; ranks above 30 are shown as out of the chart.
 									if(HanbaiChart[GameHanbai[HanbaiGame[InfoList[n]]]][1] == 0 || (EventCall[0] == 0 && TimeDay - GameDay[HanbaiGame[InfoList[n]]] <= 1)) {
@@ -1248,8 +1248,8 @@ namespace form
 									}
 								}
 								else {
-									g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, DLGID_TESTLIMIT, 200));
-									TextLayout.Draw(g, MyFormBase.LT("販売終了"), 122, p + k, 100, 12, g.GetColor(), 0, CrossDendo);
+									g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(60, 100, 200));
+									TextLayout.Draw(g, MyFormBase.LT("販売終了"), 122, p + k, 100, 12, g.GetColor(), 0, 32);
 
 								}
 							}

@@ -226,7 +226,7 @@ namespace form
                                             {
                                                 if ((ZisyaSyain[i] >= 0))
                                                 {
-                                                    HumanWait[SyainHuman[ZisyaSyain[i]]] = PINCH_SACLE_PADDING;
+                                                    HumanWait[SyainHuman[ZisyaSyain[i]]] = 40;
                                                 }
                                             }
                                             // link becomes the index of the highest of the first
@@ -241,7 +241,7 @@ namespace form
                                                 }
                                             }
                                             // The comment tier depends only on that highest value:
-                                            // up to 30, up to 60, up to DLGID_TESTLIMIT, or above.
+                                            // up to 30, up to 60, up to 100, or above.
                                             if ((KikakuPara[link] <= 30))
                                             {
                                                 MSG = (MSG + StringUtil.Replace(LT("/今回は<0>が高いものの、全体は低調です…"), ParaName[link]));
@@ -252,7 +252,7 @@ namespace form
                                                     MSG = (MSG + StringUtil.Replace(LT("/今回は<0>が高くて良い傾向です。"), ParaName[link]));
                                                 } else
                                                 {
-                                                    if ((KikakuPara[link] <= DLGID_TESTLIMIT))
+                                                    if ((KikakuPara[link] <= 100))
                                                     {
                                                         MSG = (MSG + StringUtil.Replace(LT("/今回は<0>が高く期待が持てるんじゃないでしょうか。"), ParaName[link]));
                                                     } else
@@ -342,17 +342,17 @@ namespace form
                                     for (i = 0; (i < GameEnabled.Length); i++)
                                     {
                                         // Only games released this year enter: (TimeDay /
-                                        // DebugFaceMax) + 1 is the year number, the same value
+                                        // WEEKS_PER_YEAR) + 1 is the year number, the same value
                                         // written into the award history below.
-                                        if (((GameEnabled[i] >= 1) && (((TimeDay / DebugFaceMax) + 1) == ((GameDay[i] / DebugFaceMax) + 1))))
+                                        if (((GameEnabled[i] >= 1) && (((TimeDay / WEEKS_PER_YEAR) + 1) == ((GameDay[i] / WEEKS_PER_YEAR) + 1))))
                                         {
                                             List[ListMax++] = i;
                                         }
                                     }
                                     // flag and score are indexed by game slot (List[i]), so
-                                    // GameEnabled.Length must not exceed CrossDendo.
-                                    int[] flag = new int[CrossDendo];
-                                    int[] score = new int[CrossDendo];
+                                    // GameEnabled.Length must not exceed 32.
+                                    int[] flag = new int[32];
+                                    int[] score = new int[32];
                                     TaisyoCorpMax = TaisyoMotoCorpMax;
                                     if (cfg.MyConfig.PRINT)
                                     {
@@ -374,10 +374,10 @@ namespace form
                                     for (j = 4; (j >= 0); j--)
                                     {
                                         int up_cnt = 0;
-                                        int[] map = new int[CrossDendo];
+                                        int[] map = new int[32];
                                         // score is reallocated for each award, so a value written
                                         // while judging a higher award cannot rank a game here.
-                                        score = new int[CrossDendo];
+                                        score = new int[32];
                                         for (i = 0; (i < ListMax); i++)
                                         {
                                             if ((flag[List[i]] == 0))
@@ -395,9 +395,9 @@ namespace form
                                                         up_cnt++;
                                                     }
                                                 }
-                                                // Award 3 needs parameter 0 at DLGID_TESTLIMIT or
+                                                // Award 3 needs parameter 0 at 100 or
                                                 // more and any one of the other three at 90 or more.
-                                                if (((j == 3) && (GamePara[List[i]][0] >= DLGID_TESTLIMIT)))
+                                                if (((j == 3) && (GamePara[List[i]][0] >= 100)))
                                                 {
                                                     if (((GamePara[List[i]][1] >= 90) || (GamePara[List[i]][2] >= 90) || (GamePara[List[i]][3] >= 90)))
                                                     {
@@ -414,7 +414,7 @@ namespace form
                                                 // the descending sort ranks the lowest total first.
                                                 if (((EventCall[23] > 0) && (j == 2)))
                                                 {
-                                                    if ((((up == 3) && ((GamePara[List[i]][0] <= DebugBodyMax) || (GamePara[List[i]][1] <= DebugBodyMax))) || ((up == 4) && (((GamePara[List[i]][0] <= PINCH_SACLE_PADDING) || (GamePara[List[i]][1] <= PINCH_SACLE_PADDING)) || (Rndm(10) == 0)))))
+                                                    if ((((up == 3) && ((GamePara[List[i]][0] <= 25) || (GamePara[List[i]][1] <= 25))) || ((up == 4) && (((GamePara[List[i]][0] <= 40) || (GamePara[List[i]][1] <= 40)) || (Rndm(10) == 0)))))
                                                     {
                                                         score[List[i]] = (-(GamePara[List[i]][0] + GamePara[List[i]][1]));
                                                         map[up_cnt] = i;
@@ -482,7 +482,7 @@ namespace form
                                                 TaisyoZyusyoYear[i][(5 - j - 1)] = TaisyoZyusyoYear[i][(5 - j - 2)];
                                                 TaisyoZyusyoName[i][(5 - j - 1)] = TaisyoZyusyoName[i][(5 - j - 2)];
                                             }
-                                            TaisyoZyusyoYear[i][0] = ((TimeDay / DebugFaceMax) + 1);
+                                            TaisyoZyusyoYear[i][0] = ((TimeDay / WEEKS_PER_YEAR) + 1);
                                             TaisyoZyusyoName[i][0] = GameTitle[DexZyusyoGame[i]];
                                             TaisyoZyusyoMax[i]++;
                                         }
@@ -765,7 +765,7 @@ namespace form
                             {
                                 MSG = "こんにちは、/アイテム販売の者ですが、|何か購入いたしますか？";
                             }
-                            AddKaiwa(LT(MSG), PINCH_SACLE_PADDING, 1, 14, 4, KaiwaHumanSetName[KaiwaHumanSetIndex], KaiwaHumanSetFaceG[KaiwaHumanSetIndex], KaiwaHumanSetBodyG[KaiwaHumanSetIndex]);
+                            AddKaiwa(LT(MSG), 40, 1, 14, 4, KaiwaHumanSetName[KaiwaHumanSetIndex], KaiwaHumanSetFaceG[KaiwaHumanSetIndex], KaiwaHumanSetBodyG[KaiwaHumanSetIndex]);
                             StatusX = 0;
                             FormPageNow = 1;
                         }
@@ -872,7 +872,7 @@ namespace form
                                                     MSG = (MSG + StringUtil.Replace(LT("<0>位でした。/宣伝等を行って知名度をあげて、次回は更に上位を目指したいですね。"), HanbaiChart[EventSuzi][0].ToString()));
                                                 } else
                                                 {
-                                                    if ((HanbaiChart[EventSuzi][0] <= DebugBodyMax))
+                                                    if ((HanbaiChart[EventSuzi][0] <= 25))
                                                     {
                                                         MSG = (MSG + StringUtil.Replace(LT("<0>位でした。/まあまあでしたが次回はもっと上を狙いたいですね。無事にチャートインしたことを喜びましょう。"), HanbaiChart[EventSuzi][0].ToString()));
                                                     } else
@@ -916,7 +916,7 @@ namespace form
                                 MSG = (MSG + LT("/社内のサウンドクリエイター経験者か外部の専門家が作れます。"));
                             }
                             AddKaiwa(MSG, 0);
-                            KaiwaNextAction = VIEW_Y;
+                            KaiwaNextAction = 22;
                         }
                         if ((EventMode[n] == 14))
                         {
@@ -1021,7 +1021,7 @@ namespace form
                                     MSG = LT("全国の中高生を中心に|我が社のファンが|急増している模様です!!");
                                     ZinkoHenka[0][0] = 10;
                                     ZinkoHenka[0][1] = 9;
-                                    ZinkoHenka[1][0] = DebugBodyMax;
+                                    ZinkoHenka[1][0] = 25;
                                     ZinkoHenka[1][1] = 23;
                                     ZinkoHenka[2][0] = 8;
                                     ZinkoHenka[2][1] = 6;
@@ -1064,7 +1064,7 @@ namespace form
                                                 ZinkoHenka[4][1] = 0;
                                             } else
                                             {
-                                                if ((EventSuzi == CrossDendo))
+                                                if ((EventSuzi == 32))
                                                 {
                                                     MSG = LT("いままで開発した|手軽さの方向性のｹﾞｰﾑが好評で、/電車通勤する人を中心に我が社のファンが拡大している模様です。");
                                                     ZinkoHenka[0][0] = 2;
@@ -1119,7 +1119,7 @@ namespace form
                             EventGraphic = 0;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         if ((EventMode[n] == 16))
                         {
@@ -1128,12 +1128,12 @@ namespace form
                             {
                                 // Only a project in KikakuMode 0 or 1 with KikakuSigotoNow above 0
                                 // loses points. Each of the four parameters is multiplied by 70 -
-                                // Rndm(20) and divided by DLGID_TESTLIMIT, truncating.
+                                // Rndm(20) and divided by 100, truncating.
                                 if (((KikakuSigotoNow > 0) && ((KikakuMode == 0) || (KikakuMode == 1))))
                                 {
                                     for (i = 0; (i < 4); i++)
                                     {
-                                        KikakuPara[i] = (((KikakuPara[i] * (70 - Rndm(20))) / DLGID_TESTLIMIT));
+                                        KikakuPara[i] = (((KikakuPara[i] * (70 - Rndm(20))) / 100));
                                     }
                                     AddKaiwa(LT("た、大変です!!|停電が発生して開発中のゲームのポイントが減少しました…"), 0, 0, 14, 3);
                                 } else
@@ -1147,7 +1147,7 @@ namespace form
                             EventGraphic = 1;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         if ((EventMode[n] == 17))
                         {
@@ -1163,7 +1163,7 @@ namespace form
                             {
                                 if ((EventSuzi2 == 5))
                                 {
-                                    val = DebugBodyMax;
+                                    val = 25;
                                 } else
                                 {
                                     if ((EventSuzi2 == 6))
@@ -1173,7 +1173,7 @@ namespace form
                                     {
                                         if ((EventSuzi2 == 7))
                                         {
-                                            val = DLGID_TESTLIMIT;
+                                            val = 100;
                                         } else
                                         {
                                             if ((EventSuzi2 == 8))
@@ -1207,7 +1207,7 @@ namespace form
                             EventGraphic = 0;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         if ((EventMode[n] == 18))
                         {
@@ -1244,7 +1244,7 @@ namespace form
                             EventGraphic = 1;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         if ((EventMode[n] == 19))
                         {
@@ -1271,7 +1271,7 @@ namespace form
                                 MSG = StringUtil.Replace(LT("販売中の<0>が|三流雑誌で紹介されました!!|売上微増が期待できます。"), GameTitle[GameIndex]);
                                 up2 = 5;
                                 inAmt = 3;
-                                yy = PINCH_SACLE_PADDING;
+                                yy = 40;
                                 dInAmt = 4;
                                 dd = 30;
                             } else
@@ -1293,7 +1293,7 @@ namespace form
                                         inAmt = 9;
                                         yy = 90;
                                         dInAmt = 6;
-                                        dd = PINCH_SACLE_PADDING;
+                                        dd = 40;
                                     } else
                                     {
                                         if ((EventSuzi == 3))
@@ -1340,7 +1340,7 @@ namespace form
                             AddKaiwa(MSG, 0, 0, 14, 3);
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         if ((EventMode[n] == 20))
                         {
@@ -1648,11 +1648,11 @@ namespace form
                                                                                                                             }
                                                                                                                             NewsTitle = string.Empty;
                                                                                                                             // The writer group M_N comes from a roll below
-                                                                                                                            // DLGID_TESTLIMIT: below DebugBodyMax gives group 0,
+                                                                                                                            // 100: below 25 gives group 0,
                                                                                                                             // then below 50, 70 and 90 give groups 1 to 3, and
                                                                                                                             // anything else gives group 4.
-                                                                                                                            val = Rndm(DLGID_TESTLIMIT);
-                                                                                                                            if ((val < DebugBodyMax))
+                                                                                                                            val = Rndm(100);
+                                                                                                                            if ((val < 25))
                                                                                                                             {
                                                                                                                                 NewsTitle = LT("小学生からの手紙");
                                                                                                                                 M_N = 0;
@@ -1712,7 +1712,7 @@ namespace form
                                                                                                                                 }
                                                                                                                                 down = 1;
                                                                                                                             }
-                                                                                                                            val = Rndm(DLGID_TESTLIMIT);
+                                                                                                                            val = Rndm(100);
                                                                                                                             if ((val < 43))
                                                                                                                             {
                                                                                                                                 MSG = (MSG + StringUtil.Replace(LT("|\u3000この前発売された<0>も発売日に並んで買いました!!"), GameTitle[GameDayListGame[0]]));
@@ -1736,9 +1736,9 @@ namespace form
                                                                                                                             // rated 3 or 4, each on its own roll. A positive
                                                                                                                             // take on the odd pairing additionally needs the
                                                                                                                             // latest game not to be the company's best.
-                                                                                                                            if ((((up == 3) && (Rndm(DLGID_TESTLIMIT) < DebugBodyMax)) || ((up == 4) && (Rndm(DLGID_TESTLIMIT) < PINCH_SACLE_PADDING))))
+                                                                                                                            if ((((up == 3) && (Rndm(100) < 25)) || ((up == 4) && (Rndm(100) < 40))))
                                                                                                                             {
-                                                                                                                                if ((Rndm(DLGID_TESTLIMIT) < 20) && (GameDayListGame[0] != GameBestListGame[0]))
+                                                                                                                                if ((Rndm(100) < 20) && (GameDayListGame[0] != GameBestListGame[0]))
                                                                                                                                 {
                                                                                                                                     uptime = 1;
                                                                                                                                     saifu = (saifu + 15);
@@ -1748,9 +1748,9 @@ namespace form
                                                                                                                                 {
                                                                                                                                     string link13 = (ZyanruName[GameZyanru[GameDayListGame[0]]] + "\t" + NaiyoName[GameNaiyo[GameDayListGame[0]]]);
                                                                                                                                     MSG = (MSG + StringUtil.Replace(LT("|\u3000<0>と<1>の組み合わせでは、さすがにちょっとまずいのではないでしょうか…"), link13));
-                                                                                                                                    if (((up == 4) && (Rndm(DLGID_TESTLIMIT) <= 30)))
+                                                                                                                                    if (((up == 4) && (Rndm(100) <= 30)))
                                                                                                                                     {
-                                                                                                                                        if ((Rndm(DLGID_TESTLIMIT) <= 20))
+                                                                                                                                        if ((Rndm(100) <= 20))
                                                                                                                                         {
                                                                                                                                             MSG = (MSG + LT("|\u3000いままで楽しめるゲームを作ってきてたのにガッカリしてしまいました。もうファンもやめようと思います。さようなら。"));
                                                                                                                                             saifu = (saifu - 15);
@@ -1782,7 +1782,7 @@ namespace form
                                                                                                                                 // This complaint names the lowest parameter
                                                                                                                                 // (point_I) and the company's best game, so it is
                                                                                                                                 // skipped when the latest game is the best one.
-                                                                                                                                if (((Rndm(DLGID_TESTLIMIT) < DebugBodyMax) && (up != 2) && (GameDayListGame[0] != GameBestListGame[0])))
+                                                                                                                                if (((Rndm(100) < 25) && (up != 2) && (GameDayListGame[0] != GameBestListGame[0])))
                                                                                                                                 {
                                                                                                                                     MSG = (MSG + StringUtil.Replace(LT("|\u3000<0>ということ楽しみにしていたのですが、遊んでみたらあんまり面白くなかったです…"), NaiyoName[GameNaiyo[GameDayListGame[0]]]));
                                                                                                                                     if ((Rndm(3) == 0))
@@ -1830,11 +1830,11 @@ namespace form
                                                                                                                             ZinkoHenka[M_N][down] = saifu;
                                                                                                                             if ((uptime == 1))
                                                                                                                             {
-                                                                                                                                ZinkoHenka[M_N][((down + 1) % 2)] = ((saifu * 50) / DLGID_TESTLIMIT);
-                                                                                                                                ZinkoHenka[((M_N + 5 - 1) % 5)][((down + 1) % 2)] = ((saifu * 30) / DLGID_TESTLIMIT);
-                                                                                                                                ZinkoHenka[((M_N + 5 + 1) % 5)][((down + 1) % 2)] = ((saifu * DebugBodyMax) / DLGID_TESTLIMIT);
-                                                                                                                                ZinkoHenka[((M_N + 5 - 1) % 5)][down] = ((saifu * 60) / DLGID_TESTLIMIT);
-                                                                                                                                ZinkoHenka[((M_N + 5 + 1) % 5)][down] = ((saifu * PINCH_SACLE_PADDING) / DLGID_TESTLIMIT);
+                                                                                                                                ZinkoHenka[M_N][((down + 1) % 2)] = ((saifu * 50) / 100);
+                                                                                                                                ZinkoHenka[((M_N + 5 - 1) % 5)][((down + 1) % 2)] = ((saifu * 30) / 100);
+                                                                                                                                ZinkoHenka[((M_N + 5 + 1) % 5)][((down + 1) % 2)] = ((saifu * 25) / 100);
+                                                                                                                                ZinkoHenka[((M_N + 5 - 1) % 5)][down] = ((saifu * 60) / 100);
+                                                                                                                                ZinkoHenka[((M_N + 5 + 1) % 5)][down] = ((saifu * 40) / 100);
                                                                                                                             }
                                                                                                                         } else
                                                                                                                         {
@@ -1842,11 +1842,11 @@ namespace form
                                                                                                                             {
                                                                                                                                 // Unlike the other events, this subtracts from the
                                                                                                                                 // pending values instead of overwriting them. Each
-                                                                                                                                // cell loses 30 over DLGID_TESTLIMIT of its current
+                                                                                                                                // cell loses 30 over 100 of its current
                                                                                                                                 // fans.
                                                                                                                                 for (i = 0; (i < 10); i++)
                                                                                                                                 {
-                                                                                                                                    ZinkoHenka[(i % 5)][(i / 5)] = (ZinkoHenka[(i % 5)][(i / 5)] - ((GameZinko[(i % 5)][(i / 5)] * 30) / DLGID_TESTLIMIT));
+                                                                                                                                    ZinkoHenka[(i % 5)][(i / 5)] = (ZinkoHenka[(i % 5)][(i / 5)] - ((GameZinko[(i % 5)][(i / 5)] * 30) / 100));
                                                                                                                                 }
                                                                                                                                 NewsTitle = LT("匿名希望の男性");
                                                                                                                                 MSG = StringUtil.Replace(LT("\u3000はじめまして、わたしは<0>のファンでした。あの日までは…|\u3000発売されるゲームを何日も前からテントで暮らしながら待っていたんですよ!!|\u3000それが直前になって発売中止にするなんて…|\u3000もうファンをやめます。さようなら。"), KaishaName);
@@ -1897,9 +1897,9 @@ namespace form
                             }
                             AddKaiwa(MSG, 0, 0, 13, 6);
                             // HenkaMode and ModeCaption split on the same threshold: EventSuzi
-                            // compared with PINCH_SACLE_PADDING.
+                            // compared with 40.
                             HenkaMode = 0;
-                            if ((EventSuzi >= PINCH_SACLE_PADDING))
+                            if ((EventSuzi >= 40))
                             {
                                 HenkaMode = 1;
                             }
@@ -1925,7 +1925,7 @@ namespace form
                             }
                             ModeFormBack = 35;
                             ModeForm = 15;
-                            if ((EventSuzi < PINCH_SACLE_PADDING))
+                            if ((EventSuzi < 40))
                             {
                                 ModeCaption = 8;
                             } else
@@ -1933,7 +1933,7 @@ namespace form
                                 ModeCaption = 61;
                             }
                         }
-                        if ((EventMode[n] == VIEW_Y))
+                        if ((EventMode[n] == 22))
                         {
                             // Generation shift: rows move down one place, [5]=[4] through [1]=[0],
                             // so GameZinko needs at least six rows. The old row 4 is copied into
@@ -1946,8 +1946,8 @@ namespace form
                                 GameZinko[(6 - i - 1)][0] = GameZinko[(6 - i - 2)][0];
                                 GameZinko[(6 - i - 1)][1] = GameZinko[(6 - i - 2)][1];
                             }
-                            int up3 = PINCH_SACLE_PADDING;
-                            yy = Rndm(DLGID_TESTLIMIT);
+                            int up3 = 40;
+                            yy = Rndm(100);
                             if ((yy <= 5))
                             {
                                 up3 = 65;
@@ -1959,11 +1959,11 @@ namespace form
                                 }
                             }
                             // The new row 0 averages the old row 4 (temp) and the old row 0 (now
-                            // row 1), then scales by up3 over DLGID_TESTLIMIT; column 1 uses up3 -
+                            // row 1), then scales by up3 over 100; column 1 uses up3 -
                             // 5. up3 is 65 on a roll of 5 or less, 50 on 15 or less, and
-                            // PINCH_SACLE_PADDING otherwise. Each division truncates separately.
-                            GameZinko[0][0] = ((((temp[0] + GameZinko[1][0]) / 2) * up3) / DLGID_TESTLIMIT);
-                            GameZinko[0][1] = ((((temp[1] + GameZinko[1][1]) / 2) * (up3 - 5)) / DLGID_TESTLIMIT);
+                            // 40 otherwise. Each division truncates separately.
+                            GameZinko[0][0] = ((((temp[0] + GameZinko[1][0]) / 2) * up3) / 100);
+                            GameZinko[0][1] = ((((temp[1] + GameZinko[1][1]) / 2) * (up3 - 5)) / 100);
                             // yy now holds the new row's two columns added together, and picks the
                             // message tier: below 50, 200, 350, 500, or above.
                             yy = GameZinko[0][0];
@@ -2001,7 +2001,7 @@ namespace form
                                 }
                             }
                             AddKaiwa(MSG, 0);
-                            KaiwaNextAction = MAINMENU_SIZE_H;
+                            KaiwaNextAction = 26;
                         }
                         if ((EventMode[n] == 23))
                         {
@@ -2034,7 +2034,7 @@ namespace form
                             EventGraphic = 0;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         if ((EventMode[n] == 24))
                         {
@@ -2042,7 +2042,7 @@ namespace form
                             MSG = string.Empty;
                             // EventSuzi 1..3 select the text through strs[EventSuzi - 1]. The
                             // losses are 10 (for 1), 5 (for 2 and 3) and 6 (for 4) over
-                            // DLGID_TESTLIMIT of each cell, and they overwrite the pending values.
+                            // 100 of each cell, and they overwrite the pending values.
                             if ((EventSuzi <= 3))
                             {
                                 EventGraphic = 1;
@@ -2054,7 +2054,7 @@ namespace form
                                 {
                                     for (i = 0; (i < 10); i++)
                                     {
-                                        ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 10) / DLGID_TESTLIMIT)));
+                                        ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 10) / 100)));
                                     }
                                 } else
                                 {
@@ -2062,7 +2062,7 @@ namespace form
                                     {
                                         for (i = 0; (i < 10); i++)
                                         {
-                                            ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 5) / DLGID_TESTLIMIT)));
+                                            ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 5) / 100)));
                                         }
                                     } else
                                     {
@@ -2070,7 +2070,7 @@ namespace form
                                         {
                                             for (i = 0; (i < 10); i++)
                                             {
-                                                ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 5) / DLGID_TESTLIMIT)));
+                                                ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 5) / 100)));
                                             }
                                         }
                                     }
@@ -2084,7 +2084,7 @@ namespace form
                                     MSG = LT("リサーチ会社の調査によると、最近の我が社はしばらくゲームを出してないために|ファンが離れていっているようです…");
                                     for (i = 0; (i < 10); i++)
                                     {
-                                        ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 6) / DLGID_TESTLIMIT)));
+                                        ZinkoHenka[(i % 5)][(i / 5)] = (-(((GameZinko[(i % 5)][(i / 5)] * 6) / 100)));
                                     }
                                 }
                             }
@@ -2092,9 +2092,9 @@ namespace form
                             EventStringCenter = 1;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
-                        if ((EventMode[n] == DebugBodyMax))
+                        if ((EventMode[n] == 25))
                         {
                             // Records which parameter index this event reported.
                             KikakuEventTime[9] = EventSuzi;
@@ -2105,9 +2105,9 @@ namespace form
                             EventHyouzyou = 1;
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
-                        if ((EventMode[n] == MAINMENU_SIZE_H))
+                        if ((EventMode[n] == 26))
                         {
                             MSG = StringUtil.Replace(LT("ただ今入った情報によると、|<0>の販売が３ヶ月後をめどに終了するようです。"), HardName[EventSuzi]);
                             if ((HelpTalk[10] == 0))
@@ -2257,10 +2257,10 @@ namespace form
                             }
                             EventGChange(4, EventGraphic);
                             EventModoriForm = 0;
-                            ModeForm = DebugBodyMax;
+                            ModeForm = 25;
                         }
                         // This ending exists only in the trial build.
-                        if (cfg.MyConfig.TRIAL_VERSION && (EventMode[n] == CrossDendo))
+                        if (cfg.MyConfig.TRIAL_VERSION && (EventMode[n] == 32))
                         {
                             AddKaiwa(LT("おつかれさまでした。ここで体験版は終了となります。/なお製品版では年数制限なく心ゆくまでゲームを遊べます。/このあと正式版のサイトにアクセスすることが出来ます。/それではまた会いましょう。"), 0);
                             KaiwaNextAction = 31;
@@ -2302,21 +2302,21 @@ namespace form
                         // on its own, so each truncates before the sum.
                         if ((FormX == 0))
                         {
-                            KikakuUpPower = ((ParaData(SyainIndex, 0) * 30) / DLGID_TESTLIMIT + (ParaData(SyainIndex, 1) * 70) / DLGID_TESTLIMIT);
+                            KikakuUpPower = ((ParaData(SyainIndex, 0) * 30) / 100 + (ParaData(SyainIndex, 1) * 70) / 100);
                         } else
                         {
                             if ((FormX == 1))
                             {
-                                KikakuUpPower = ((ParaData(SyainIndex, 2) * 80) / DLGID_TESTLIMIT + (ParaData(SyainIndex, 1) * 20) / DLGID_TESTLIMIT);
+                                KikakuUpPower = ((ParaData(SyainIndex, 2) * 80) / 100 + (ParaData(SyainIndex, 1) * 20) / 100);
                             } else
                             {
                                 if ((FormX == 2))
                                 {
-                                    KikakuUpPower = ((ParaData(SyainIndex, 3) * 80) / DLGID_TESTLIMIT + (ParaData(SyainIndex, 0) * 20) / DLGID_TESTLIMIT);
+                                    KikakuUpPower = ((ParaData(SyainIndex, 3) * 80) / 100 + (ParaData(SyainIndex, 0) * 20) / 100);
                                 }
                             }
                         }
-                        // KikakuRenzokuSyain scales power over DLGID_TESTLIMIT. Value 1 gives ×120
+                        // KikakuRenzokuSyain scales power over 100. Value 1 gives ×120
                         // half the time, otherwise ×50 one time in six, else ×80. Value 2 gives
                         // ×70 half the time, otherwise unchanged one time in six, else ×50. Value
                         // 3 gives ×120, ×150 or ×130 the same way. Any other value leaves power as
@@ -2325,15 +2325,15 @@ namespace form
                         {
                             if ((Rndm(2) == 0))
                             {
-                                KikakuUpPower = ((KikakuUpPower * 120) / DLGID_TESTLIMIT);
+                                KikakuUpPower = ((KikakuUpPower * 120) / 100);
                             } else
                             {
                                 if ((Rndm(6) == 0))
                                 {
-                                    KikakuUpPower = ((KikakuUpPower * 50) / DLGID_TESTLIMIT);
+                                    KikakuUpPower = ((KikakuUpPower * 50) / 100);
                                 } else
                                 {
-                                    KikakuUpPower = ((KikakuUpPower * 80) / DLGID_TESTLIMIT);
+                                    KikakuUpPower = ((KikakuUpPower * 80) / 100);
                                 }
                             }
                         } else
@@ -2342,15 +2342,15 @@ namespace form
                             {
                                 if ((Rndm(2) == 0))
                                 {
-                                    KikakuUpPower = ((KikakuUpPower * 70) / DLGID_TESTLIMIT);
+                                    KikakuUpPower = ((KikakuUpPower * 70) / 100);
                                 } else
                                 {
                                     if ((Rndm(6) == 0))
                                     {
-                                        KikakuUpPower = ((KikakuUpPower * DLGID_TESTLIMIT) / DLGID_TESTLIMIT);
+                                        KikakuUpPower = ((KikakuUpPower * 100) / 100);
                                     } else
                                     {
-                                        KikakuUpPower = ((KikakuUpPower * 50) / DLGID_TESTLIMIT);
+                                        KikakuUpPower = ((KikakuUpPower * 50) / 100);
                                     }
                                 }
                             } else
@@ -2359,15 +2359,15 @@ namespace form
                                 {
                                     if ((Rndm(2) == 0))
                                     {
-                                        KikakuUpPower = ((KikakuUpPower * 120) / DLGID_TESTLIMIT);
+                                        KikakuUpPower = ((KikakuUpPower * 120) / 100);
                                     } else
                                     {
                                         if ((Rndm(6) == 0))
                                         {
-                                            KikakuUpPower = ((KikakuUpPower * 150) / DLGID_TESTLIMIT);
+                                            KikakuUpPower = ((KikakuUpPower * 150) / 100);
                                         } else
                                         {
-                                            KikakuUpPower = ((KikakuUpPower * 130) / DLGID_TESTLIMIT);
+                                            KikakuUpPower = ((KikakuUpPower * 130) / 100);
                                         }
                                     }
                                 }
@@ -2547,7 +2547,7 @@ namespace form
                                     KikakuUpTime = (5 + Rndm(3));
                                 } else
                                 {
-                                    if ((KikakuUpPower > DLGID_TESTLIMIT))
+                                    if ((KikakuUpPower > 100))
                                     {
                                         KikakuUpRizumu = 4;
                                         KikakuUpTime = (6 + Rndm(4));
@@ -2561,7 +2561,7 @@ namespace form
                             }
                             if ((KikakuUpMode == 3))
                             {
-                                if ((KikakuUpPower < DLGID_TESTLIMIT))
+                                if ((KikakuUpPower < 100))
                                 {
                                     KikakuUpRizumu = 3;
                                     KikakuUpTime = (9 + Rndm(6));
@@ -2570,10 +2570,10 @@ namespace form
                                     KikakuUpRizumu = 3;
                                     if ((KikakuUpPower < 230))
                                     {
-                                        KikakuUpTime = ((10 + Rndm(6)) + (KikakuUpPower / DebugBodyMax));
+                                        KikakuUpTime = ((10 + Rndm(6)) + (KikakuUpPower / 25));
                                     } else
                                     {
-                                        KikakuUpTime = ((VIEW_Y + Rndm(6)) + (((KikakuUpPower - 230) * DebugBodyMax) / 600));
+                                        KikakuUpTime = ((22 + Rndm(6)) + (((KikakuUpPower - 230) * 25) / 600));
                                     }
                                 }
                                 KikakuUpPara = 0;

@@ -14,7 +14,7 @@ namespace form {
                 form.GameForm.review_Frame_ = (form.GameForm.review_Frame_ + 1);
                 // review_Frame_ and reviewStep_ are static, so the review sequence's progress is
                 // shared across GameForm instances; both reset to 0 only when step 2 completes.
-                if (form.GameForm.review_Frame_ >= PINCH_SACLE_PADDING) {
+                if (form.GameForm.review_Frame_ >= 40) {
                     if (form.GameForm.reviewStep_ == 0) {
                         this.AddKaiwa(cfg.MyFormBase.LT("グランプリ獲得おめでとうございます!!/この後、遊んだ感想のレビューをお願いしています!/書き込んでくれた方にはちょっとしたプレゼントもありますよ!"), 0);
                         form.GameForm.reviewStep_ = (form.GameForm.reviewStep_ + 1);
@@ -91,18 +91,18 @@ namespace form {
         }
         
         /// <summary>
-        /// Builds a bitmask of the first CrossDendo keys and sends one event per key whose state
+        /// Builds a bitmask of the first 32 keys and sends one event per key whose state
         /// changed since the last call: 3 on press, 2 on release, with the key's bit as the value.
         /// </summary>
         public void UpdateKey() {
             bririlin.unity.ui.Canvas canvas = bririlin.unity.ui.Canvas.GetInstance();
             int num = 0;
-            for (int i = 0; (i < CrossDendo); i = (i + 1)) {
+            for (int i = 0; (i < 32); i = (i + 1)) {
                 if (canvas.CheckKeyState((1 << i))) {
                     num = (num | (1 << i));
                 }
             }
-            for (int j = 0; (j < CrossDendo); j = (j + 1)) {
+            for (int j = 0; (j < 32); j = (j + 1)) {
                 int x = -1;
                 int y = -1;
                 if (((this.oldKey_ & (1 << j)) 

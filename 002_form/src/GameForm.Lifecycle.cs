@@ -107,14 +107,14 @@ namespace form
 		}
 
 		public int GetGameWidth() {
-			// The view width is multiplied by DLGID_TESTLIMIT before dividing by scale_, so a
+			// The view width is multiplied by 100 before dividing by scale_, so a
 			// larger scale gives a narrower game area; scale_ must never be zero.
-			GameWidth = view_.GetGameWidth() * DLGID_TESTLIMIT / scale_;
+			GameWidth = view_.GetGameWidth() * 100 / scale_;
 			return GameWidth;
 		}
 
 		public int GetGameHeight() {
-			GameHeight = (view_.GetGameHeight() - VIEW_Y) * DLGID_TESTLIMIT / scale_;
+			GameHeight = (view_.GetGameHeight() - VIEW_Y) * 100 / scale_;
 			return GameHeight;
 		}
 

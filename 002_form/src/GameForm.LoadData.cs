@@ -528,8 +528,8 @@ namespace form {
 				BuriedPointData logdata = new BuriedPointData();
 				// Builds the "day_month_week" period string. The week part is TimeDay % 4 + 1, so
 				// TimeDay 9 gives week 2.
-				int logDay = TimeDay / DebugFaceMax + 1;
-				int logMonth = TimeDay / 4 - TimeDay / DebugFaceMax * 12 + 1;
+				int logDay = TimeDay / WEEKS_PER_YEAR + 1;
+				int logMonth = TimeDay / 4 - TimeDay / WEEKS_PER_YEAR * 12 + 1;
 				int logWeek = TimeDay % 4 + 1;
 				logdata.period = logDay + "_" + logMonth + "_" + logWeek;
 				logdata.officesize = GetOfficeSize(KaishaOffice);
@@ -596,10 +596,10 @@ namespace form {
 				);
 
 				// Only a non-empty hardware name is sent for checking.
-				if (!string.IsNullOrEmpty(HardName[VIEW_Y]))
+				if (!string.IsNullOrEmpty(HardName[22]))
 				{
 					TelneDor.SafeManager.Instance.PostCheckName(
-						HardName[VIEW_Y],
+						HardName[22],
 						(code, data) =>
 						{
 							if (code == 200 && data.status == 0)
@@ -607,12 +607,12 @@ namespace form {
 								if (data.data.code == 2)
 								{
 									// 包含非法/敏感字符，使用替换后短语
-									HardName[VIEW_Y] = java.lang.JString.New(data.data.text);
+									HardName[22] = java.lang.JString.New(data.data.text);
 								}
 								else if (data.data.code != 1)
 								{
 									// 默认状态（未检测到或不处理）
-									HardName[VIEW_Y] = "****";
+									HardName[22] = "****";
 								}
 							}
 						}

@@ -159,7 +159,7 @@ namespace form
 					}
 					BestListMax++;
 				}
-				ModeForm = CrossDendo;
+				ModeForm = 32;
 			}
 			else if ((TIndex >= 6) && (TIndex <= 8))// 臨時雇用スタート
 			{
@@ -329,7 +329,7 @@ namespace form
 				j += KikakuEventTime[0] * 10;
 				if (KikakuEventTime[0] >= 7)
 				{
-					j += PINCH_SACLE_PADDING;
+					j += 40;
 				}
 
 				if (cfg.MyConfig.PRINT)
@@ -350,8 +350,8 @@ namespace form
 
 				j = 0;
 
-				j += (KikakuPara[5] * 50) / DLGID_TESTLIMIT;
-				j += (KikakuPara[6] * 50) / DLGID_TESTLIMIT;
+				j += (KikakuPara[5] * 50) / 100;
+				j += (KikakuPara[6] * 50) / 100;
 
 				if (cfg.MyConfig.PRINT)
 				{
@@ -364,7 +364,7 @@ namespace form
 
 				if (KikakuPara[0] < 100)
 				{
-					j += (KikakuPara[0] * 45) / DLGID_TESTLIMIT;
+					j += (KikakuPara[0] * 45) / 100;
 				}
 				else if (KikakuPara[0] < 200)
 				{
@@ -385,7 +385,7 @@ namespace form
 
 				if (KikakuPara[1] < 100)
 				{
-					j += (KikakuPara[1] * 45) / DLGID_TESTLIMIT;
+					j += (KikakuPara[1] * 45) / 100;
 				}
 				else if (KikakuPara[1] < 200)
 				{
@@ -404,11 +404,11 @@ namespace form
 
 				if (KikakuPara[2] < 100)
 				{
-					j += (KikakuPara[2] * DebugBodyMax) / 100;
+					j += (KikakuPara[2] * 25) / 100;
 				}
 				else if (KikakuPara[2] < 200)
 				{
-					j += DebugBodyMax + ((KikakuPara[2] - 100) / 10);
+					j += 25 + ((KikakuPara[2] - 100) / 10);
 				}
 				else if (KikakuPara[2] < 500)
 				{
@@ -422,11 +422,11 @@ namespace form
 
 				if (KikakuPara[3] < 100)
 				{
-					j += (KikakuPara[3] * DebugBodyMax) / 100;
+					j += (KikakuPara[3] * 25) / 100;
 				}
 				else if (KikakuPara[3] < 200)
 				{
-					j += DebugBodyMax + ((KikakuPara[3] - 100) / 10);
+					j += 25 + ((KikakuPara[3] - 100) / 10);
 				}
 				else if (KikakuPara[3] < 500)
 				{
@@ -480,7 +480,7 @@ namespace form
 				j = 0;
 
 
-				// kumiP is added directly; j is scaled against DLGID_TESTLIMIT at 540.
+				// kumiP is added directly; j is scaled against 100 where it is added to GameNinki.
 				int kumiP = 0;
 
 				if (Kumi == 0)
@@ -490,18 +490,18 @@ namespace form
 				else if (Kumi == 1)
 				{// 「A.I.」
 					kumiP += 15;
-					j += DebugBodyMax;
+					j += 25;
 				}
 				else if (Kumi == 2)
 				{// 「経験値」
 					kumiP += 20;
-					j += DLGID_TESTLIMIT / 2;
+					j += 100 / 2;
 				}
 				else if (Kumi == 3)
 				{// 「想像力」
 					if (Rndm(4) <= 2)
 					{
-						j -= DLGID_TESTLIMIT / 5;
+						j -= 100 / 5;
 					}
 				}
 				else if (Kumi == 4)
@@ -512,7 +512,7 @@ namespace form
 					}
 					else
 					{
-						j -= PINCH_SACLE_PADDING;
+						j -= 40;
 					}
 				}
 				else if (Kumi == 5)
@@ -522,14 +522,14 @@ namespace form
 						kumiP += 10;
 						if (Rndm(3) == 0)
 						{
-							j += DebugBodyMax;
+							j += 25;
 						}
 						else
 						{
 							j -= 10;
 						}
 					}
-					else if (GamePara[GameIndex][1] < 8 * DLGID_TESTLIMIT / 10)
+					else if (GamePara[GameIndex][1] < 8 * 100 / 10)
 					{
 						if (Rndm(3) == 0)
 						{
@@ -567,7 +567,7 @@ namespace form
 					Print("TKumiPoint:" + j + "%ｱｯﾌﾟ");
 				}
 				GameNinki[GameIndex] += kumiP;
-				GameNinki[GameIndex] += (100 * j) / DLGID_TESTLIMIT;
+				GameNinki[GameIndex] += (100 * j) / 100;
 				// Each step rescales the running total with integer division, so truncation builds
 				// up and the order of these steps changes the result.
 				if (KikakuEventTime[7] == 1)
@@ -692,7 +692,7 @@ namespace form
 					HanbaiEvent[k][i] = 0;
 				}
 
-				j = Rndm(DLGID_TESTLIMIT);
+				j = Rndm(100);
 
 				// -1 means no bug recall is booked; 0 and 1 are the two booked kinds. Few bugs (3
 				// or fewer) or GameMax of 1 or less never book one. Higher bug counts widen the
@@ -725,7 +725,7 @@ namespace form
 					{
 						HanbaiEvent[k][1] = 1;
 					}
-					else if (j <= VIEW_Y)
+					else if (j <= 22)
 					{
 						HanbaiEvent[k][1] = 0;
 					}
@@ -790,7 +790,7 @@ namespace form
 				{
 					HanbaiLong[k] = (TimeWeekHanbai * 90) / 10;
 				}
-				else if (GameCrossTen[GameIndex] <= CrossDendo)
+				else if (GameCrossTen[GameIndex] <= 32)
 				{
 					HanbaiLong[k] = (TimeWeekHanbai * 100) / 10;
 				}
@@ -894,57 +894,57 @@ namespace form
 					j = 0;
 					if (k == 0)
 					{
-						j += (KikakuPara[0] * 300) / DLGID_TESTLIMIT;
-						j += (KikakuPara[1] * 200) / DLGID_TESTLIMIT;
-						j += (KikakuPara[2] * 100) / DLGID_TESTLIMIT;
-						j += (KikakuPara[3] * 100) / DLGID_TESTLIMIT;
-						j = (j * (90 + Rndm(21))) / DLGID_TESTLIMIT;
+						j += (KikakuPara[0] * 300) / 100;
+						j += (KikakuPara[1] * 200) / 100;
+						j += (KikakuPara[2] * 100) / 100;
+						j += (KikakuPara[3] * 100) / 100;
+						j = (j * (90 + Rndm(21))) / 100;
 					}
 
 					else if (k == 1)
 					{
-						j += (KikakuPara[0] * 200) / DLGID_TESTLIMIT;
-						j += (KikakuPara[1] * 300) / DLGID_TESTLIMIT;
-						j += (KikakuPara[2] * 100) / DLGID_TESTLIMIT;
-						j += (KikakuPara[3] * 100) / DLGID_TESTLIMIT;
+						j += (KikakuPara[0] * 200) / 100;
+						j += (KikakuPara[1] * 300) / 100;
+						j += (KikakuPara[2] * 100) / 100;
+						j += (KikakuPara[3] * 100) / 100;
 						if (Rndm(10) <= 6)
 						{
-							j = (j * 112) / DLGID_TESTLIMIT;
+							j = (j * 112) / 100;
 						}
 					}
 					else if (k == 2)
 					{
-						j += (KikakuPara[0] * 100) / DLGID_TESTLIMIT;
-						j += (KikakuPara[1] * 100) / DLGID_TESTLIMIT;
-						j += (KikakuPara[2] * 250) / DLGID_TESTLIMIT;
-						j += (KikakuPara[3] * 250) / DLGID_TESTLIMIT;
+						j += (KikakuPara[0] * 100) / 100;
+						j += (KikakuPara[1] * 100) / 100;
+						j += (KikakuPara[2] * 250) / 100;
+						j += (KikakuPara[3] * 250) / 100;
 					}
 					else if (k == 3)
 					{
-						j += (KikakuPara[0] * 200) / DLGID_TESTLIMIT;
-						j += (KikakuPara[1] * 170) / DLGID_TESTLIMIT;
-						j += (KikakuPara[2] * 160) / DLGID_TESTLIMIT;
+						j += (KikakuPara[0] * 200) / 100;
+						j += (KikakuPara[1] * 170) / 100;
+						j += (KikakuPara[2] * 160) / 100;
 						if (Rndm(10) <= 1)
 						{
-							j += (KikakuPara[3] * 170) / DLGID_TESTLIMIT;
+							j += (KikakuPara[3] * 170) / 100;
 						}
 						else
 						{
-							j += (KikakuPara[3] * 250) / DLGID_TESTLIMIT;
+							j += (KikakuPara[3] * 250) / 100;
 						}
 						if (Rndm(10) <= 1)
 						{
-							j = (j * 130) / DLGID_TESTLIMIT;
+							j = (j * 130) / 100;
 						}
 						else
 						{
-							j = (j * 90) / DLGID_TESTLIMIT;
+							j = (j * 90) / 100;
 						}
 					}
 
 					if (GameMax == 2)
 					{
-						j = (j * 110) / DLGID_TESTLIMIT;
+						j = (j * 110) / 100;
 					}
 
 					if (cfg.MyConfig.PRINT)
@@ -1011,7 +1011,7 @@ namespace form
 				j = 0;
 				if (ChosenMode == 0)
 				{
-					j = (SyainPara[SyainIndex][0] * 66) / DLGID_TESTLIMIT + (SyainPara[SyainIndex][1] * 33) / DLGID_TESTLIMIT;
+					j = (SyainPara[SyainIndex][0] * 66) / 100 + (SyainPara[SyainIndex][1] * 33) / 100;
 					if (JobTypePoint[SyainJobType[SyainIndex]] == 0)
 					{
 						j += 30; // おもしろさ
@@ -1025,7 +1025,7 @@ namespace form
 				} // モード0
 				else if (ChosenMode == 1)
 				{
-					j = (SyainPara[SyainIndex][0] * 33) / DLGID_TESTLIMIT + (SyainPara[SyainIndex][1] * 66) / DLGID_TESTLIMIT;
+					j = (SyainPara[SyainIndex][0] * 33) / 100 + (SyainPara[SyainIndex][1] * 66) / 100;
 					if (JobTypePoint[SyainJobType[SyainIndex]] == 1)
 					{
 						j += 30; // 独創性
@@ -1040,7 +1040,7 @@ namespace form
 				}// モード1
 				else if (ChosenMode == 2)
 				{
-					j = (SyainPara[SyainIndex][2] * 80) / DLGID_TESTLIMIT + (SyainPara[SyainIndex][0] * 20) / DLGID_TESTLIMIT;
+					j = (SyainPara[SyainIndex][2] * 80) / 100 + (SyainPara[SyainIndex][0] * 20) / 100;
 					if (JobTypePoint[SyainJobType[SyainIndex]] == 2)
 					{
 						j += 30; // 快適
@@ -1054,7 +1054,7 @@ namespace form
 				}// モード2
 				else if (ChosenMode == 3)
 				{
-					j = (SyainPara[SyainIndex][3] * 80) / DLGID_TESTLIMIT + (SyainPara[SyainIndex][1] * 20) / DLGID_TESTLIMIT;
+					j = (SyainPara[SyainIndex][3] * 80) / 100 + (SyainPara[SyainIndex][1] * 20) / 100;
 					if (JobTypePoint[SyainJobType[SyainIndex]] == 3)
 					{
 						j += 30; // 技術力
@@ -1205,7 +1205,7 @@ namespace form
 					AddKaiwa(LT(Comment1Set[Kumi]), 0, 0, 14, 3);
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 				else
 				{
@@ -1216,7 +1216,7 @@ namespace form
 					// inherit 30%, e.g. 20 gives +6.
 					for (j = 0; j < 4; j++)
 					{
-						k = (GamePara[KikakuSeries][j] * 20) / DLGID_TESTLIMIT;
+						k = (GamePara[KikakuSeries][j] * 20) / 100;
 						if (k >= 50)
 						{
 							k = 45 + Rndm(10);
@@ -1258,7 +1258,7 @@ namespace form
 
 				KikakuNewHardPara[0] = CPUDevPoint[KikakuCPU] + MediaDevPoint[KikakuMedia] + KeitaiDevPoint[KikakuKeitai];
 				KikakuNewHardPara[2] = CPUDevPoint[KikakuCPU] + MediaDevPoint[KikakuMedia] + KeitaiDevPoint[KikakuKeitai];
-				KikakuSigotoMax = DLGID_TESTLIMIT;
+				KikakuSigotoMax = 100;
 				for (i = 0; i < KikakuItemTimeP.Length; i++)
 				{ //リソース
 					KikakuItemTimeP[i] = 0;
@@ -1285,7 +1285,7 @@ namespace form
 				}
 				KikakuNewHardPara[1] = CPUDevPoint[KikakuCPU] + MediaDevPoint[KikakuMedia] + KeitaiDevPoint[KikakuKeitai];
 				KikakuNewHardPara[3] = CPUDevPoint[KikakuCPU] + MediaDevPoint[KikakuMedia] + KeitaiDevPoint[KikakuKeitai];
-				KikakuSigotoMax = DLGID_TESTLIMIT;
+				KikakuSigotoMax = 100;
 				for (i = 0; i < KikakuItemTimeP.Length; i++)
 				{ //リソース
 					KikakuItemTimeP[i] = 0;

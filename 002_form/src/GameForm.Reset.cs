@@ -180,22 +180,22 @@ namespace form
             GameDexSpot= new int[4];
 
             HumanDexMax				=(int)0;
-            // CrossDendo sizes every per-visitor array here and in several later blocks; those
+            // 32 sizes every per-visitor array here and in several later blocks; those
             // arrays must keep the same length because they share one index.
-            HumanDexX= new int[CrossDendo];			/* 人物座標 */
-            HumanDexY= new int[CrossDendo];
-            HumanDexPX= new int[CrossDendo];		/* 人物前回座標 */
-            HumanDexPY= new int[CrossDendo];
-            HumanDexFaceG= new int[CrossDendo];		/* 顔グラフ */
-            HumanDexBodyG= new int[CrossDendo];		/* 体グラフ */
-            HumanDexMode= new int[CrossDendo];		/* なにもしない・観覧する */
-            HumanDexTime= new int[CrossDendo];		/* 動作変更用タイマー */
-            HumanDexFukiIndex= new int[CrossDendo];	/* 吹き出しリストインデックス */
-            HumanDexFukiTime= new int[CrossDendo];	/* 吹き出しタイマー */
-            HumanDexDegree= new int[CrossDendo];	/* 向き */
-            HumanDexAnime= new int[CrossDendo];		/* 歩行アニメーション */
-            HumanDexWalk= new int[CrossDendo];		/* 歩行距離 */
-            HumanDexSpot= new int[CrossDendo];		/* 観覧スポットインデックス */
+            HumanDexX= new int[32];			/* 人物座標 */
+            HumanDexY= new int[32];
+            HumanDexPX= new int[32];		/* 人物前回座標 */
+            HumanDexPY= new int[32];
+            HumanDexFaceG= new int[32];		/* 顔グラフ */
+            HumanDexBodyG= new int[32];		/* 体グラフ */
+            HumanDexMode= new int[32];		/* なにもしない・観覧する */
+            HumanDexTime= new int[32];		/* 動作変更用タイマー */
+            HumanDexFukiIndex= new int[32];	/* 吹き出しリストインデックス */
+            HumanDexFukiTime= new int[32];	/* 吹き出しタイマー */
+            HumanDexDegree= new int[32];	/* 向き */
+            HumanDexAnime= new int[32];		/* 歩行アニメーション */
+            HumanDexWalk= new int[32];		/* 歩行距離 */
+            HumanDexSpot= new int[32];		/* 観覧スポットインデックス */
 
             DeskMoto				=(int)0;				/* もとの机 */
             DeskSaki				=(int)0;				/* 異動後の机 */
@@ -212,8 +212,8 @@ namespace form
             InfoLock				=(int)0;				/* ロック(1以上でロック) */
             InfoKeyFlag				=(int)0;				/* 表示更新フラグ */
             InfoIndex				=(int)0;
-            InfoMode= new int[CrossDendo];
-            InfoList= new int[CrossDendo];
+            InfoMode= new int[32];
+            InfoList= new int[32];
 
             KaikoMode				=(int)0;				/* 有効（０）か廃止（１）か */
             KoyoSyainIndex			=(int)0;				/* 採用処理中の社員場所 */
@@ -299,12 +299,12 @@ namespace form
             GaichuFuki				=(int)0;				/* 吹き出し発言 */
             GaichuComment			= string.Empty;	/* ステータスバーに表示する */
 
-            GaichuUpY= new int[CrossDendo];
-            GaichuUpTime= new int[CrossDendo];
-            GaichuUpMode= new int[CrossDendo];
-            GaichuUpPara= new int[CrossDendo];
-            GaichuParaPlus= new int[CrossDendo];
-            GaichuParaTime= new int[CrossDendo];
+            GaichuUpY= new int[32];
+            GaichuUpTime= new int[32];
+            GaichuUpMode= new int[32];
+            GaichuUpPara= new int[32];
+            GaichuParaPlus= new int[32];
+            GaichuParaTime= new int[32];
 
             GaichuMax				=(int)0;				/* 外注登録 */
             GaichuNinki= new int[96];				/* 人気 */
@@ -332,7 +332,7 @@ namespace form
             ZinkoHenka = JTool.MakeArray<int[][]>(new int[] { 6, 2 });	/* 陣工変化モード（増増増減増増半） */
 
             FanHenkaMax				=(int)0;				/* リスト数 */
-            FanHenkaPlus = JTool.MakeArray<int[][][]>(new int[] { CrossDendo, 5, 2 });
+            FanHenkaPlus = JTool.MakeArray<int[][][]>(new int[] { 32, 5, 2 });
 
             KaishaName				= string.Empty;	/* 会社名 */
             KaishaZisyaMax			=(int)0;				/* 現在の座席数 */
@@ -534,13 +534,13 @@ namespace form
 
             ZyuchuMax				=(int)0;
             ZyuchuIndex				=(int)0;
-            ZyuchuEnabled= new int[CrossDendo];				/* 有無 */
-            ZyuchuAnken= new int[CrossDendo];					/* 案件NO */
-            ZyuchuHousyu= new int[CrossDendo];				/* 募集方法 （以下処理系は、案件から流用）*/
-            ZyuchuSimekiri= new int[CrossDendo];				/* 〆切期間 */
-            ZyuchuSimeNobi= new int[CrossDendo];				/* 〆切延長日数 */
-            ZyuchuNokoriDay= new int[CrossDendo];				/* 残り日数 */
-            ZyuchuPara= JTool.MakeArray<int[][]>(new int[]{CrossDendo,5});				/* ４能力 ＋ ゲームマックスデータ */
+            ZyuchuEnabled= new int[32];				/* 有無 */
+            ZyuchuAnken= new int[32];					/* 案件NO */
+            ZyuchuHousyu= new int[32];				/* 募集方法 （以下処理系は、案件から流用）*/
+            ZyuchuSimekiri= new int[32];				/* 〆切期間 */
+            ZyuchuSimeNobi= new int[32];				/* 〆切延長日数 */
+            ZyuchuNokoriDay= new int[32];				/* 残り日数 */
+            ZyuchuPara= JTool.MakeArray<int[][]>(new int[]{32,5});				/* ４能力 ＋ ゲームマックスデータ */
 
             /**************************************************************/
             /* 退場処理の宣言   */
@@ -562,8 +562,8 @@ namespace form
             MyHardLong				=(int)0;		/* 売上の集計度合い（１位の場合は強制ＵＰ） */
             MyHardKingaku			=(int)0;		/* 現在集計中の売上高 */
             MyHardMaxSyukka			=(int)0;		/* 社員ポイント目標値算出 */
-            // Starts from DebugBodyMax rather than a literal zero.
-            MyHardPoint				=DebugBodyMax;		/* お勧めは２００万台　でも低いと発売停止　でもすると減 */
+            // Starts from 25 rather than a literal zero.
+            MyHardPoint				=25;		/* お勧めは２００万台　でも低いと発売停止　でもすると減 */
 
             /**************************************************************/
             /* ゲーム配分決定の宣言   */
@@ -571,31 +571,31 @@ namespace form
 
             GameMax				=(int)0;
             GameIndex				=(int)0;
-            GameBestListGame= new int[CrossDendo];
-            GameDayListGame= new int[CrossDendo];
-            GameTitle= new string[CrossDendo];
+            GameBestListGame= new int[32];
+            GameDayListGame= new int[32];
+            GameTitle= new string[32];
             // 0 is released this year, 1 is next period, 2 is already out and 666 marks a title
             // that does not sell; a reset sets every slot to 0.
-            GameEnabled= new int[CrossDendo];				/* 発売状態（０＝今年発売・１＝次の期・２＝もう出た・666＝売れない対象） */
-            GameSyukka= new int[CrossDendo];				/* 社員ポイント目標値算出 */
-            GameSeisaku= new int[CrossDendo];				/* 開発制作費 */
-            GameUriage= new int[CrossDendo];				/* 今までの売上　(MAX/2付近で急カーブ(昔合ったね新作増えるとそっちが売れるね MAXで皆飽きる) */
-            GameHanbai= new int[CrossDendo];				/* 販売数 */
-            GameCrossTen= new int[CrossDendo];				/* クロスか一度だけか */
-            GameNinki= new int[CrossDendo];				/* 新規人気 */
-            GameHard= new int[CrossDendo];				/* 適正ハード目盛　（古いハードに移植すると人気が凄く強くなる） */
-            GameZyanru= new int[CrossDendo];					/* ジャンル */
-            GameNaiyo= new int[CrossDendo];				/* 内容 */
-            GameHardName= new string[CrossDendo];			/* ハード正式名称 */
-            GameHardGraph= new int[CrossDendo];				/* ハードモード */
-            GameDay= new int[CrossDendo];					/* 発売日 */
-            GameTopChart= new int[CrossDendo];
-            GameSeriesTime= new int[CrossDendo];				/* シリーズ期間 */
-            GameSeriesMoto= new string[CrossDendo];			/* シリーズ元名 */
-            GameSeriesGame= new int[CrossDendo];				/* 前回作 */
-            GameSeriesEnd= new int[CrossDendo];
-            GameProject= new int[CrossDendo];				/* シリーズフラグ */
-            GamePara= JTool.MakeArray<int[][]>(new int[]{CrossDendo,6});				/* パラメータ */
+            GameEnabled= new int[32];				/* 発売状態（０＝今年発売・１＝次の期・２＝もう出た・666＝売れない対象） */
+            GameSyukka= new int[32];				/* 社員ポイント目標値算出 */
+            GameSeisaku= new int[32];				/* 開発制作費 */
+            GameUriage= new int[32];				/* 今までの売上　(MAX/2付近で急カーブ(昔合ったね新作増えるとそっちが売れるね MAXで皆飽きる) */
+            GameHanbai= new int[32];				/* 販売数 */
+            GameCrossTen= new int[32];				/* クロスか一度だけか */
+            GameNinki= new int[32];				/* 新規人気 */
+            GameHard= new int[32];				/* 適正ハード目盛　（古いハードに移植すると人気が凄く強くなる） */
+            GameZyanru= new int[32];					/* ジャンル */
+            GameNaiyo= new int[32];				/* 内容 */
+            GameHardName= new string[32];			/* ハード正式名称 */
+            GameHardGraph= new int[32];				/* ハードモード */
+            GameDay= new int[32];					/* 発売日 */
+            GameTopChart= new int[32];
+            GameSeriesTime= new int[32];				/* シリーズ期間 */
+            GameSeriesMoto= new string[32];			/* シリーズ元名 */
+            GameSeriesGame= new int[32];				/* 前回作 */
+            GameSeriesEnd= new int[32];
+            GameProject= new int[32];				/* シリーズフラグ */
+            GamePara= JTool.MakeArray<int[][]>(new int[]{32,6});				/* パラメータ */
 
             /**************************************************************/
             /* ゲーム販売時の設定   */
@@ -620,8 +620,8 @@ namespace form
             /* 企画情報の宣言   */
             /**************************************************************/
 
-            KumiZyanruNaiyo = JTool.MakeArray<sbyte[][]>(new int[] { CrossDendo, 128 });				/* 対象会社ジャンル・内容メモリ     */
-            KumiKakoZyanruNaiyo = JTool.MakeArray<sbyte[][]>(new int[] { CrossDendo, 128 });            /* 対象会社対象作品メモリ     */
+            KumiZyanruNaiyo = JTool.MakeArray<sbyte[][]>(new int[] { 32, 128 });				/* 対象会社ジャンル・内容メモリ     */
+            KumiKakoZyanruNaiyo = JTool.MakeArray<sbyte[][]>(new int[] { 32, 128 });            /* 対象会社対象作品メモリ     */
             ZyanruNaiyoNextCheck	=(int)0;						/* 上書き情報のため次は確認 	*/
 
             /**************************************************************/
@@ -792,9 +792,9 @@ namespace form
             EventSuzi				=(int)0;
             EventSuzi2				=(int)0;
             EventMax				=(int)0;
-            EventMode= new int[CrossDendo];
-            EventTemp= new int[CrossDendo];
-            EventTemp2= new int[CrossDendo];
+            EventMode= new int[32];
+            EventTemp= new int[32];
+            EventTemp2= new int[32];
             EventModoriForm			=(int)0;
             EventTextTime			=(int)0;
             EventNextGraph			=(int)0;
@@ -886,7 +886,7 @@ namespace form
             imgMain2					=null;		/* メインメニューグラフ */
             imgFace						=null;			/* 顔グラフ */
             // The slot array is created but its images are not loaded here.
-            imgBody						= new bririlin.unity.ui.Image[MAINMENU_SIZE_H];		/* 体グラフ */
+            imgBody						= new bririlin.unity.ui.Image[26];		/* 体グラフ */
 
             imgInterface				=null;	/* ソフトキー表示・フォーム枠 */
             imgEvent					=null;		/* イベントで使用する */
@@ -965,13 +965,13 @@ namespace form
         public override bool Init()
         {
             base.Init();
-            // The scale starts at DLGID_TESTLIMIT; the offscreen size derived from it divides by
+            // The scale starts at 100; the offscreen size derived from it divides by
             // 60, so a scale of 60 gives the game size plus one pixel.
-            scale_ = DLGID_TESTLIMIT;
+            scale_ = 100;
             pinchScaleValue_ = 120;
             // w and h use the same formula as GameScreenLayout but are not used afterwards.
-            int w = view_.GetGameWidth() * DLGID_TESTLIMIT / 60 + 1;
-            int h = view_.GetGameHeight() * DLGID_TESTLIMIT / 60 + 1;
+            int w = view_.GetGameWidth() * 100 / 60 + 1;
+            int h = view_.GetGameHeight() * 100 / 60 + 1;
             // Restores the screen orientation from system save slot 11.
             app_.SetOrientation((int)(apdat_.sysSave_.ints[11]));
             ChangeState(0);
@@ -1006,8 +1006,8 @@ namespace form
         /// </summary>
         public void GameScreenLayout(out int width, out int height, out Image.Format format, out Image.Filter filterMode)
         {
-            width = view_.GetGameWidth() * DLGID_TESTLIMIT / 60 + 1;
-            height = view_.GetGameHeight() * DLGID_TESTLIMIT / 60 + 1;
+            width = view_.GetGameWidth() * 100 / 60 + 1;
+            height = view_.GetGameHeight() * 100 / 60 + 1;
             // RGBA keeps the alpha channel, so areas cleared to transparent show what lies
             // beneath, and nearest filtering keeps pixel art sharp when scaled.
             format = Image.Format.PIXEL_FORMAT_RGBA_8888;

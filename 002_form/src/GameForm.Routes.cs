@@ -33,12 +33,12 @@ namespace form
                     // This is set whenever the worker is within reach of its goal, including the
                     // send-out case below. This method only ever sets it to 1.
                     HumanStop[t] = 1;
-                    // HumanGoalPoint stays DLGID_TESTLIMIT while the current waypoint becomes 101,
+                    // HumanGoalPoint stays POINT_DOOR while the current waypoint becomes 101,
                     // so later calls skip this arrival branch and fall into the layout tables.
                     // None of the tables has a branch for 101, so the worker keeps 101, and
                     // TargetX/TargetY must hold an entry at index 101. Only HumanSyurui 2 is sent
-                    // out; any other kind just stops at DLGID_TESTLIMIT.
-                    if (HumanNowPoint[t] == DLGID_TESTLIMIT && HumanSyurui[t] == 2)
+                    // out; any other kind just stops at POINT_DOOR.
+                    if (HumanNowPoint[t] == POINT_DOOR && HumanSyurui[t] == 2)
                     {
                         //ドアから外に送り出し
                         HumanNowPoint[t] = 101;
@@ -61,7 +61,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 3 || a == DLGID_TESTLIMIT)
+                    else if (a == 3 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 54;
                     }
@@ -80,7 +80,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 60;
                     }
-                    else if (a == 2 || a == 4 || a == DLGID_TESTLIMIT)
+                    else if (a == 2 || a == 4 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -91,7 +91,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 3)
                 {
-                    if (a == DLGID_TESTLIMIT)
+                    if (a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -106,7 +106,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 4)
                 {
-                    if (a == DLGID_TESTLIMIT)
+                    if (a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -125,7 +125,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 3 || a == DLGID_TESTLIMIT)
+                    else if (a == 3 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 54;
                     }
@@ -144,18 +144,18 @@ namespace form
                     {
                         HumanNowPoint[t] = 55;
                     }
-                    else if (a == DLGID_TESTLIMIT)
+                    else if (a == POINT_DOOR)
                     {
-                        // In layout 0 the exit route is entered as 50 → 66 → DLGID_TESTLIMIT. Only
+                        // In layout 0 the exit route is entered as 50 → 66 → POINT_DOOR. Only
                         // this hop shows a bubble, numbered 17 plus Rndm(4), and only for
                         // HumanSyurui 0. Example from point 3: 3 → 50, then 50 → 66 with the
-                        // bubble, then 66 → DLGID_TESTLIMIT.
+                        // bubble, then 66 → POINT_DOOR.
                         if (HumanSyurui[t] == 0)
                         {
-                            CallFuki(t, 17 + Rndm(4), PINCH_SACLE_PADDING, 1, 0);
+                            CallFuki(t, 17 + Rndm(4), 40, 1, 0);
                         }
-                        // In layout 0, 66 lies between 50 and DLGID_TESTLIMIT. From 66 every goal
-                        // other than DLGID_TESTLIMIT turns back to 50.
+                        // In layout 0, 66 lies between 50 and POINT_DOOR. From 66 every goal
+                        // other than POINT_DOOR turns back to 50.
                         HumanNowPoint[t] = 66;
                     }
                     else
@@ -169,7 +169,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 3 || a == DLGID_TESTLIMIT)
+                    else if (a == 3 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -188,7 +188,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 60;
                     }
-                    else if (a == 3 || a == 4 || a == DLGID_TESTLIMIT)
+                    else if (a == 3 || a == 4 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 51;
                     }
@@ -245,7 +245,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 57;
                     }
-                    else if (a == DLGID_TESTLIMIT)
+                    else if (a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -275,7 +275,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == DLGID_TESTLIMIT)
+                    else if (a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -303,7 +303,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 66)
                 {
-                    if (a == DLGID_TESTLIMIT)
+                    if (a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = a;
                     }
@@ -311,20 +311,20 @@ namespace form
                     {
                         HumanNowPoint[t] = 50;
                         // In layout 0 the leaving bubble 0 is shown on the 66 → 50 hop, not on the
-                        // hop out of DLGID_TESTLIMIT, so the two bubbles bracket the 50–66 link.
-                        // Example toward goal 3: DLGID_TESTLIMIT → 66 with no bubble, then 66 → 50
+                        // hop out of POINT_DOOR, so the two bubbles bracket the 50–66 link.
+                        // Example toward goal 3: POINT_DOOR → 66 with no bubble, then 66 → 50
                         // with the bubble, then 50 → 3.
                         if (HumanSyurui[t] == 0)
                         {
-                            CallFuki(t, 0, PINCH_SACLE_PADDING, 1, 0);
+                            CallFuki(t, 0, 40, 1, 0);
                         }
                     }
                 }
-                else if (HumanNowPoint[t] == DLGID_TESTLIMIT)
+                else if (HumanNowPoint[t] == POINT_DOOR)
                 {
-                    // For goals 5, 6, 7, 8, 11, 12 and 101 the worker keeps DLGID_TESTLIMIT as its
+                    // For goals 5, 6, 7, 8, 11, 12 and 101 the worker keeps POINT_DOOR as its
                     // waypoint and stays there. Any other goal sends it back through 66, with no
-                    // bubble on this hop. A goal of DLGID_TESTLIMIT never reaches this point,
+                    // bubble on this hop. A goal of POINT_DOOR never reaches this point,
                     // because the arrival branch catches it first.
                     if (a != 5 && a != 6 && a != 7 && a != 8 && a != 11 && a != 12 && a != 101)
                     {
@@ -429,7 +429,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT || a == 2)
+                    else if (a == 15 || a == POINT_DOOR || a == 2)
                     {
                         HumanNowPoint[t] = 58;
                     }
@@ -491,15 +491,15 @@ namespace form
                     {
                         HumanNowPoint[t] = 54;
                     }
-                    else if (a == DLGID_TESTLIMIT)
+                    else if (a == POINT_DOOR)
                     {
-                        // In layout 1 the step from 50 goes straight to DLGID_TESTLIMIT without
+                        // In layout 1 the step from 50 goes straight to POINT_DOOR without
                         // passing 66, and the entering bubble belongs to this hop.
                         if (HumanSyurui[t] == 0)
                         {
-                            CallFuki(t, 17 + Rndm(4), PINCH_SACLE_PADDING, 1, 0);
+                            CallFuki(t, 17 + Rndm(4), 40, 1, 0);
                         }
-                        HumanNowPoint[t] = DLGID_TESTLIMIT;
+                        HumanNowPoint[t] = POINT_DOOR;
                     }
                     else if (a == 15)
                     {
@@ -521,7 +521,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 60;
                     }
-                    else if (a == 2 || a == 1 || a == 0 || a == 10 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 2 || a == 1 || a == 0 || a == 10 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 58;
                     }
@@ -536,7 +536,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 4 || a == 6 || a == 11 || a == 12 || a == DLGID_TESTLIMIT)
+                    else if (a == 4 || a == 6 || a == 11 || a == 12 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 60;
                     }
@@ -574,7 +574,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 53;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -604,7 +604,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 60;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 58;
                     }
@@ -619,7 +619,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 4 || a == 6 || a == 11 || a == 12 || a == DLGID_TESTLIMIT || a == 15)
+                    else if (a == 4 || a == 6 || a == 11 || a == 12 || a == POINT_DOOR || a == 15)
                     {
                         HumanNowPoint[t] = 60;
                     }
@@ -638,17 +638,17 @@ namespace form
                     {
                         HumanNowPoint[t] = 61;
                     }
-                    else if (a == DLGID_TESTLIMIT)
+                    else if (a == POINT_DOOR)
                     {
-                        // Reaching DLGID_TESTLIMIT from 58 shows no entering bubble, unlike the
+                        // Reaching POINT_DOOR from 58 shows no entering bubble, unlike the
                         // hop from 50.
-                        HumanNowPoint[t] = DLGID_TESTLIMIT;
+                        HumanNowPoint[t] = POINT_DOOR;
                     }
                     else if (a == 15)
                     {
                         HumanNowPoint[t] = 66;
                     }
-                    else if (a == 2 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 2 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -694,7 +694,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -709,29 +709,29 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 66)
                 {
-                    if (a == 15 || a == DLGID_TESTLIMIT)
+                    if (a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = a;
                     }
                     else
                     {
                         // In layout 1, 66 returns to 50 for any goal other than 15 and
-                        // DLGID_TESTLIMIT.
+                        // POINT_DOOR.
                         HumanNowPoint[t] = 50;
                     }
                 }
-                else if (HumanNowPoint[t] == DLGID_TESTLIMIT)
+                else if (HumanNowPoint[t] == POINT_DOOR)
                 {
-                    // In layout 1 the leaving bubble is shown on the hop out of DLGID_TESTLIMIT
+                    // In layout 1 the leaving bubble is shown on the hop out of POINT_DOOR
                     // itself, on each of the three exits (66, 58, 50). Goals 7, 8, 12 and 101 keep
-                    // the worker at DLGID_TESTLIMIT.
+                    // the worker at POINT_DOOR.
                     if (a != 7 && a != 8 && a != 12 && a != 101)
                     {
                         if (a == 15)
                         {
                             if (HumanSyurui[t] == 0)
                             {
-                                CallFuki(t, 0, PINCH_SACLE_PADDING, 1, 0);
+                                CallFuki(t, 0, 40, 1, 0);
                             }
                             HumanNowPoint[t] = 66;
                         }
@@ -739,7 +739,7 @@ namespace form
                         {
                             if (HumanSyurui[t] == 0)
                             {
-                                CallFuki(t, 0, PINCH_SACLE_PADDING, 1, 0);
+                                CallFuki(t, 0, 40, 1, 0);
                             }
                             HumanNowPoint[t] = 58;
                         }
@@ -747,7 +747,7 @@ namespace form
                         {
                             if (HumanSyurui[t] == 0)
                             {
-                                CallFuki(t, 0, PINCH_SACLE_PADDING, 1, 0);
+                                CallFuki(t, 0, 40, 1, 0);
                             }
                             HumanNowPoint[t] = 50;
                         }
@@ -771,7 +771,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 1)
                 {
-                    if (a == 50 || a == 2 || a == 4 || a == 15 || a == DLGID_TESTLIMIT)
+                    if (a == 50 || a == 2 || a == 4 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 50;
                     }
@@ -782,7 +782,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 2)
                 {
-                    if (a == 51 || a == 4 || a == 6 || a == 8 || a == 11 || a == 12 || a == 15 || a == DLGID_TESTLIMIT)
+                    if (a == 51 || a == 4 || a == 6 || a == 8 || a == 11 || a == 12 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 51;
                     }
@@ -813,7 +813,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 63;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -836,7 +836,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 61;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -875,7 +875,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 64;
                     }
-                    else if (a == 2 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 2 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -898,7 +898,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 61;
                     }
-                    else if (a == 2 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 2 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -913,7 +913,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 7)
                 {
-                    if (a == 54 || a == 2 || a == 4 || a == 6 || a == 8 || a == 11 || a == 12 || a == 15 || a == DLGID_TESTLIMIT)
+                    if (a == 54 || a == 2 || a == 4 || a == 6 || a == 8 || a == 11 || a == 12 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 54;
                     }
@@ -924,7 +924,7 @@ namespace form
                 }
                 else if (HumanNowPoint[t] == 8)
                 {
-                    if (a == 53 || a == 2 || a == 4 || a == 6 || a == 11 || a == 12 || a == 15 || a == DLGID_TESTLIMIT)
+                    if (a == 53 || a == 2 || a == 4 || a == 6 || a == 11 || a == 12 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 53;
                     }
@@ -964,7 +964,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 4 || a == 11 || a == 12 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 4 || a == 11 || a == 12 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 51;
                     }
@@ -1018,17 +1018,17 @@ namespace form
                     {
                         HumanNowPoint[t] = 66;
                     }
-                    else if (a == DLGID_TESTLIMIT)
+                    else if (a == POINT_DOOR)
                     {
-                        // Layout 2 enters DLGID_TESTLIMIT directly from 52, with the entering
+                        // Layout 2 enters POINT_DOOR directly from 52, with the entering
                         // bubble on this hop. Example from point 3: 3 → 52, then 52 →
-                        // DLGID_TESTLIMIT with the bubble. Leaving toward 3 runs DLGID_TESTLIMIT →
+                        // POINT_DOOR with the bubble. Leaving toward 3 runs POINT_DOOR →
                         // 52 with the bubble, then 52 → 3.
                         if (HumanSyurui[t] == 0)
                         {
-                            CallFuki(t, 17 + Rndm(4), PINCH_SACLE_PADDING, 1, 0);
+                            CallFuki(t, 17 + Rndm(4), 40, 1, 0);
                         }
-                        HumanNowPoint[t] = DLGID_TESTLIMIT;
+                        HumanNowPoint[t] = POINT_DOOR;
                     }
                     else
                     {
@@ -1045,7 +1045,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 61;
                     }
-                    else if (a == 15 || a == DLGID_TESTLIMIT || (a >= 1 && a <= 5))
+                    else if (a == 15 || a == POINT_DOOR || (a >= 1 && a <= 5))
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -1060,7 +1060,7 @@ namespace form
                     {
                         HumanNowPoint[t] = a;
                     }
-                    else if (a == 2 || a == 4 || a == 6 || a == 8 || a == 11 || a == 12 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 2 || a == 4 || a == 6 || a == 8 || a == 11 || a == 12 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 53;
                     }
@@ -1079,7 +1079,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 64;
                     }
-                    else if (a == 8 || a == 11 || a == 12 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 8 || a == 11 || a == 12 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 54;
                     }
@@ -1184,7 +1184,7 @@ namespace form
                     {
                         HumanNowPoint[t] = 62;
                     }
-                    else if (a == 8 || a == 15 || a == DLGID_TESTLIMIT)
+                    else if (a == 8 || a == 15 || a == POINT_DOOR)
                     {
                         HumanNowPoint[t] = 52;
                     }
@@ -1300,9 +1300,9 @@ namespace form
                         HumanNowPoint[t] = 52;
                     }
                 }
-                else if (HumanNowPoint[t] == DLGID_TESTLIMIT)
+                else if (HumanNowPoint[t] == POINT_DOOR)
                 {
-                    // In layout 2 only goal 101 keeps the worker at DLGID_TESTLIMIT. Every other
+                    // In layout 2 only goal 101 keeps the worker at POINT_DOOR. Every other
                     // goal leaves with bubble 0 for HumanSyurui 0: through 66 for goals 15 and 66,
                     // and through 52 otherwise.
                     if (a != 101)
@@ -1311,7 +1311,7 @@ namespace form
                         {
                             if (HumanSyurui[t] == 0)
                             {
-                                CallFuki(t, 0, PINCH_SACLE_PADDING, 1, 0);
+                                CallFuki(t, 0, 40, 1, 0);
                             }
                             HumanNowPoint[t] = 66;
                         }
@@ -1319,7 +1319,7 @@ namespace form
                         {
                             if (HumanSyurui[t] == 0)
                             {
-                                CallFuki(t, 0, PINCH_SACLE_PADDING, 1, 0);
+                                CallFuki(t, 0, 40, 1, 0);
                             }
                             HumanNowPoint[t] = 52;
                         }
@@ -1341,7 +1341,7 @@ namespace form
         {
             // TMode 0 places the worker directly on the waypoint as well as aiming at it, so its
             // distance to the target becomes zero. Any other mode only changes the target. TPos
-            // must be a valid index into TargetX and TargetY, including 101 and DLGID_TESTLIMIT as
+            // must be a valid index into TargetX and TargetY, including 101 and POINT_DOOR as
             // passed from NextPoint.
             if (TMode == 0)
             {

@@ -45,9 +45,9 @@ namespace form
 				AddTarget(57, 4480, 1440);
 				AddTarget(60, 2340, 1700);
 				AddTarget(66, 5690, 1320);
-				AddTarget(DLGID_TESTLIMIT, 5690, 3500);
-				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 46, 61, DLGID_TESTLIMIT, 0, 33, 46, CrossDendo);
-				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 79, 61, 133, 0, 17, 46, VIEW_Y);
+				AddTarget(POINT_DOOR, 5690, 3500);
+				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 46, 61, 100, 0, 33, 46, 32);
+				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 79, 61, 133, 0, 17, 46, 22);
 			}
 			else if (TOffice == 1)
 			{
@@ -64,7 +64,7 @@ namespace form
 				AddTarget(15, 4280, 3220);
 				AddTarget(30, 2280, 1960);
 				AddTarget(31, 2280, 1330);
-				AddTarget(CrossDendo, 2580, 1960);
+				AddTarget(32, 2580, 1960);
 				AddTarget(33, 2580, 1330);
 				AddTarget(50, 3250, 2090);
 				AddTarget(51, 4480, 1840);
@@ -79,9 +79,9 @@ namespace form
 				AddTarget(60, 4510, 1060);
 				AddTarget(61, 2950, 1500);
 				AddTarget(66, 3570, 3220);
-				AddTarget(DLGID_TESTLIMIT, 3570, 4200);
-				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 82, 36, 96, 46, 30, DebugFaceMax, 39);
-				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 112, 36, 126, 46, 18, DebugFaceMax, 24);
+				AddTarget(POINT_DOOR, 3570, 4200);
+				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 82, 36, 96, 46, 30, 48, 39);
+				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 112, 36, 126, 46, 18, 48, 24);
 				OfficeObjecList[OfficeObjecMax++] = AddObjec(0, 38, 145, 0, 0, 46, 46, 30);
 				OfficeObjecList[OfficeObjecMax++] = AddObjec(0, 109, 162, 147, 0, 49, 34, 34);
 			}
@@ -102,7 +102,7 @@ namespace form
 				AddTarget(15, 4280, 3220);
 				AddTarget(30, 3680, -20);
 				AddTarget(31, 3680, -650);
-				AddTarget(CrossDendo, 3980, -20);
+				AddTarget(32, 3980, -20);
 				AddTarget(33, 3930, -650);
 				AddTarget(50, 1900, 1200);
 				AddTarget(51, 2100, 2280);
@@ -121,10 +121,10 @@ namespace form
 				AddTarget(64, 4100, 440);
 				AddTarget(65, 4200, -440);
 				AddTarget(66, 3570, 3220);
-				AddTarget(DLGID_TESTLIMIT, 3570, 4200);
-				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 113, 27, DLGID_TESTLIMIT, 94, 20, 49, 15);
+				AddTarget(POINT_DOOR, 3570, 4200);
+				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 113, 27, 100, 94, 20, 49, 15);
 				OfficeObjecList[OfficeObjecMax++] = AddObjec(5 + DeskImgData[KaishaOffice][13], 133, 27, 120, 94, 30, 49, 30);
-				OfficeObjecList[OfficeObjecMax++] = AddObjec(0, 41, 147, 46, 0, MAINMENU_SIZE_W, 55, 36);
+				OfficeObjecList[OfficeObjecMax++] = AddObjec(0, 41, 147, 46, 0, 78, 55, 36);
 			}
 			// Capacity and the desk images used above come from KaishaOffice, not TOffice, so
 			// KaishaOffice should already name the new office when this runs.
@@ -206,7 +206,7 @@ namespace form
 				for (i = 0; i < HumanMax; i++)
 				{
 					// Visitors of kind 2 restart from point 101 and all others from target
-					// DLGID_TESTLIMIT, which each office layout above defines.
+					// POINT_DOOR, which each office layout above defines.
 					if (HumanEnabled[i] > 0)
 					{
 						if (HumanSyurui[i] == 2)
@@ -215,7 +215,7 @@ namespace form
 						}
 						else
 						{
-							HumanNowPoint[i] = DLGID_TESTLIMIT;
+							HumanNowPoint[i] = POINT_DOOR;
 						}
 						HumanReaction[i] = 0;
 						HumanSitChair[i] = 0;
@@ -337,9 +337,9 @@ namespace form
 				}
 				if (StringEx.Length(line) > 0)
 				{
-					// A line can hold at most CrossDendo fields. Unknown command names are
+					// A line can hold at most 32 fields. Unknown command names are
 					// ignored.
-					string[] parts = new string[CrossDendo];
+					string[] parts = new string[32];
 					int start = 0;
 					int count = 0;
 					while (true)
@@ -375,7 +375,7 @@ namespace form
 					}
 					if (parts[0].Equals("AddSyain"))
 					{
-						AddSyain(int.Parse(parts[1]), int.Parse(parts[2]), parts[3], parts[4], int.Parse(parts[5]), int.Parse(parts[6]), int.Parse(parts[7]), int.Parse(parts[8]), int.Parse(parts[9]), int.Parse(parts[10]), int.Parse(parts[11]), int.Parse(parts[12]), int.Parse(parts[13]), int.Parse(parts[14]), int.Parse(parts[15]), int.Parse(parts[16]), int.Parse(parts[17]), int.Parse(parts[18]), int.Parse(parts[19]), int.Parse(parts[20]), int.Parse(parts[21]), int.Parse(parts[VIEW_Y]), int.Parse(parts[23]), int.Parse(parts[24]), int.Parse(parts[DebugBodyMax]), int.Parse(parts[MAINMENU_SIZE_H]), parts[27]);
+						AddSyain(int.Parse(parts[1]), int.Parse(parts[2]), parts[3], parts[4], int.Parse(parts[5]), int.Parse(parts[6]), int.Parse(parts[7]), int.Parse(parts[8]), int.Parse(parts[9]), int.Parse(parts[10]), int.Parse(parts[11]), int.Parse(parts[12]), int.Parse(parts[13]), int.Parse(parts[14]), int.Parse(parts[15]), int.Parse(parts[16]), int.Parse(parts[17]), int.Parse(parts[18]), int.Parse(parts[19]), int.Parse(parts[20]), int.Parse(parts[21]), int.Parse(parts[22]), int.Parse(parts[23]), int.Parse(parts[24]), int.Parse(parts[25]), int.Parse(parts[26]), parts[27]);
 					}
 					if (parts[0].Equals("AddEdu"))
 					{
@@ -506,7 +506,7 @@ namespace form
 		{
 			// Scaled value is rounded down to a multiple of 10 with a floor of 30, for example 57
 			// becomes 50 and 24 becomes 30. Items whose ItemData is 0 always return 0.
-			int data = KaishaData * 20 / DLGID_TESTLIMIT;
+			int data = KaishaData * 20 / 100;
 			if (ItemData[t] == 0)
 			{
 				data = 0;
@@ -689,8 +689,8 @@ namespace form
 						}
 					}
 					// Record 1 takes the current funds only while the current year, TimeDay /
-					// DebugFaceMax + 1, has not passed GameEndYear.
-					if (GameEndYear >= TimeDay / DebugFaceMax + 1 && KirokuSuzi[1] < Shikin)
+					// WEEKS_PER_YEAR + 1, has not passed GameEndYear.
+					if (GameEndYear >= TimeDay / WEEKS_PER_YEAR + 1 && KirokuSuzi[1] < Shikin)
 					{
 						KirokuName[1] = KaishaName;
 						KirokuSuzi[1] = Shikin;

@@ -506,9 +506,9 @@ public partial class GameForm
         HardName[HardIndex] = TName;
         HardMaker[HardIndex] = TMaker;
         HardEnabled[HardIndex] = TEnabled;
-        // One year spans DebugFaceMax day units and one month spans 4, both counted from 1. Year
-        // 2, month 3 gives DebugFaceMax + 8.
-        HardYoteiDay[HardIndex] = (TYear - 1) * DebugFaceMax + (TMonth - 1) * 4;
+        // One year spans WEEKS_PER_YEAR day units and one month spans 4, both counted from 1. Year
+        // 2, month 3 gives WEEKS_PER_YEAR + 8.
+        HardYoteiDay[HardIndex] = (TYear - 1) * WEEKS_PER_YEAR + (TMonth - 1) * 4;
         if (TEndYear == -1)
         {
             // -1 is kept as the marker for no end date instead of being converted.
@@ -516,7 +516,7 @@ public partial class GameForm
         }
         else
         {
-            HardEndDay[HardIndex] = (TEndYear - 1) * DebugFaceMax + (TEndMonth - 1) * 4;
+            HardEndDay[HardIndex] = (TEndYear - 1) * WEEKS_PER_YEAR + (TEndMonth - 1) * 4;
         }
         HardNinki[HardIndex] = TNinki;
         HardSigoto[HardIndex] = TSigoto;
@@ -703,7 +703,7 @@ public partial class GameForm
                     HumanSyurui[HumanIndex] = TSyurui;
                     // This claims the same slot found above, because nothing in between enables an
                     // object. AddObjec sets ObjecIndex to it again here.
-                    AddObjec(1, -999, 0, 0, 64, 16, CrossDendo, 30);
+                    AddObjec(1, -999, 0, 0, 64, 16, 32, 30);
                     ObjecPoint[ObjecIndex] = HumanIndex;
                     HumanObjec[HumanIndex] = ObjecIndex;
                     HumanEnabled[HumanIndex] = 1;
@@ -731,8 +731,8 @@ public partial class GameForm
                         HumanAverageX[HumanIndex][average] = 0;
                         HumanAverageY[HumanIndex][average] = 0;
                     }
-                    HumanNowPoint[HumanIndex] = DLGID_TESTLIMIT;
-                    HumanGoalPoint[HumanIndex] = DLGID_TESTLIMIT;
+                    HumanNowPoint[HumanIndex] = POINT_DOOR;
+                    HumanGoalPoint[HumanIndex] = POINT_DOOR;
                     NextTarget(HumanNowPoint[HumanIndex], HumanIndex, 0);
                     if (HumanIndex + 1 > HumanMax)
                     {

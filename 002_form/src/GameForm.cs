@@ -55,6 +55,10 @@ namespace form
 		/// Dialog id kept separate so its result can be told apart from other dialogs.
 		/// </summary>
 		public const int DLGID_TESTLIMIT = 100;
+		/// <summary>
+		/// The office door's waypoint: people come in and go home through it; 101 lies outside.
+		/// </summary>
+		public const int POINT_DOOR = 100;
 		internal static int CameraZenkaiY;
 		internal static int DebugEmulator;
 		internal static int DebugSave;
@@ -111,7 +115,7 @@ namespace form
 		internal static int DebugTargetPaint;
 		internal static int DebugDrawMax;
 		internal static int DebugHardTime;
-		public const int DebugFaceMax = 48;
+		public const int WEEKS_PER_YEAR = 48;
 		internal static int SaveVersion;
 		internal static int ResourceVersion;
 		public static int GameSpeed;
@@ -283,7 +287,7 @@ namespace form
 		public static int GameMax;
 		public static int GameIndex;
 		/// <summary>
-		/// Fixed value of 32 shared through the class as a constant.
+		/// The cross-review total that puts a game in the hall of fame.
 		/// </summary>
 		public const int CrossDendo = 32;
 		internal static int ZyanruNaiyoNextCheck;

@@ -847,7 +847,7 @@ namespace form
           }
           
           // A total of 32 or more adds a badge. At 36 or more a different emblem is drawn.
-          if(GameForm.GameCrossTen[GameForm.GameIndex] >= 32)
+          if(GameForm.GameCrossTen[GameForm.GameIndex] >= GameForm.CrossDendo)
           {
             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 162, 75, 67, 161, 54, 14);
             if(GameForm.GameCrossTen[GameForm.GameIndex] >= 36)
@@ -888,7 +888,7 @@ namespace form
           apdat_.frmGame_.DrawImage(g, GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]],
             28, 106, 0, 0, GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]].GetWidth(), GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]].GetHeight());
 
-          if(GameForm.GameCrossTen[GameForm.GameIndex] >= 32) //点数高い
+          if(GameForm.GameCrossTen[GameForm.GameIndex] >= GameForm.CrossDendo) //点数高い
           {
             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 41, 96, 67, 161, 54, 14);
             if(GameForm.GameCrossTen[GameForm.GameIndex] >= 36)

@@ -904,7 +904,7 @@ namespace form
 						// GameCrossTen >= 32 whose series has not ended (GameSeriesEnd 0).
 						for (int i = 0; i < GameForm.GameEnabled.Length; i++)
 						{
-							if (GameForm.GameEnabled[i] >= 1 && GameForm.GameCrossTen[i] >= 32 && GameForm.GameSeriesEnd[i] == 0)
+							if (GameForm.GameEnabled[i] >= 1 && GameForm.GameCrossTen[i] >= GameForm.CrossDendo && GameForm.GameSeriesEnd[i] == 0)
 							{
 								GameForm.List[GameForm.ListMax++] = i;
 							}
@@ -3572,7 +3572,7 @@ namespace form
 						// and EventActionMode 3 adds a second talk. Lower scores give a message by
 						// band, with limits 10, 16, 20, 24, 28, 30 and 32. A sequel that misses
 						// ends its series.
-						if (GameForm.GameCrossTen[GameForm.GameIndex] >= 32)
+						if (GameForm.GameCrossTen[GameForm.GameIndex] >= GameForm.CrossDendo)
 						{
 							apdat_.frmGame_.SoundPlay(1, 1);
 

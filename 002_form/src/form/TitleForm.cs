@@ -104,7 +104,7 @@ namespace form
 				bool auto = slot == 2;
 				// The autosave is shown a week on, as form 101 shows it.
 				int day = auto ? GameForm.KirokuLoadAutoDay + 1 : GameForm.KirokuLoadGameDay;
-				string date = (day / GameForm.DebugFaceMax + 1) + "\t" + (day / 4 - day / GameForm.DebugFaceMax * 12 + 1) + "\t" + (day % 4 + 1);
+				string date = (day / GameForm.WEEKS_PER_YEAR + 1) + "\t" + (day / 4 - day / GameForm.WEEKS_PER_YEAR * 12 + 1) + "\t" + (day % 4 + 1);
 				int x = view_.GetGameWidth() / 2;
 				int y = view_.GetGameHeight() / 2 - 60;
 				main.AppData.DrawString(g, auto ? GameForm.KirokuLoadAutoName : GameForm.KirokuLoadGameName, x, y, main.AppData.COLOR_BLACK, 2, 10);
