@@ -62,7 +62,7 @@ namespace form {
             // them together.
             string date = string.Empty + datec + "." + datet + "." + aname + "_" + hodate + "." + szdate + "." + msdate + string.Empty;
 
-            bool flag = false;
+            bool errorAppended = false;
             sendState_ = SENDSTATE_WAIT;
 
             canvas.ClearKeyBuffer();
@@ -90,10 +90,10 @@ namespace form {
                             Log.Info(e);
                             // The error text is appended only once, so repeated failures across
                             // retries do not stack several RecordStore lines onto the info text.
-                            if (!flag) {
+                            if (!errorAppended) {
                                 text = text + "\nRecordStore[" + e.ToString() + "]";
                             }
-                            flag = true;
+                            errorAppended = true;
                         }
 
                         string url = main.NetSystem.SP_OUT_URL + "save.php?uid=1&sid=PL91&gm=" + cfg.MyConfig.PID + "&ver=" + 202;
@@ -261,7 +261,7 @@ namespace form {
         /// at least each length header and the bytes it announces, or the copy fails.
         /// </summary>
         public byte[][] Div_SaveData(byte[] data) {
-            var array = new byte[2][];
+            var records = new byte[2][];
 
             int index = 0;
 
@@ -273,21 +273,21 @@ namespace form {
             }
             index += 4;
 
-            array[0] = new byte[length];
-            JSystem.Arraycopy(data, index, array[0], 0, array[0].Length);
+            records[0] = new byte[length];
+            JSystem.Arraycopy(data, index, records[0], 0, records[0].Length);
 
-            index += array[0].Length;
+            index += records[0].Length;
 
-            int num = 0;
+            int secondLength = 0;
             for (int j = 0; j < 4; j++) {
-                num = num | (data[index + j] & 0xFF) << 8 * j;
+                secondLength = secondLength | (data[index + j] & 0xFF) << 8 * j;
             }
             index += 4;
 
-            array[1] = new byte[num];
-            JSystem.Arraycopy(data, index, array[1], 0, array[1].Length);
+            records[1] = new byte[secondLength];
+            JSystem.Arraycopy(data, index, records[1], 0, records[1].Length);
 
-            return array;
+            return records;
         }
 
         public void DrawObj(Graphics g) {
@@ -314,28 +314,28 @@ namespace form {
                     }
                 }
             }
-            int num = 0;
+            int humanCount = 0;
             // Horizontal margin when the game view is wider than 240; culling widens by it on both
             // sides so objects in the side bands still draw. It is clamped at 0 for narrower
             // views.
-            int num2 = (view_.GetGameWidth() - 240) / 2;
-            if (num2 < 0) {
-                num2 = 0;
+            int sideMargin = (view_.GetGameWidth() - 240) / 2;
+            if (sideMargin < 0) {
+                sideMargin = 0;
             }
-            int num3 = -num2;
-            int num4 = 240 + num2;
+            int cullLeft = -sideMargin;
+            int cullRight = 240 + sideMargin;
             DebugDrawMax = 0;
             for (int i = 0; i < ObjecMax; i++) {
                 // Skips disabled, hidden and fully off-screen objects. The test uses drawn
                 // position (X+ZX, Y+ZY) and size WX/WY against the 240-high playfield.
-                if (ObjecEnabled[ObjecUpDown[i]] == 1 && ObjecVisible[ObjecUpDown[i]] == 1 && ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] > num3 && ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] < num4 && ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] > 0 && ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] < 240) {
+                if (ObjecEnabled[ObjecUpDown[i]] == 1 && ObjecVisible[ObjecUpDown[i]] == 1 && ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] > cullLeft && ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] < cullRight && ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] > 0 && ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] < 240) {
                     if (ObjecSyurui[ObjecUpDown[i]] == 0 || ObjecSyurui[ObjecUpDown[i]] == 3 || ObjecSyurui[ObjecUpDown[i]] == 4 || ObjecSyurui[ObjecUpDown[i]] == 5 || ObjecSyurui[ObjecUpDown[i]] == 6) {
                         if (ObjecSyurui[ObjecUpDown[i]] == 4 && ObjecPoint[ObjecUpDown[i]] >= 0) {
-                            int num5 = ObjecPoint[ObjecUpDown[i]];
+                            int ballHuman = ObjecPoint[ObjecUpDown[i]];
                             // The held-ball sprite animates during frames 1..95 of mode 2,
                             // changing frame every 2 ticks through 4 frames 33 px apart.
-                            if (HumanBallMode[num5] == 2 && HumanBallTime[num5] > 0 && HumanBallTime[num5] <= 95) {
-                                DrawImage(g, imgMain, ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] + 6 - 17, ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] - 36, 108 + HumanBallTime[num5] / 2 % 4 * 33, 175, 33, 65);
+                            if (HumanBallMode[ballHuman] == 2 && HumanBallTime[ballHuman] > 0 && HumanBallTime[ballHuman] <= 95) {
+                                DrawImage(g, imgMain, ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] + 6 - 17, ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] - 36, 108 + HumanBallTime[ballHuman] / 2 % 4 * 33, 175, 33, 65);
                                 DebugDrawMax++;
                             }
                         }
@@ -353,27 +353,27 @@ namespace form {
                         // For kind 3, the human is found through the chair's main object; a
                         // negative point means no one is seated.
                         if (ObjecSyurui[ObjecUpDown[i]] == 3 && ObjecPoint[ChairMainObjec[ObjecPoint[ObjecUpDown[i]]]] >= 0) {
-                            int num6 = ObjecPoint[ChairMainObjec[ObjecPoint[ObjecUpDown[i]]]];
-                            if (HumanStop[num6] == 1) {
-                                if (HumanNowPoint[num6] == 3 || HumanNowPoint[num6] == 4 || HumanNowPoint[num6] == 7 || HumanNowPoint[num6] == 8) {
+                            int seatedHuman = ObjecPoint[ChairMainObjec[ObjecPoint[ObjecUpDown[i]]]];
+                            if (HumanStop[seatedHuman] == 1) {
+                                if (HumanNowPoint[seatedHuman] == 3 || HumanNowPoint[seatedHuman] == 4 || HumanNowPoint[seatedHuman] == 7 || HumanNowPoint[seatedHuman] == 8) {
                                     // Each 200 units of HumanDevProcess moves one frame down the
                                     // PC sheet; 0..199 shows nothing, 200..399 shows the first
                                     // frame. Offsets 11 and 12 must be positive or the overlay is
                                     // skipped.
-                                    if (HumanDevProcess[num6] / 200 > 0 && PCImgData[KaishaPC][11] > 0 && PCImgData[KaishaPC][12] > 0) {
-                                        DrawImage(g, imgBihin_[0], ObjecX[PCObjec[HumanNowPoint[num6]]] + ObjecZX[PCObjec[HumanNowPoint[num6]]] + PCImgData[KaishaPC][11], ObjecY[PCObjec[HumanNowPoint[num6]]] + ObjecZY[PCObjec[HumanNowPoint[num6]]] + PCImgData[KaishaPC][12], PCImgData[KaishaPC][13], PCImgData[KaishaPC][14] + (HumanDevProcess[num6] / 200 - 1) * PCImgData[KaishaPC][16], PCImgData[KaishaPC][15], PCImgData[KaishaPC][16]);
+                                    if (HumanDevProcess[seatedHuman] / 200 > 0 && PCImgData[KaishaPC][11] > 0 && PCImgData[KaishaPC][12] > 0) {
+                                        DrawImage(g, imgBihin_[0], ObjecX[PCObjec[HumanNowPoint[seatedHuman]]] + ObjecZX[PCObjec[HumanNowPoint[seatedHuman]]] + PCImgData[KaishaPC][11], ObjecY[PCObjec[HumanNowPoint[seatedHuman]]] + ObjecZY[PCObjec[HumanNowPoint[seatedHuman]]] + PCImgData[KaishaPC][12], PCImgData[KaishaPC][13], PCImgData[KaishaPC][14] + (HumanDevProcess[seatedHuman] / 200 - 1) * PCImgData[KaishaPC][16], PCImgData[KaishaPC][15], PCImgData[KaishaPC][16]);
                                         DebugDrawMax++;
                                     }
                                 }
                             }
-                            if (HumanBallTime[num6] > 0) {
-                                int num7 = ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]];
-                                int num8 = ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] - 12;
-                                if (HumanNowPoint[num6] >= 0 && HumanNowPoint[num6] <= 8) {
+                            if (HumanBallTime[seatedHuman] > 0) {
+                                int bubbleX = ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]];
+                                int bubbleY = ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] - 12;
+                                if (HumanNowPoint[seatedHuman] >= 0 && HumanNowPoint[seatedHuman] <= 8) {
                                     // Per desk position 0..8, 1 selects the +15/-10 bubble offset
                                     // and any other value selects +20/-8. Offices 0 and 1 force
                                     // position 0 to use the first offset.
-                                    int[] array = new int[]
+                                    int[] deskOffsetKind = new int[]
                                     {
                                         2,
                                         1,
@@ -386,20 +386,20 @@ namespace form {
                                         0
                                     };
                                     if (KaishaOffice == 0 || KaishaOffice == 1) {
-                                        array[0] = 1;
+                                        deskOffsetKind[0] = 1;
                                     }
-                                    if (array[HumanNowPoint[num6]] == 1) {
-                                        num7 = DeskZahyou[KaishaOffice][HumanNowPoint[num6]][0] + 15;
-                                        num8 = DeskZahyou[KaishaOffice][HumanNowPoint[num6]][1] - 10;
+                                    if (deskOffsetKind[HumanNowPoint[seatedHuman]] == 1) {
+                                        bubbleX = DeskZahyou[KaishaOffice][HumanNowPoint[seatedHuman]][0] + 15;
+                                        bubbleY = DeskZahyou[KaishaOffice][HumanNowPoint[seatedHuman]][1] - 10;
                                     } else {
-                                        num7 = DeskZahyou[KaishaOffice][HumanNowPoint[num6]][0] + 20;
-                                        num8 = DeskZahyou[KaishaOffice][HumanNowPoint[num6]][1] - 8;
+                                        bubbleX = DeskZahyou[KaishaOffice][HumanNowPoint[seatedHuman]][0] + 20;
+                                        bubbleY = DeskZahyou[KaishaOffice][HumanNowPoint[seatedHuman]][1] - 8;
                                     }
                                 }
-                                int num9 = 0;
-                                int num10 = 0;
-                                if (HumanBallIndex[num6] == 4) {
-                                    num10 = 1;
+                                int iconRise = 0;
+                                int styleRow = 0;
+                                if (HumanBallIndex[seatedHuman] == 4) {
+                                    styleRow = 1;
                                 }
                                 // Rise curve for the popping bubble, in pixels, built once and
                                 // shared; ticks past its end hold the last value, 19.
@@ -426,107 +426,107 @@ namespace form {
                                 }
                                 // Width of the count text scaled by 7/6; integer division
                                 // truncates first, e.g. width 12 gives 14.
-                                int num11 = font.StringWidth(HumanBallNumber[num6] + string.Empty) / 6 * 7;
-                                int num12 = 0;
-                                if (HumanBallNumber[num6] > 1 && HumanBallMode[num6] <= 1) {
-                                    num12 = -10;
+                                int countWidth = font.StringWidth(HumanBallNumber[seatedHuman] + string.Empty) / 6 * 7;
+                                int shiftX = 0;
+                                if (HumanBallNumber[seatedHuman] > 1 && HumanBallMode[seatedHuman] <= 1) {
+                                    shiftX = -10;
                                 }
                                 // Shifts the bubble left so its rightmost digit ends before x =
                                 // 240. The condition and the shift use the same sum, so the result
                                 // lands exactly at 240 minus 1.
-                                if (num7 + 2 + 2 + 15 + num11 + num12 + 7 >= 240) {
-                                    num12 -= -240 + (num7 + 2 + 2 + 15 + num11 + num12 + 7);
+                                if (bubbleX + 2 + 2 + 15 + countWidth + shiftX + 7 >= 240) {
+                                    shiftX -= -240 + (bubbleX + 2 + 2 + 15 + countWidth + shiftX + 7);
                                 }
-                                if (HumanBallMode[num6] <= 1) {
-                                    if (HumanBallTime[num6] < main.Anim.TUp_1.Length) {
-                                        num9 = -main.Anim.TUp_1[HumanBallTime[num6]];
+                                if (HumanBallMode[seatedHuman] <= 1) {
+                                    if (HumanBallTime[seatedHuman] < main.Anim.TUp_1.Length) {
+                                        iconRise = -main.Anim.TUp_1[HumanBallTime[seatedHuman]];
                                     } else {
-                                        num9 = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
+                                        iconRise = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
                                     }
-                                    if (HumanBallIndex[num6] == 5) {
-                                        if (HumanBallTime[num6] <= 8) {
-                                            DrawImage(g, imgMain, num7 + 2 + num12, num8 + num9 + 2, 204, 111, 18, 18);
-                                        } else if (HumanBallTime[num6] <= 12) {
-                                            DrawImage(g, imgMain, num7 + 2 + num12, num8 + num9 + 2, 222, 111, 18, 18);
-                                        } else if (HumanBallTime[num6] <= 15) {
-                                            DrawImage(g, bugEff_, num7 + 2 - 7 + num12, num8 + num9 - 2, 0, 0, 33, 26);
-                                        } else if (HumanBallTime[num6] <= 18) {
-                                            DrawImage(g, bugEff_, num7 + 2 - 7 + num12, num8 + num9 - 2, 33, 0, 33, 26);
-                                        } else if (HumanBallTime[num6] <= 21) {
-                                            DrawImage(g, bugEff_, num7 + 2 - 7 + num12, num8 + num9 - 2, 66, 0, 33, 26);
+                                    if (HumanBallIndex[seatedHuman] == 5) {
+                                        if (HumanBallTime[seatedHuman] <= 8) {
+                                            DrawImage(g, imgMain, bubbleX + 2 + shiftX, bubbleY + iconRise + 2, 204, 111, 18, 18);
+                                        } else if (HumanBallTime[seatedHuman] <= 12) {
+                                            DrawImage(g, imgMain, bubbleX + 2 + shiftX, bubbleY + iconRise + 2, 222, 111, 18, 18);
+                                        } else if (HumanBallTime[seatedHuman] <= 15) {
+                                            DrawImage(g, bugEff_, bubbleX + 2 - 7 + shiftX, bubbleY + iconRise - 2, 0, 0, 33, 26);
+                                        } else if (HumanBallTime[seatedHuman] <= 18) {
+                                            DrawImage(g, bugEff_, bubbleX + 2 - 7 + shiftX, bubbleY + iconRise - 2, 33, 0, 33, 26);
+                                        } else if (HumanBallTime[seatedHuman] <= 21) {
+                                            DrawImage(g, bugEff_, bubbleX + 2 - 7 + shiftX, bubbleY + iconRise - 2, 66, 0, 33, 26);
                                         }
                                         DebugDrawMax++;
                                     } else {
-                                        DrawImage(g, imgMain, num7 + 2 + num12, num8 + num9 + 2, 132 + HumanBallIndex[num6] % 6 * 18, 111 + HumanBallIndex[num6] / 6 * 18, 18, 18);
+                                        DrawImage(g, imgMain, bubbleX + 2 + shiftX, bubbleY + iconRise + 2, 132 + HumanBallIndex[seatedHuman] % 6 * 18, 111 + HumanBallIndex[seatedHuman] / 6 * 18, 18, 18);
                                         DebugDrawMax++;
                                     }
-                                    int num13 = 0;
+                                    int trailRise = 0;
                                     // The "x" mark and the digits sample the curve 1 and 2 ticks
                                     // behind the icon, so they trail it; negative ticks clamp to
                                     // entry 0.
-                                    if (HumanBallTime[num6] - 1 < main.Anim.TUp_1.Length) {
-                                        if (HumanBallTime[num6] - 1 < 0) {
-                                            num13 = -main.Anim.TUp_1[0];
+                                    if (HumanBallTime[seatedHuman] - 1 < main.Anim.TUp_1.Length) {
+                                        if (HumanBallTime[seatedHuman] - 1 < 0) {
+                                            trailRise = -main.Anim.TUp_1[0];
                                         } else {
-                                            num13 = -main.Anim.TUp_1[HumanBallTime[num6] - 1];
+                                            trailRise = -main.Anim.TUp_1[HumanBallTime[seatedHuman] - 1];
                                         }
                                     } else {
-                                        num13 = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
+                                        trailRise = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
                                     }
-                                    if (HumanBallNumber[num6] > 1) {
-                                        DrawImage(g, imgMain, num7 + 2 + 17 + num12, num8 + num13 + 2 + 4 + 2, 89 + num10 * 14, 87, 7, 7);
+                                    if (HumanBallNumber[seatedHuman] > 1) {
+                                        DrawImage(g, imgMain, bubbleX + 2 + 17 + shiftX, bubbleY + trailRise + 2 + 4 + 2, 89 + styleRow * 14, 87, 7, 7);
                                         DebugDrawMax++;
-                                        num13 = 0;
-                                        if (HumanBallTime[num6] - 2 < main.Anim.TUp_1.Length) {
-                                            if (HumanBallTime[num6] - 2 < 0) {
-                                                num13 = -main.Anim.TUp_1[0];
+                                        trailRise = 0;
+                                        if (HumanBallTime[seatedHuman] - 2 < main.Anim.TUp_1.Length) {
+                                            if (HumanBallTime[seatedHuman] - 2 < 0) {
+                                                trailRise = -main.Anim.TUp_1[0];
                                             } else {
-                                                num13 = -main.Anim.TUp_1[HumanBallTime[num6] - 2];
+                                                trailRise = -main.Anim.TUp_1[HumanBallTime[seatedHuman] - 2];
                                             }
                                         } else {
-                                            num13 = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
+                                            trailRise = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
                                         }
                                         // Units digit from a 10-column strip 7 px apart; the tens
                                         // digit sits 7 px to its left, and digits beyond two are
                                         // not drawn.
-                                        DrawImage(g, imgMain, num7 + 2 + 2 + 15 + num11 + num12, num8 + num13 + 2 + 4, 168 + HumanBallNumber[num6] % 10 * 7, 91 + 10 * num10, 7, 10);
+                                        DrawImage(g, imgMain, bubbleX + 2 + 2 + 15 + countWidth + shiftX, bubbleY + trailRise + 2 + 4, 168 + HumanBallNumber[seatedHuman] % 10 * 7, 91 + 10 * styleRow, 7, 10);
                                         DebugDrawMax++;
-                                        if (HumanBallNumber[num6] >= 10) {
-                                            DrawImage(g, imgMain, num7 + 2 + 2 + 15 - 7 + num11 + num12, num8 + num13 + 2 + 4, 168 + HumanBallNumber[num6] / 10 % 10 * 7, 91 + 10 * num10, 7, 10);
+                                        if (HumanBallNumber[seatedHuman] >= 10) {
+                                            DrawImage(g, imgMain, bubbleX + 2 + 2 + 15 - 7 + countWidth + shiftX, bubbleY + trailRise + 2 + 4, 168 + HumanBallNumber[seatedHuman] / 10 % 10 * 7, 91 + 10 * styleRow, 7, 10);
                                             DebugDrawMax++;
                                         }
                                     }
                                 } else {
-                                    if (HumanBallTime[num6] < main.Anim.TUp_1.Length) {
-                                        num9 = -main.Anim.TUp_1[HumanBallTime[num6]];
+                                    if (HumanBallTime[seatedHuman] < main.Anim.TUp_1.Length) {
+                                        iconRise = -main.Anim.TUp_1[HumanBallTime[seatedHuman]];
                                     } else {
-                                        num9 = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
+                                        iconRise = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
                                     }
-                                    DrawImage(g, imgMain, num7 + 2 + num12 - 2, num8 + num9 + 2, 132 + HumanBallIndex[num6] % 6 * 18, 111 + HumanBallIndex[num6] / 6 * 18, 18, 18);
+                                    DrawImage(g, imgMain, bubbleX + 2 + shiftX - 2, bubbleY + iconRise + 2, 132 + HumanBallIndex[seatedHuman] % 6 * 18, 111 + HumanBallIndex[seatedHuman] / 6 * 18, 18, 18);
                                     DebugDrawMax++;
-                                    int num14 = 0;
-                                    if (HumanBallTime[num6] - 2 < main.Anim.TUp_1.Length) {
-                                        if (HumanBallTime[num6] - 2 < 0) {
-                                            num14 = -main.Anim.TUp_1[0];
+                                    int trailRise = 0;
+                                    if (HumanBallTime[seatedHuman] - 2 < main.Anim.TUp_1.Length) {
+                                        if (HumanBallTime[seatedHuman] - 2 < 0) {
+                                            trailRise = -main.Anim.TUp_1[0];
                                         } else {
-                                            num14 = -main.Anim.TUp_1[HumanBallTime[num6] - 2];
+                                            trailRise = -main.Anim.TUp_1[HumanBallTime[seatedHuman] - 2];
                                         }
                                     } else {
-                                        num14 = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
+                                        trailRise = -main.Anim.TUp_1[main.Anim.TUp_1.Length - 1];
                                     }
-                                    DrawImage(g, imgMain, num7 + 2 + 17 + num12, num8 + num14 + 2 + 4 + 2, 89 + num10 * 14, 87, 7, 7);
+                                    DrawImage(g, imgMain, bubbleX + 2 + 17 + shiftX, bubbleY + trailRise + 2 + 4 + 2, 89 + styleRow * 14, 87, 7, 7);
                                     DebugDrawMax++;
-                                    DrawImage(g, imgMain, num7 + 2 + 2 + 15 + num11 + num12, num8 + num14 + 2 + 4, 168 + HumanBallNumber[num6] % 10 * 7, 91 + 10 * num10, 7, 10);
+                                    DrawImage(g, imgMain, bubbleX + 2 + 2 + 15 + countWidth + shiftX, bubbleY + trailRise + 2 + 4, 168 + HumanBallNumber[seatedHuman] % 10 * 7, 91 + 10 * styleRow, 7, 10);
                                     DebugDrawMax++;
-                                    if (HumanBallNumber[num6] >= 10) {
-                                        DrawImage(g, imgMain, num7 + 2 + 2 + 15 - 7 + num11 + num12, num8 + num14 + 2 + 4, 168 + HumanBallNumber[num6] / 10 % 10 * 7, 91 + 10 * num10, 7, 10);
+                                    if (HumanBallNumber[seatedHuman] >= 10) {
+                                        DrawImage(g, imgMain, bubbleX + 2 + 2 + 15 - 7 + countWidth + shiftX, bubbleY + trailRise + 2 + 4, 168 + HumanBallNumber[seatedHuman] / 10 % 10 * 7, 91 + 10 * styleRow, 7, 10);
                                         DebugDrawMax++;
                                     }
                                 }
                             }
                         }
                     } else if (ObjecSyurui[ObjecUpDown[i]] == 1) {
-                        num++;
+                        humanCount++;
                         int point = ObjecPoint[ObjecUpDown[i]];
                         // Clips humans to the centred VIEW_W area, corrected for the graphics
                         // origin. The clip is restored after each human, so other objects are not
@@ -534,13 +534,13 @@ namespace form {
                         g.SetClip((240 - VIEW_W) / 2 - g.GetOriginX(), 0, VIEW_W, VIEW_H);
                         if (HumanFukiTime[point] > 0) {
                             int fukidashiId = HumanFukiIndex[point];
-                            int num15 = ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] - 7 + g.GetOriginX();
-                            int num16 = ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]];
-                            DrawFukidashi(g, num15, num16, fukidashiId, HumanFukiTime[point], 0);
+                            int fukiX = ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] - 7 + g.GetOriginX();
+                            int fukiY = ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]];
+                            DrawFukidashi(g, fukiX, fukiY, fukidashiId, HumanFukiTime[point], 0);
                         }
-                        int num17 = HumanBodyG[point];
-                        int num18 = ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]];
-                        int num19 = ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]];
+                        int bodyG = HumanBodyG[point];
+                        int humanX = ObjecX[ObjecUpDown[i]] + ObjecZX[ObjecUpDown[i]];
+                        int humanY = ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]];
                         // Humans at or below y 199, or in the top-left corner (x ≤ 15 and y ≤ 50),
                         // are not drawn, though their speech bubble still is.
                         if (ObjecY[ObjecUpDown[i]] + ObjecZY[ObjecUpDown[i]] < 199) {
@@ -697,8 +697,8 @@ namespace form {
         /// time and arg are not used; the balloon is drawn the same at every tick.
         /// </summary>
         public static void DrawFukidashi(Graphics g, int x, int y, int fukidashiId, int time, int arg = 0) {
-            string text = Language.LT(fukiList[fukidashiId], string.Empty).Trim();
-            var balloon = new Balloon(text, -15972869);
+            string bubbleText = Language.LT(fukiList[fukidashiId], string.Empty).Trim();
+            var balloon = new Balloon(bubbleText, -15972869);
             balloon.Draw(g, x, y);
         }
 

@@ -63,8 +63,8 @@ namespace form
 		{
 			if (this.se_happy_start == 1)
 			{
-				long num = JSystem.CurrentTimeMillis();
-				if (num - this.se_happy_time > 8560L)
+				long nowMs = JSystem.CurrentTimeMillis();
+				if (nowMs - this.se_happy_time > 8560L)
 				{
 					this.se_happy_start = 0;
 					SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * 51);
@@ -73,8 +73,8 @@ namespace form
 			}
 			if (this.se_sad_start == 1)
 			{
-				long num2 = JSystem.CurrentTimeMillis();
-				if (num2 - this.se_sad_time > 6060L)
+				long nowMs = JSystem.CurrentTimeMillis();
+				if (nowMs - this.se_sad_time > 6060L)
 				{
 					this.se_sad_start = 0;
 					SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * 51);
@@ -85,16 +85,16 @@ namespace form
 
 		public void SoftKeyChange()
 		{
-			string text = string.Empty;
-			string text2 = string.Empty;
+			string leftLabel = string.Empty;
+			string rightLabel = string.Empty;
 			// On the main screen both labels stay empty unless help talk is active. The long list
 			// below covers screens that show no labels at all.
 			if (GameForm.MainMode == 0 && GameForm.ModeForm == 0 && GameForm.ModeMenu == 0)
 			{
 				if (GameForm.HelpTalk[0] == 1)
 				{
-					text = AppData.softLabels_[7];
-					text2 = AppData.softLabels_[8];
+					leftLabel = AppData.softLabels_[7];
+					rightLabel = AppData.softLabels_[8];
 				}
 			}
 			else if (!(GameForm.MainMode == 3) && !(GameForm.MainMode == 4) && GameForm.ModeForm != 14 && (GameForm.ModeForm != 15 || GameForm.ModeCaption < 150) && (GameForm.ModeForm != 17 || GameForm.KikakuMode != 2) && GameForm.ModeForm != 22 && GameForm.ModeForm != 25 && GameForm.ModeForm != 27 && GameForm.ModeForm != 37 && (GameForm.ModeForm != 43 || GameForm.FormPageNow != 0) && (GameForm.ModeForm != 43 || GameForm.FormPageNow != 1 || GameForm.FormTime <= 0) && (GameForm.ModeForm != 43 || (GameForm.FormPageNow != 2 && GameForm.FormPageNow != 3 && GameForm.FormPageNow != 4)) && GameForm.ModeForm != 49 && GameForm.ModeForm != 44 && GameForm.ModeForm != 52 && GameForm.ModeForm != 53 && GameForm.ModeForm != 56 && GameForm.ModeForm != 57 && (GameForm.ModeForm != 47 || GameForm.FormPageNow != 1))
@@ -103,97 +103,97 @@ namespace form
 				{
 					if (GameForm.ScratchChangeMode == 5)
 					{
-						text = AppData.softLabels_[0];
-						text2 = "★";
+						leftLabel = AppData.softLabels_[0];
+						rightLabel = "★";
 					}
 					else if (GameForm.ScratchChangeMode == 10)
 					{
-						text = AppData.softLabels_[0];
-						text2 = "★★";
+						leftLabel = AppData.softLabels_[0];
+						rightLabel = "★★";
 					}
 					else
 					{
-						text = AppData.softLabels_[0];
+						leftLabel = AppData.softLabels_[0];
 					}
 				}
 				else if (GameForm.ModeForm == 6)
 				{
-					text = AppData.softLabels_[0];
-					text2 = AppData.softLabels_[3];
+					leftLabel = AppData.softLabels_[0];
+					rightLabel = AppData.softLabels_[3];
 				}
 				else if (GameForm.ModeForm == 9)
 				{
-					text2 = AppData.softLabels_[3];
+					rightLabel = AppData.softLabels_[3];
 				}
 				else if (GameForm.ModeForm == 19 && GameForm.FormPageNow == 2)
 				{
-					text = AppData.softLabels_[11];
-					text2 = AppData.softLabels_[3];
+					leftLabel = AppData.softLabels_[11];
+					rightLabel = AppData.softLabels_[3];
 				}
 				else if (GameForm.ModeForm != 19 || (GameForm.FormPageNow != 6 && GameForm.FormPageNow != 7))
 				{
 					if (GameForm.ModeForm == 30)
 					{
-						text = AppData.softLabels_[12];
-						text2 = AppData.softLabels_[3];
+						leftLabel = AppData.softLabels_[12];
+						rightLabel = AppData.softLabels_[3];
 					}
 					else if (GameForm.ModeForm == 51)
 					{
-						text = AppData.softLabels_[10];
-						text2 = AppData.softLabels_[3];
+						leftLabel = AppData.softLabels_[10];
+						rightLabel = AppData.softLabels_[3];
 					}
 					else if (GameForm.ModeForm == 100 && GameForm.NetPage == 2)
 					{
 						if (GameForm.NetPageZibun == 0)
 						{
-							text2 = AppData.softLabels_[3];
+							rightLabel = AppData.softLabels_[3];
 						}
 						else
 						{
-							text2 = AppData.softLabels_[3];
+							rightLabel = AppData.softLabels_[3];
 						}
 					}
 					else if (GameForm.MainMode == 0 && GameForm.ModeForm == 0 && GameForm.ModeMenu == 1)
 					{
-						text = AppData.softLabels_[0];
-						text2 = AppData.softLabels_[3];
+						leftLabel = AppData.softLabels_[0];
+						rightLabel = AppData.softLabels_[3];
 					}
 					else if (GameForm.ModeForm == 32)
 					{
-						text = "改名";
-						text2 = "戻る";
+						leftLabel = "改名";
+						rightLabel = "戻る";
 					}
 					else if (GameForm.ModeForm == 122)
 					{
-						text2 = AppData.softLabels_[3];
+						rightLabel = AppData.softLabels_[3];
 					}
 					else
 					{
-						text2 = AppData.softLabels_[3];
+						rightLabel = AppData.softLabels_[3];
 					}
 				}
 				else
 				{
-					text2 = AppData.softLabels_[15];
+					rightLabel = AppData.softLabels_[15];
 				}
 			}
 			// The labels are pushed only when they change, which avoids redundant UI updates every
 			// frame.
-			if (text.Equals(GameForm.SoftLabel1) && text2.Equals(GameForm.SoftLabel2))
+			if (leftLabel.Equals(GameForm.SoftLabel1) && rightLabel.Equals(GameForm.SoftLabel2))
 			{
 				return;
 			}
-			base.SetSoftLabel(text, text2, null, null);
-			GameForm.SoftLabel1 = text;
-			GameForm.SoftLabel2 = text2;
+			base.SetSoftLabel(leftLabel, rightLabel, null, null);
+			GameForm.SoftLabel1 = leftLabel;
+			GameForm.SoftLabel2 = rightLabel;
 		}
 
 		public void ZyanruOK()
 		{
 			int i = 0;
-			int num = 0;
-			int[] array = new int[GameForm.ZyanruMax];
-			int[] array2 = new int[10];
+			int newCount = 0;
+			int[] newGenres = new int[GameForm.ZyanruMax];
+			int[] bestJobLevel = new int[10];
 			i = 1;
 			// Slot 0 is skipped; for each job type the highest level found across the remaining
 			// staff slots is kept, and negative entries mean the slot is empty.
@@ -203,9 +203,9 @@ namespace form
 				{
 					for (int j = 0; j < GameForm.JobTypeMax; j++)
 					{
-						if (GameForm.SyainJobLevel[GameForm.ZisyaSyain[i]][j] > 0 && array2[j] < GameForm.SyainJobLevel[GameForm.ZisyaSyain[i]][j])
+						if (GameForm.SyainJobLevel[GameForm.ZisyaSyain[i]][j] > 0 && bestJobLevel[j] < GameForm.SyainJobLevel[GameForm.ZisyaSyain[i]][j])
 						{
-							array2[j] = GameForm.SyainJobLevel[GameForm.ZisyaSyain[i]][j];
+							bestJobLevel[j] = GameForm.SyainJobLevel[GameForm.ZisyaSyain[i]][j];
 						}
 					}
 				}
@@ -213,31 +213,31 @@ namespace form
 			}
 			for (i = 0; i < GameForm.ZyanruMax; i++)
 			{
-				int num3 = 0;
+				int metCount = 0;
 				// A genre whose job point and job level are both 0 has no requirement and unlocks
 				// right away.
 				if (GameForm.ZyanruJobPoint[i] == 0 && GameForm.ZyanruJobLevel[i] == 0)
 				{
-					num3++;
+					metCount++;
 				}
-				else if (array2[GameForm.ZyanruJobPoint[i]] >= GameForm.ZyanruJobLevel[i])
+				else if (bestJobLevel[GameForm.ZyanruJobPoint[i]] >= GameForm.ZyanruJobLevel[i])
 				{
-					num3++;
+					metCount++;
 				}
-				if (GameForm.ZyanruEnabled[i] <= 1 && num3 >= 1)
+				if (GameForm.ZyanruEnabled[i] <= 1 && metCount >= 1)
 				{
-					array[num++] = i;
+					newGenres[newCount++] = i;
 					GameForm.ZyanruEnabled[i] = 2;
-					// The break allows at most one new genre per call, so array only ever holds
+					// The break allows at most one new genre per call, so newGenres only ever holds
 					// one entry.
 					break;
 				}
 			}
-			if (num > 0)
+			if (newCount > 0)
 			{
-				for (i = 0; i < num; i++)
+				for (i = 0; i < newCount; i++)
 				{
-					this.AddMessage(StringUtil.Replace(GameForm.LT("ｼﾞｬﾝﾙ『<0>』増加"), GameForm.ZyanruName[array[i]]), 1);
+					this.AddMessage(StringUtil.Replace(GameForm.LT("ｼﾞｬﾝﾙ『<0>』増加"), GameForm.ZyanruName[newGenres[i]]), 1);
 				}
 			}
 		}
@@ -245,26 +245,26 @@ namespace form
 		public void NaiyoOK()
 		{
 			int i = 0;
-			int num = 0;
-			int[] array = new int[GameForm.NaiyoMax];
+			int newCount = 0;
+			int[] newContents = new int[GameForm.NaiyoMax];
 			for (i = 0; i < GameForm.NaiyoMax; i++)
 			{
 				if (GameForm.NaiyoEnabled[i] == 1)
 				{
-					array[num++] = i;
+					newContents[newCount++] = i;
 					GameForm.NaiyoEnabled[i] = 2;
 					// Same as above: at most one content is marked found each call, and
 					// EduNewNaiyo names that one.
 					break;
 				}
 			}
-			if (num > 0)
+			if (newCount > 0)
 			{
-				for (i = 0; i < num; i++)
+				for (i = 0; i < newCount; i++)
 				{
-					this.AddMessage(StringUtil.Replace(GameForm.LT("内容 <0> 発見"), GameForm.NaiyoName[array[i]]), 2);
+					this.AddMessage(StringUtil.Replace(GameForm.LT("内容 <0> 発見"), GameForm.NaiyoName[newContents[i]]), 2);
 				}
-				GameForm.EduNewNaiyo = StringUtil.Replace(GameForm.LT("内容『<0>』を新発見!!"), GameForm.NaiyoName[array[0]]);
+				GameForm.EduNewNaiyo = StringUtil.Replace(GameForm.LT("内容『<0>』を新発見!!"), GameForm.NaiyoName[newContents[0]]);
 			}
 		}
 
@@ -295,12 +295,12 @@ namespace form
 
 		public int ParaData(int TSyain, int TPara, int TJobType, int TPlusLV, int TPlusEDU = 0)
 		{
-			int num = 0;
+			int score = 0;
 			// Ability score: the raw stat plus the level bonus, scaled by the job type's
 			// percentage for this stat, then clamped to 1..999. For example, raw 200 with TPlusLV
 			// 10 at 150 percent gives 210*150/100 = 315 before bonuses.
-			num = (GameForm.SyainPara[TSyain][TPara] + TPlusLV) * GameForm.JobTypeParaPer[TJobType][TPara] / 100;
-			int[] array = new int[4];
+			score = (GameForm.SyainPara[TSyain][TPara] + TPlusLV) * GameForm.JobTypeParaPer[TJobType][TPara] / 100;
+			int[] matchBonus = new int[4];
 			// A match bonus applies only when the employee's aptitude equals the job type's point;
 			// only the slot being asked for (TPara) is added, so a bonus in another slot has no
 			// effect here.
@@ -309,54 +309,54 @@ namespace form
 				switch (GameForm.SyainJobMuchP[TSyain])
 				{
 				case 1:
-					array[0] = GameForm.SyainPara[TSyain][0] * 20 / 100;
+					matchBonus[0] = GameForm.SyainPara[TSyain][0] * 20 / 100;
 					break;
 				case 2:
-					array[1] = GameForm.SyainPara[TSyain][1] * 20 / 100;
+					matchBonus[1] = GameForm.SyainPara[TSyain][1] * 20 / 100;
 					break;
 				case 3:
-					array[2] = GameForm.SyainPara[TSyain][2] * 20 / 100;
+					matchBonus[2] = GameForm.SyainPara[TSyain][2] * 20 / 100;
 					break;
 				case 4:
-					array[3] = GameForm.SyainPara[TSyain][3] * 20 / 100;
+					matchBonus[3] = GameForm.SyainPara[TSyain][3] * 20 / 100;
 					break;
 				case 5:
 					// Case 5 takes stat 3 and credits it to slot 2 at 30 percent, so it raises the
 					// third stat and not the one it is taken from.
-					array[2] = GameForm.SyainPara[TSyain][3] * 30 / 100;
+					matchBonus[2] = GameForm.SyainPara[TSyain][3] * 30 / 100;
 					break;
 				case 6:
-					array[0] = GameForm.SyainPara[TSyain][0] * 20 / 100;
-					array[1] = GameForm.SyainPara[TSyain][1] * 20 / 100;
+					matchBonus[0] = GameForm.SyainPara[TSyain][0] * 20 / 100;
+					matchBonus[1] = GameForm.SyainPara[TSyain][1] * 20 / 100;
 					break;
 				case 7:
-					array[0] = GameForm.SyainPara[TSyain][0] * 10 / 100;
-					array[1] = GameForm.SyainPara[TSyain][1] * 10 / 100;
-					array[2] = GameForm.SyainPara[TSyain][2] * 10 / 100;
-					array[3] = GameForm.SyainPara[TSyain][3] * 10 / 100;
+					matchBonus[0] = GameForm.SyainPara[TSyain][0] * 10 / 100;
+					matchBonus[1] = GameForm.SyainPara[TSyain][1] * 10 / 100;
+					matchBonus[2] = GameForm.SyainPara[TSyain][2] * 10 / 100;
+					matchBonus[3] = GameForm.SyainPara[TSyain][3] * 10 / 100;
 					break;
 				case 8:
-					array[0] = GameForm.SyainPara[TSyain][0] * 30 / 100;
+					matchBonus[0] = GameForm.SyainPara[TSyain][0] * 30 / 100;
 					break;
 				case 9:
-					array[0] = GameForm.SyainPara[TSyain][0] * 50 / 100;
+					matchBonus[0] = GameForm.SyainPara[TSyain][0] * 50 / 100;
 					break;
 				}
 			}
-			num += array[TPara];
-			num += GameForm.SyainEduPara[TSyain][TPara];
-			num += TPlusEDU;
+			score += matchBonus[TPara];
+			score += GameForm.SyainEduPara[TSyain][TPara];
+			score += TPlusEDU;
 			// The clamp runs last, so large education bonuses or negative level offsets still end
 			// up in the range 1..999.
-			if (num < 1)
+			if (score < 1)
 			{
-				num = 1;
+				score = 1;
 			}
-			if (num > 999)
+			if (score > 999)
 			{
-				num = 999;
+				score = 999;
 			}
-			return num;
+			return score;
 		}
 
 		/// <summary>
@@ -445,28 +445,28 @@ namespace form
 		/// </summary>
 		public int CallNouryoku(int TSyainIndex, int TMode)
 		{
-			int num = 0;
+			int ability = 0;
 			if (TMode == 0)
 			{
-				num += this.ParaData(TSyainIndex, 0) * 80 / 200;
-				num += this.ParaData(TSyainIndex, 1) * 20 / 200;
+				ability += this.ParaData(TSyainIndex, 0) * 80 / 200;
+				ability += this.ParaData(TSyainIndex, 1) * 20 / 200;
 			}
 			else if (TMode == 1)
 			{
-				num += this.ParaData(TSyainIndex, 0) * 20 / 200;
-				num += this.ParaData(TSyainIndex, 1) * 80 / 200;
+				ability += this.ParaData(TSyainIndex, 0) * 20 / 200;
+				ability += this.ParaData(TSyainIndex, 1) * 80 / 200;
 			}
 			else if (TMode == 2)
 			{
-				num += this.ParaData(TSyainIndex, 0) * 20 / 200;
-				num += this.ParaData(TSyainIndex, 2) * 80 / 200;
+				ability += this.ParaData(TSyainIndex, 0) * 20 / 200;
+				ability += this.ParaData(TSyainIndex, 2) * 80 / 200;
 			}
 			else if (TMode == 3)
 			{
-				num += this.ParaData(TSyainIndex, 0) * 20 / 200;
-				num += this.ParaData(TSyainIndex, 3) * 80 / 200;
+				ability += this.ParaData(TSyainIndex, 0) * 20 / 200;
+				ability += this.ParaData(TSyainIndex, 3) * 80 / 200;
 			}
-			return num;
+			return ability;
 		}
 	}
 }

@@ -43,82 +43,82 @@ namespace form
 					{
 						GameForm.MenuTime[0] = 3;
 					}
-					int i1 = 5;
-					int i2 = 25;
-					// On wide screens the menu shifts left into the margin. With originx = 30, i1
+					int menuX = 5;
+					int menuY = 25;
+					// On wide screens the menu shifts left into the margin. With originx = 30, menuX
 					// becomes 5 - 30 + 20 = -5.
 					if (originx > 20)
 					{
-						i1 = (i1 - originx) + 20;
+						menuX = (menuX - originx) + 20;
 					}
 					surface.GameView.AddTouch(g, 6, 0, -47, 240, view_.GetGameHeight() + 41, 22);
 					// The value chosen here never survives, because both branches below overwrite
-					// c. The channel check alone decides 5 or 7 rows.
-					int c = cfg.MyConfig.SHARE == true ? 6 : 5;
+					// rowCount. The channel check alone decides 5 or 7 rows.
+					int rowCount = cfg.MyConfig.SHARE == true ? 6 : 5;
 
                     if (main.SDKManager.GetInstance().IsBStationChanel())
                     {
-                        c = 5;
+                        rowCount = 5;
                     }
                     else
                     {
-                        c = 7;
+                        rowCount = 7;
                     }
 
 					g.SetColor(Graphics.GetColorOfRGB(72, 76, 79));
 					// The frame height follows the row count, at 25 px per row plus 3 px of
-					// border. For c = 7 that is 178 px at full size.
-					g.DrawRect(i1, i2, (78 * GameForm.MenuTime[0]) / 3, ((25 * c + 3) * GameForm.MenuTime[0]) / 3 - 1);
+					// border. For rowCount = 7 that is 178 px at full size.
+					g.DrawRect(menuX, menuY, (78 * GameForm.MenuTime[0]) / 3, ((25 * rowCount + 3) * GameForm.MenuTime[0]) / 3 - 1);
 					g.SetColor(Graphics.GetColorOfRGB(135, 147, 156));
-					g.DrawRect(i1 + 1, i2 + 1, (76 * GameForm.MenuTime[0]) / 3, ((25 * c + 3 - 2) * GameForm.MenuTime[0]) / 3 - 1);
+					g.DrawRect(menuX + 1, menuY + 1, (76 * GameForm.MenuTime[0]) / 3, ((25 * rowCount + 3 - 2) * GameForm.MenuTime[0]) / 3 - 1);
 					j2 = 0;
-					for (; j2 < c; j2++)
+					for (; j2 < rowCount; j2++)
 					{
-						apdat_.frmGame_.DrawImage(g, GameForm.imgMain, i1 + 1, i2 + 1 + 25 * j2, (76 * GameForm.MenuTime[0]) / 3, (26 * GameForm.MenuTime[0]) / 3, 0, 10, (58 * GameForm.MenuTime[0]) / 3, (20 * GameForm.MenuTime[0]) / 3);
+						apdat_.frmGame_.DrawImage(g, GameForm.imgMain, menuX + 1, menuY + 1 + 25 * j2, (76 * GameForm.MenuTime[0]) / 3, (26 * GameForm.MenuTime[0]) / 3, 0, 10, (58 * GameForm.MenuTime[0]) / 3, (20 * GameForm.MenuTime[0]) / 3);
 						// The touch id carries the row index in its low bits, so 0x190000 | j2
 						// identifies which side-menu row was hit.
-						surface.GameView.AddTouch(g, 8, i1 + 1, i2 + 1 + 25 * j2, (76 * GameForm.MenuTime[0]) / 3, (26 * GameForm.MenuTime[0]) / 3, 0x190000 | j2);
+						surface.GameView.AddTouch(g, 8, menuX + 1, menuY + 1 + 25 * j2, (76 * GameForm.MenuTime[0]) / 3, (26 * GameForm.MenuTime[0]) / 3, 0x190000 | j2);
 					}
 					g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
 					// The highlight uses the full size with no MenuTime scaling, so during the
 					// open animation it can be larger than the rows beneath it.
-					apdat_.frmGame_.DrawImage(g, GameForm.imgMain, i1 + 1, i2 + 1 + 25 * GameForm.MenuSubY, 76, 26, 0, 30, 58, 20);
+					apdat_.frmGame_.DrawImage(g, GameForm.imgMain, menuX + 1, menuY + 1 + 25 * GameForm.MenuSubY, 76, 26, 0, 30, 58, 20);
 					j2 = 0;
-					for (; j2 < c; j2++)
+					for (; j2 < rowCount; j2++)
 					{
 						// Rows 5 and 6 take their icons from a different strip in the atlas (x =
 						// 14*(j2+3), 16x15) than the regular 14x14 icons at x = 14*j2.
 						if (j2 == 5 || j2 == 6)
 						{
-							apdat_.frmGame_.DrawImage(g, GameForm.imgMain, i1 + 1 + 3 + 3, i2 + 1 + 3 + 3 + 25 * j2, 14 * (j2 + 3), 69, 16, 15);
+							apdat_.frmGame_.DrawImage(g, GameForm.imgMain, menuX + 1 + 3 + 3, menuY + 1 + 3 + 3 + 25 * j2, 14 * (j2 + 3), 69, 16, 15);
 						}
 						else
 						{
-							apdat_.frmGame_.DrawImage(g, GameForm.imgMain, i1 + 1 + 3 + 3, i2 + 1 + 3 + 3 + 25 * j2, 14 * j2, 69, 14, 14);
+							apdat_.frmGame_.DrawImage(g, GameForm.imgMain, menuX + 1 + 3 + 3, menuY + 1 + 3 + 3 + 25 * j2, 14 * j2, 69, 14, 14);
 						}
                         if (j2 == 5)
                         {
                             // An overlay badge is drawn on row 5 only while MicroState is set.
                             if (main.MicroDataManager.GetInstance().MicroState == true)
                             {
-                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, i1 + 1 + 3 + 3-2, i2 + 1 + 3 + 3 + 25 * j2-2, 143, 74, 32, 18);
+                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, menuX + 1 + 3 + 3-2, menuY + 1 + 3 + 3 + 25 * j2-2, 143, 74, 32, 18);
                             }
                         }
 						g.SetColor(Graphics.GetColorOfRGB(23, 40, 91));
-                        // The array has exactly 7 entries, so c must never exceed 7 or
-                        // stringArray[j2] throws.
-                        string[] stringArray = new string[] { "開発", "社員", "行動", "情報", "ｼｽﾃﾑ", "社群", "账号" };
+                        // The array has exactly 7 entries, so rowCount must never exceed 7 or
+                        // menuLabels[j2] throws.
+                        string[] menuLabels = new string[] { "開発", "社員", "行動", "情報", "ｼｽﾃﾑ", "社群", "账号" };
 						if (Language.Japanese())
 						{
                             if (j2==5)
                             {
                                 // In Japanese, row 5 shows a different label from the one in
-                                // stringArray.
-                                apdat_.frmGame_.DrawString(g, LT(str: "撮影"), (i1 + 1) + 23 - 18 + 6 + 13 + 10, (i2 - 25) + 42 + 3 + 25 * j2);
+                                // menuLabels.
+                                apdat_.frmGame_.DrawString(g, LT(str: "撮影"), (menuX + 1) + 23 - 18 + 6 + 13 + 10, (menuY - 25) + 42 + 3 + 25 * j2);
                             }
                             else
                             {
-                                apdat_.frmGame_.DrawString(g, LT(str: stringArray[j2]), (i1 + 1) + 23-18 + 6 + 13 +10, (i2 - 25) + 42 + 3 + 25 * j2);
+                                apdat_.frmGame_.DrawString(g, LT(str: menuLabels[j2]), (menuX + 1) + 23-18 + 6 + 13 +10, (menuY - 25) + 42 + 3 + 25 * j2);
                             }
 						}
 						else
@@ -126,7 +126,7 @@ namespace form
 							// Non-Japanese labels go through TextLayout in a fixed 50x20 box, so
 							// longer translations are fitted to the box instead of running past
 							// the menu.
-							TextLayout.Draw(g, LT(stringArray[j2]), ((i1 + 1) + 23-18 + 6 + 13 +22-25), ((i2 - 25) + 42 + 3 + 25 * j2 - 20), 50f, 20f, g.GetColor(), 0, 64 | 2);
+							TextLayout.Draw(g, LT(menuLabels[j2]), ((menuX + 1) + 23-18 + 6 + 13 +22-25), ((menuY - 25) + 42 + 3 + 25 * j2 - 20), 50f, 20f, g.GetColor(), 0, 64 | 2);
 						}
 					}
 					// The blinking cursor arrow is shown only when no sub-form is open, so the
@@ -134,24 +134,24 @@ namespace form
 					if (GameForm.ModeForm == 0)
 					{
 						// KeyAnimeT/6%2 shifts the arrow by 0 or 1 px every 6 ticks.
-						apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (i1 + 1) + 71 +GameForm.KeyAnimeT/6%2, i2 + 1 + 25 * GameForm.MenuSubY + 6, 66, 0, 16, 10);
+						apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (menuX + 1) + 71 +GameForm.KeyAnimeT/6%2, menuY + 1 + 25 * GameForm.MenuSubY + 6, 66, 0, 16, 10);
 					}
 				}
 				if (GameForm.ModeForm == 5)
 				{
-					string[] stringArray2 = new string[] { LT("教育する"), LT(str: "ﾚﾍﾞﾙｱｯﾌﾟ"), LT(str: "雇用する"), LT(str: "解雇する") };
+					string[] staffMenu = new string[] { LT("教育する"), LT(str: "ﾚﾍﾞﾙｱｯﾌﾟ"), LT(str: "雇用する"), LT(str: "解雇する") };
 					// Sub-menus are anchored to the selected side-menu row, at y = 25 +
 					// 25*MenuSubY.
-					DrawMenu(g, stringArray2, 84, 25 + (GameForm.MenuSubY * 25), GameForm.StatusY, 75);
+					DrawMenu(g, staffMenu, 84, 25 + (GameForm.MenuSubY * 25), GameForm.StatusY, 75);
 				}
 				if (GameForm.ModeForm == 6)
 				{
-					string[] stringArray3 = new string[] { LT(str: "設定変更"), LT(str: "遊び方"), LT(str:"切换存档"), LT(str: "ハイスコア") };
-					DrawMenu(g, stringArray3, 84, 14 + (GameForm.MenuSubY * 25), GameForm.StatusY, 81);
+					string[] systemMenu = new string[] { LT(str: "設定変更"), LT(str: "遊び方"), LT(str:"切换存档"), LT(str: "ハイスコア") };
+					DrawMenu(g, systemMenu, 84, 14 + (GameForm.MenuSubY * 25), GameForm.StatusY, 81);
 				}
 				if (GameForm.ModeForm == 7)
 				{
-					// The "/29" in the title matches the 29 pages: 28 text pages in strArray2
+					// The "/29" in the title matches the 29 pages: 28 text pages in helpPages
 					// (HelpX 0..27) plus the about page at HelpX 28.
 					DrawWindow(g, 180, 180, 0, StringUtil.Replace(LT(str: "遊び方 <0>/29"), JString.ValueOf(GameForm.HelpX + 1)));
 					DrawBox(g, 37, 55, 180 + 7 + 16, 180 + 7 + 15);
@@ -162,7 +162,7 @@ namespace form
 					surface.GameView.AddTouch(g, 1, 196 + (GameForm.KeyAnimeT / 2) % 3, 35, 4, 8, 0x12, new TouchOption().Margin(35, 35, 30, 30));
 					g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
 					int i3 = 0;
-					// HelpX == 28 is the about page and is not in strArray2. Indexing strArray2
+					// HelpX == 28 is the about page and is not in helpPages. Indexing helpPages
 					// with 28 would throw.
 					if (GameForm.HelpX == 28)
 					{
@@ -186,20 +186,20 @@ namespace form
 						apdat_.frmGame_.DrawHuman(g, 0x6f, 106, 0x20, 20, 4 + (GameForm.KeyAnimeT / 3) % 2);
 						apdat_.frmGame_.DrawHuman(g, 142, 106, 40, 0x17, 8 + (GameForm.KeyAnimeT / 3) % 2);
 						apdat_.frmGame_.DrawHuman(g, 0xa2, 110, 10, 15, 8 + (GameForm.KeyAnimeT / 3) % 2);
-						string str2 = LT(str: "ゲーム発展国++");
+						string gameTitle = LT(str: "ゲーム発展国++");
 						// The trial build appends a suffix to the title.
 						if (Config.TRIAL_VERSION)
 						{
-							str2 = str2 + " " + LT(str: "Lite");
+							gameTitle = gameTitle + " " + LT(str: "Lite");
 						}
-						apdat_.frmGame_.DrawString(g, str2, 0x78, 0xa9, -1);
+						apdat_.frmGame_.DrawString(g, gameTitle, 0x78, 0xa9, -1);
 						apdat_.frmGame_.DrawString(g, LT(str: "(C)カイロソフト"), 0x78, 0xbb, -1);
 					}
 					else
 					{
 						// There are 28 pages of 7 lines each. The page index is HelpX, which must
 						// stay within 0..27 here. Empty strings pad short pages.
-						string[,] strArray2 = new string[,]
+						string[,] helpPages = new string[,]
 						{
 							{ "　このゲームはゲーム会社", "経営シミュレーションゲー", "ムです。", "　ミリオンヒットするゲー", "ムを開発して日本ゲーム大", "賞グランプリを狙っていき", "ましょう。" },
 							{ "▼ゲームの流れ", "　まず社員を増やします。", "　ゲームを開発すれば売上", "が出ますが、最初は受注開", "発でお金を貯めながら、", "社員教育をして会社に力を", "つけるのも良いでしょう。" },
@@ -230,24 +230,24 @@ namespace form
 							{ "▼エンディング", "　ゲームが20年経過すると", "ｴﾝﾃﾞｨﾝｸﾞを迎えます。ここ", "までの総資産は ハイスコア", "に登録できます。", "　その後もずっとｹﾞｰﾑは続", "けることができます。" },
 							{ "▼その他", "　エンディング時のジャン", "ルと内容のレベルは次回プ", "レイにも引継がれます。", "　またｹﾞｰﾑを進めると秘密", "の特別ｷｬﾗｸﾀｰが雇えように", "なるかもしれません。" }
 						};
-						Font font2 = new Font();
-						int num3 = 0;
+						Font helpFont = new Font();
+						int savedFontSize = 0;
 						// For non-Japanese text the font is shrunk to 11 for the page body and
 						// restored afterward, so later drawing keeps the original size.
 						if (!Jp())
 						{
-							num3 = font2.GetSize();
-							font2.SetSize(11, true);
-							g.SetFont(font2);
+							savedFontSize = helpFont.GetSize();
+							helpFont.SetSize(11, true);
+							g.SetFont(helpFont);
 						}
 						for (int i4 = 0; i4 <= 6; i4++)
 						{
-							TextLayout.Draw(g, LT(strArray2[GameForm.HelpX, i4]), (float)4f + 44f, (float)(79f + (18f * i4)) + ((float)(-14f)), 150f, 14f, g.GetColor(), 0, 32);
+							TextLayout.Draw(g, LT(helpPages[GameForm.HelpX, i4]), (float)4f + 44f, (float)(79f + (18f * i4)) + ((float)(-14f)), 150f, 14f, g.GetColor(), 0, 32);
 						}
 						if (!Jp())
 						{
-							font2.SetSize(num3, true);
-							g.SetFont(font2);
+							helpFont.SetSize(savedFontSize, true);
+							g.SetFont(helpFont);
 						}
 					}
 					// A full-width tap area over the help body.
@@ -255,92 +255,92 @@ namespace form
 				}
 				if (GameForm.ModeForm == 8)
 				{
-					int num4 = 0;
+					int itemCount = 0;
 					// The capacity is 6, but at most 4 entries are filled. Entries are added in
 					// order, so the items that depend on conditions always come after the fixed
 					// ones.
-					string[] strArray4 = new string[6];
-					strArray4[num4++] = LT(str: "新規企画");
-					strArray4[num4++] = LT(str: "受注開発");
+					string[] itemBuffer = new string[6];
+					itemBuffer[itemCount++] = LT(str: "新規企画");
+					itemBuffer[itemCount++] = LT(str: "受注開発");
 					// Sequel development is unlocked by a non-zero KaishaDendou or an office level
 					// of 2 or more. Hardware development needs office level 2 or more.
 					if ((GameForm.KaishaDendou > 0) || (GameForm.KaishaOffice >= 2))
 					{
-						strArray4[num4++] = LT(str: "続編開発");
+						itemBuffer[itemCount++] = LT(str: "続編開発");
 					}
 					if (GameForm.KaishaOffice >= 2)
 					{
-						strArray4[num4++] = LT(str: "ﾊｰﾄﾞ開発");
+						itemBuffer[itemCount++] = LT(str: "ﾊｰﾄﾞ開発");
 					}
 					// The array is copied to its exact length so DrawMenu sees no null entries.
-					string[] strArray5 = new string[num4];
-					for (j2 = 0; j2 < num4; j2++)
+					string[] items = new string[itemCount];
+					for (j2 = 0; j2 < itemCount; j2++)
 					{
-						strArray5[j2] = strArray4[j2];
+						items[j2] = itemBuffer[j2];
 					}
-					DrawMenu(g, strArray5, 84, 25 + (GameForm.MenuSubY * 25), GameForm.StatusY, 75);
+					DrawMenu(g, items, 84, 25 + (GameForm.MenuSubY * 25), GameForm.StatusY, 75);
 				}
 
                 if (GameForm.ModeForm == 60)
                 {
-                    int num4 = 0;
-                    string[] strArray4 = new string[2];
+                    int itemCount = 0;
+                    string[] itemBuffer = new string[2];
                     // The first entry is omitted on that channel, leaving 1 item. Otherwise there
                     // are 2.
                     if (main.SDKManager.GetInstance().IsBStationChanel() == false)
                     {
-                        strArray4[num4++] = LT("官方Q群");
+                        itemBuffer[itemCount++] = LT("官方Q群");
                     }
-                    strArray4[num4++] = LT("游戏社区");
+                    itemBuffer[itemCount++] = LT("游戏社区");
                     
-                    string[] strArray5 = new string[num4];
-                    for (j2 = 0; j2 < num4; j2++)
+                    string[] items = new string[itemCount];
+                    for (j2 = 0; j2 < itemCount; j2++)
                     {
-                        strArray5[j2] = strArray4[j2];
+                        items[j2] = itemBuffer[j2];
                     }
-                    DrawMenu(g, strArray5, 84, 25 + (GameForm.MenuSubY * 25), GameForm.StatusY, 75);
+                    DrawMenu(g, items, 84, 25 + (GameForm.MenuSubY * 25), GameForm.StatusY, 75);
                 }
 
 
 
 				if (GameForm.ModeForm == 9)
 				{
-					// flag6 is always true here, so the screen-rotation row is always drawn.
-					bool flag6 = true;
+					// showRotation is always true here, so the screen-rotation row is always drawn.
+					bool showRotation = true;
 					DrawWindow(g, 200, 0xc2, 2, LT(str: "設定変更"));
 					DrawBox(g, 0x1c, 0x33, 0xd4, 0xb5);
 					g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
 					int x = 0x24;
-					int num24 = 0x4b;
+					int rowY = 0x4b;
 					// The highlight row is derived from StatusY at a 24 px pitch. Its top for
-					// StatusY 0 is 90 - 28 = 62, which matches num24 - 13.
+					// StatusY 0 is 90 - 28 = 62, which matches rowY - 13.
 					apdat_.frmGame_.FillRect(g, x, (90 + (0x18 * GameForm.StatusY)) - 13 - 15, 50, 14);
 					int color = Graphics.GetColorOfRGB(30, 30, 30);
 					g.SetColor(color);
-					TextLayout.Draw(g, LT(str: "ｹﾞｰﾑｽﾋﾟｰﾄﾞ"), (float)x, (float)(num24 - 13f), 50f, 14f, color, 0, 32);
-					TextLayout.Draw(g, LT(str: "BGM"), (float)x, (float)((num24 + 0x18) - 13), 40f, 14f, color, 0, 32);
-					TextLayout.Draw(g, LT(str: "効果音"), (float)x, (float)((num24 + 0x30) - 13), 40f, 14f, color, 0, 32);
-					TextLayout.Draw(g, LT(str: "画面"), (float)x, (float)((num24 + 0x48) - 13), 50f, 14f, color, 0, 32);
-					if (flag6)
+					TextLayout.Draw(g, LT(str: "ｹﾞｰﾑｽﾋﾟｰﾄﾞ"), (float)x, (float)(rowY - 13f), 50f, 14f, color, 0, 32);
+					TextLayout.Draw(g, LT(str: "BGM"), (float)x, (float)((rowY + 0x18) - 13), 40f, 14f, color, 0, 32);
+					TextLayout.Draw(g, LT(str: "効果音"), (float)x, (float)((rowY + 0x30) - 13), 40f, 14f, color, 0, 32);
+					TextLayout.Draw(g, LT(str: "画面"), (float)x, (float)((rowY + 0x48) - 13), 50f, 14f, color, 0, 32);
+					if (showRotation)
 					{
-						TextLayout.Draw(g, LT(str: "画面回転"), (float)x, (float)((num24 + 0x60) - 13), 50f, 14f, color, 0, 32);
+						TextLayout.Draw(g, LT(str: "画面回転"), (float)x, (float)((rowY + 0x60) - 13), 50f, 14f, color, 0, 32);
 					}
-					int num25 = 0x36;
+					int cellW = 0x36;
 					// Two option cells of width 54 are spaced 60 apart, starting at x = 94. The
 					// value field selects the cell, 0 or 1.
-					int num26 = 0x94 - num25;
-					int num27 = (GameForm.KeyAnimeT / 2) % 3;
+					int cellX = 0x94 - cellW;
+					int arrowBob = (GameForm.KeyAnimeT / 2) % 3;
 					int i = GameForm.GameSpeed == 0 ? 0 : 1;
 					g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
-					apdat_.frmGame_.FillRect(g, num26 + ((num25 + 6) * i), num24 - 13, num25, 14);
-					TextLayout.Draw(g, LT(str: "普通"), (float)(num26 + ((num25 + 6) * 0)), (float)(num24 - 13f), (float)num25, 14f, color, 0, 2 | 32);
-					TextLayout.Draw(g, LT(str: "高速"), (float)(num26 + (num25 + 6)), (float)(num24 - 13f), (float)num25, 14f, color, 0, 2 | 32);
-					g.DrawImage(GameForm.imgMain, (float)((num26 - num27) - 5), (float)(num24 - 10f), 20, 0, 4, 8);
-					g.DrawImage(GameForm.imgMain, (float)((num26 + num27) + 1 + (num25 + 6) + num25), (float)(num24 - 11f), 0x10, 0, 4, 8);
+					apdat_.frmGame_.FillRect(g, cellX + ((cellW + 6) * i), rowY - 13, cellW, 14);
+					TextLayout.Draw(g, LT(str: "普通"), (float)(cellX + ((cellW + 6) * 0)), (float)(rowY - 13f), (float)cellW, 14f, color, 0, 2 | 32);
+					TextLayout.Draw(g, LT(str: "高速"), (float)(cellX + (cellW + 6)), (float)(rowY - 13f), (float)cellW, 14f, color, 0, 2 | 32);
+					g.DrawImage(GameForm.imgMain, (float)((cellX - arrowBob) - 5), (float)(rowY - 10f), 20, 0, 4, 8);
+					g.DrawImage(GameForm.imgMain, (float)((cellX + arrowBob) + 1 + (cellW + 6) + cellW), (float)(rowY - 11f), 0x10, 0, 4, 8);
 					// The low bit of the touch id is the option value. The left cell sends 0x70000
 					// and the right cell sends 0x70001.
-					surface.GameView.AddTouch(g, 3, 0x47, (num24 - 12) - 5, 80, 0x16, 0x70000, new TouchOption().Margin(0, 0, 10, 0));
-					surface.GameView.AddTouch(g, 3, 0x97, (num24 - 12) - 5, 80, 0x16, 0x70001, new TouchOption().Margin(0, 0, 10, 0));
+					surface.GameView.AddTouch(g, 3, 0x47, (rowY - 12) - 5, 80, 0x16, 0x70000, new TouchOption().Margin(0, 0, 10, 0));
+					surface.GameView.AddTouch(g, 3, 0x97, (rowY - 12) - 5, 80, 0x16, 0x70001, new TouchOption().Margin(0, 0, 10, 0));
 					int j;
 					// The display cell is the inverse of ints[14]: 0 shows the right cell (速度優先)
 					// and any other value shows the left. The touch ids below are swapped to
@@ -352,54 +352,54 @@ namespace form
 						j = 0;
 					}
 					
-					int num29 = j;
+					int priorityCell = j;
 					g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
-					apdat_.frmGame_.FillRect(g, num26 + ((num25 + 6) * num29), ((num24 - 13) + 0x48), num25, 14);
+					apdat_.frmGame_.FillRect(g, cellX + ((cellW + 6) * priorityCell), ((rowY - 13) + 0x48), cellW, 14);
 						
-					TextLayout.Draw(g, LT(str: "描画優先"), (float)(num26 + ((num25 + 6) * 0)), (float)((num24 - 13f) + 0x48), (float)num25, 14f, color, 0, 2 | 32);
-					TextLayout.Draw(g, LT(str: "速度優先"), (float)(num26 + (num25 + 6)), (float)((num24 - 13f) + 0x48), (float)num25, 14f, color, 0, 2 | 32);
-					g.DrawImage(GameForm.imgMain, (float)((num26 - num27) - 5), (float)((num24 + 0x48) - 10), 20, 0, 4, 8);
-					g.DrawImage(GameForm.imgMain, (float)((num26 + num27) + 1 + (num25 + 6) + num25), (float)((num24 + 0x48) - 0xb), 0x10, 0, 4, 8);
-					surface.GameView.AddTouch(g, 3, 0x47, ((num24 - 12) + 0x48) - 5, 80, 0x16, 0x170001, new TouchOption().Margin(0, 0, 0, 0));
-					surface.GameView.AddTouch(g, 3, 0x97, ((num24 - 12) + 0x48) - 5, 80, 0x16, 0x170000, new TouchOption().Margin(0, 0, 0, 0));
-					if (flag6)
+					TextLayout.Draw(g, LT(str: "描画優先"), (float)(cellX + ((cellW + 6) * 0)), (float)((rowY - 13f) + 0x48), (float)cellW, 14f, color, 0, 2 | 32);
+					TextLayout.Draw(g, LT(str: "速度優先"), (float)(cellX + (cellW + 6)), (float)((rowY - 13f) + 0x48), (float)cellW, 14f, color, 0, 2 | 32);
+					g.DrawImage(GameForm.imgMain, (float)((cellX - arrowBob) - 5), (float)((rowY + 0x48) - 10), 20, 0, 4, 8);
+					g.DrawImage(GameForm.imgMain, (float)((cellX + arrowBob) + 1 + (cellW + 6) + cellW), (float)((rowY + 0x48) - 0xb), 0x10, 0, 4, 8);
+					surface.GameView.AddTouch(g, 3, 0x47, ((rowY - 12) + 0x48) - 5, 80, 0x16, 0x170001, new TouchOption().Margin(0, 0, 0, 0));
+					surface.GameView.AddTouch(g, 3, 0x97, ((rowY - 12) + 0x48) - 5, 80, 0x16, 0x170000, new TouchOption().Margin(0, 0, 0, 0));
+					if (showRotation)
 					{
 						// -1 in ints[11] shows as 自動, and anything else as 固定.
-						int num30 = (apdat_.sysSave_.ints[11] == -1) ? 0 : 1;
+						int rotationCell = (apdat_.sysSave_.ints[11] == -1) ? 0 : 1;
 						g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
-						apdat_.frmGame_.FillRect(g, num26 + ((num25 + 6) * num30), ((num24 - 13) + 0x60), num25, 14);
-						TextLayout.Draw(g, LT(str: "自動"), (float)(num26 + ((num25 + 6) * 0)), (float)((num24 - 13f) + 0x60), (float)num25, 14f, color, 0, 2 | 32);
-						TextLayout.Draw(g, LT(str: "固定"), (float)(num26 + (num25 + 6)), (float)((num24 - 13f) + 0x60), (float)num25, 14f, color, 0, 2 | 32);
-						g.DrawImage(GameForm.imgMain, (float)((num26 - num27) - 5), (float)((num24 + 0x60) - 10), 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)((num26 + num27) + 1 + (num25 + 6) + num25), (float)((num24 + 0x60) - 0xb), 0x10, 0, 4, 8);
-						surface.GameView.AddTouch(g, 3, 0x47, ((num24 - 12) + 0x60) - 5, 80, 0x16, 0xb0000, new TouchOption().Margin(0, 0, 0, 10));
-						surface.GameView.AddTouch(g, 3, 0x97, ((num24 - 12) + 0x60) - 5, 80, 0x16, 0xb0001, new TouchOption().Margin(0, 0, 0, 10));
+						apdat_.frmGame_.FillRect(g, cellX + ((cellW + 6) * rotationCell), ((rowY - 13) + 0x60), cellW, 14);
+						TextLayout.Draw(g, LT(str: "自動"), (float)(cellX + ((cellW + 6) * 0)), (float)((rowY - 13f) + 0x60), (float)cellW, 14f, color, 0, 2 | 32);
+						TextLayout.Draw(g, LT(str: "固定"), (float)(cellX + (cellW + 6)), (float)((rowY - 13f) + 0x60), (float)cellW, 14f, color, 0, 2 | 32);
+						g.DrawImage(GameForm.imgMain, (float)((cellX - arrowBob) - 5), (float)((rowY + 0x60) - 10), 20, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, (float)((cellX + arrowBob) + 1 + (cellW + 6) + cellW), (float)((rowY + 0x60) - 0xb), 0x10, 0, 4, 8);
+						surface.GameView.AddTouch(g, 3, 0x47, ((rowY - 12) + 0x60) - 5, 80, 0x16, 0xb0000, new TouchOption().Margin(0, 0, 0, 10));
+						surface.GameView.AddTouch(g, 3, 0x97, ((rowY - 12) + 0x60) - 5, 80, 0x16, 0xb0001, new TouchOption().Margin(0, 0, 0, 10));
 					}
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 0x1e));
 					for (int i2 = 0; i2 < 2; i2++)
 					{
 						apdat_.frmGame_.DrawString(g, JString.ValueOf(GameForm.SoundVolume[i2]), 0x52, ((90 + (0x18 * (i2 + 1))) - 13) - 0x2, -1);
-						// num32 is computed but never read.
-						int num32 = GameForm.SoundVolume[i2] * 11;
+						// knobOffset is computed but never read.
+						int knobOffset = GameForm.SoundVolume[i2] * 11;
 						// The volume slider is a 60 px drag area with 6 steps (0..5). The drag
 						// origin is given in screen coordinates, so the origin offset is added.
-						surface.GameView.AddTouch(g, 0x13, 120, (num24 + (0x18 * (i2 + 1))) - 13, 60, 0x11, (i2 == 0) ? 0x150000 : 0x160000, TouchOption.Drag(g.GetOriginX() + 120, g.GetOriginY(), 60, 0, 6, 0).Flag(4));
+						surface.GameView.AddTouch(g, 0x13, 120, (rowY + (0x18 * (i2 + 1))) - 13, 60, 0x11, (i2 == 0) ? 0x150000 : 0x160000, TouchOption.Drag(g.GetOriginX() + 120, g.GetOriginY(), 60, 0, 6, 0).Flag(4));
 					}
 					// The minus and plus buttons send the neighbouring volume wrapped modulo 6.
 					// The +6 keeps the value non-negative, so 0 - 1 becomes 5 and 5 + 1 becomes 0.
-					surface.GameView.AddTouch(g, 0x15, 0x68, num24 + 0x18 - 13, 0x10, 0x10, 0x150000 | ((((GameForm.SoundVolume[0] - 1) + 6) % 6)), new TouchOption().Margin(40, 6, 4, 2));
-					surface.GameView.AddTouch(g, 20, 180, num24 + 0x18 - 13, 0x10, 0x10, 0x150000 | (((GameForm.SoundVolume[0] + 1) + 6) % 6), new TouchOption().Margin(6, 40, 4, 2));
-					surface.GameView.AddTouch(g, 0x15, 0x68, num24 + 0x30 - 13, 0x10, 0x10, 0x160000 | ((((GameForm.SoundVolume[1] - 1) + 6) % 6)), new TouchOption().Margin(40, 6, 4, 2));
-					surface.GameView.AddTouch(g, 20, 180, num24 + 0x30 - 13, 0x10, 0x10, 0x160000 | (((GameForm.SoundVolume[1] + 1) + 6) % 6), new TouchOption().Margin(6, 40, 4, 2));
+					surface.GameView.AddTouch(g, 0x15, 0x68, rowY + 0x18 - 13, 0x10, 0x10, 0x150000 | ((((GameForm.SoundVolume[0] - 1) + 6) % 6)), new TouchOption().Margin(40, 6, 4, 2));
+					surface.GameView.AddTouch(g, 20, 180, rowY + 0x18 - 13, 0x10, 0x10, 0x150000 | (((GameForm.SoundVolume[0] + 1) + 6) % 6), new TouchOption().Margin(6, 40, 4, 2));
+					surface.GameView.AddTouch(g, 0x15, 0x68, rowY + 0x30 - 13, 0x10, 0x10, 0x160000 | ((((GameForm.SoundVolume[1] - 1) + 6) % 6)), new TouchOption().Margin(40, 6, 4, 2));
+					surface.GameView.AddTouch(g, 20, 180, rowY + 0x30 - 13, 0x10, 0x10, 0x160000 | (((GameForm.SoundVolume[1] + 1) + 6) % 6), new TouchOption().Margin(6, 40, 4, 2));
 					// Full-width row taps use 0xe0000 | row to move StatusY. The rotation row
-					// exists only with flag6.
-					surface.GameView.AddTouch(g, 5, 0, (num24 - 12) - 20, 240, 0x2a, 0xe0000, TouchOption.Create(5));
-					surface.GameView.AddTouch(g, 5, 0, ((num24 - 12) + 0x18) - 10, 240, 0x20, 0xe0001, TouchOption.Create(5));
-					surface.GameView.AddTouch(g, 5, 0, ((num24 - 12) + 0x30) - 10, 240, 0x20, 0xe0002, TouchOption.Create(5));
-					surface.GameView.AddTouch(g, 5, 0, ((num24 - 12) + 0x48) - 10, 240, 0x20, 0xe0003, TouchOption.Create(5));
-					if (flag6)
+					// exists only with showRotation.
+					surface.GameView.AddTouch(g, 5, 0, (rowY - 12) - 20, 240, 0x2a, 0xe0000, TouchOption.Create(5));
+					surface.GameView.AddTouch(g, 5, 0, ((rowY - 12) + 0x18) - 10, 240, 0x20, 0xe0001, TouchOption.Create(5));
+					surface.GameView.AddTouch(g, 5, 0, ((rowY - 12) + 0x30) - 10, 240, 0x20, 0xe0002, TouchOption.Create(5));
+					surface.GameView.AddTouch(g, 5, 0, ((rowY - 12) + 0x48) - 10, 240, 0x20, 0xe0003, TouchOption.Create(5));
+					if (showRotation)
 					{
-						surface.GameView.AddTouch(g, 5, 0, ((num24 - 12) + 0x60) - 10, 240, 0x2a, 0xe0004, TouchOption.Create(5));
+						surface.GameView.AddTouch(g, 5, 0, ((rowY - 12) + 0x60) - 10, 240, 0x2a, 0xe0004, TouchOption.Create(5));
 					}
 					int tx = 0x27;
 					int ty = 0xc6;
@@ -457,17 +457,17 @@ namespace form
                     {
                         apdat_.frmGame_.DrawString(g, LT(str: "名前"), 0x25, 0x52);
                     }
-                    int[] numArray = new int[5];
+                    int[] totals = new int[5];
 					// The totals are summed over the whole list, not just the visible rows. List
 					// maps list positions to ZisyaSyain slots, and ZisyaSyain maps slots to staff
 					// indices.
 					for (int i = 0; i < GameForm.ListMax; i++)
 					{
-					    numArray[0] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 0);
-						numArray[1] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 1);
-						numArray[2] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 2);
-						numArray[3] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 3);
-						numArray[4] += GameForm.SyainKyuryo[GameForm.ZisyaSyain[GameForm.List[i]]];
+					    totals[0] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 0);
+						totals[1] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 1);
+						totals[2] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 2);
+						totals[3] += apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[i]], 3);
+						totals[4] += GameForm.SyainKyuryo[GameForm.ZisyaSyain[GameForm.List[i]]];
 					}
 
 					g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
@@ -500,7 +500,7 @@ namespace form
                         {
                             apdat_.frmGame_.DrawString(g, StringUtil.Replace(LT(str: "<0>人"), JString.ValueOf(GameForm.ListMax)), 0x67, 210, 1);
                         }
-                        apdat_.frmGame_.DrawString(g, YEN("万", numArray[4]), 0xd5, 210, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", totals[4]), 0xd5, 210, 1);
                     }
                     else
                     {
@@ -516,21 +516,21 @@ namespace form
                         {
                             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (0x53 + (0x1c * j)) - 2, 70, 0x36 + (0xf * j), 0x5f, 14, 14);
                             g.SetColor(Graphics.GetColorOfRGB(70, 0x32, 90));
-                            apdat_.frmGame_.DrawString(g, numArray[j] + string.Empty, 0x5f + (0x1c * j), 210, 1);
+                            apdat_.frmGame_.DrawString(g, totals[j] + string.Empty, 0x5f + (0x1c * j), 210, 1);
                         }
                     }
-                    // num and num17 pull the face and name columns left for non-Japanese text.
-                    int num;
-                    int num17;
+                    // faceShiftX and nameShiftX pull the face and name columns left for non-Japanese text.
+                    int faceShiftX;
+                    int nameShiftX;
                     if (Language.Japanese())
                     {
-                        num = 0;
-                        num17 = 0;
+                        faceShiftX = 0;
+                        nameShiftX = 0;
                     }
                     else
                     {
-                        num = -6;
-                        num17 = -8;
+                        faceShiftX = -6;
+                        nameShiftX = -8;
                     }
                     for (int k = 0; k < 6; k++)
                     {
@@ -541,11 +541,11 @@ namespace form
                             // The clip confines the portrait to its 15x16 cell. The clip is then
                             // reset to the 240x240 logical area rather than restored to the
                             // widened clip from line 31.
-                            g.SetClip((float)(0x1b + num), (float)((0x5e + (0x10 * k)) - 13 + 12 - 2), 15f, 16f);
-                            apdat_.frmGame_.DrawHuman(g, 0x1b + num, ((0x5e + (0x10 * k)) - 13) + 12 - 2, (int)GameForm.SyainFaceG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]], (int)GameForm.SyainBodyG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]], 8);
+                            g.SetClip((float)(0x1b + faceShiftX), (float)((0x5e + (0x10 * k)) - 13 + 12 - 2), 15f, 16f);
+                            apdat_.frmGame_.DrawHuman(g, 0x1b + faceShiftX, ((0x5e + (0x10 * k)) - 13) + 12 - 2, (int)GameForm.SyainFaceG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]], (int)GameForm.SyainBodyG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]], 8);
                             g.SetClip(0, 0, 240, 240);
                             g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
-                            apdat_.frmGame_.DrawString(g, GameForm.SyainMiniName[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]], 0x2f + num17, 0x6a + (0x10 * k));
+                            apdat_.frmGame_.DrawString(g, GameForm.SyainMiniName[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]], 0x2f + nameShiftX, 0x6a + (0x10 * k));
                             if (GameForm.FormX == 0)
                             {
                                 TextLayout.Draw(g, GameForm.JobTypeName[GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]]], (float)83f, (float)((0x6a + (0x10 * k)) - 12), 65f, 12f, g.GetColor(), 0, 0x20);
@@ -567,8 +567,8 @@ namespace form
                                 // Stamina is shown as a percentage of the maximum, so 30 of 120
                                 // shows 25%. A SyainTaikyu of 0 would divide by zero. Values of
                                 // 20% or below are drawn in red.
-                                int num3 = (GameForm.HumanTairyoku[GameForm.SyainHuman[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]]] * 100) / GameForm.SyainTaikyu[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]];
-                                if (num3 <= 20)
+                                int staminaPct = (GameForm.HumanTairyoku[GameForm.SyainHuman[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]]] * 100) / GameForm.SyainTaikyu[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]]];
+                                if (staminaPct <= 20)
                                 {
                                     g.SetColor(Graphics.GetColorOfRGB(0xff, 30, 30));
                                 }
@@ -576,7 +576,7 @@ namespace form
                                 {
                                     g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
                                 }
-                                apdat_.frmGame_.DrawString(g, num3 + "%", 0xd5, 0x6a + (0x10 * k), 1);
+                                apdat_.frmGame_.DrawString(g, staminaPct + "%", 0xd5, 0x6a + (0x10 * k), 1);
                                 g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
                                 apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]], 0) + string.Empty, 0x5f, 0x6a + (0x10 * k), 1);
                                 apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + k]], 1) + string.Empty, 0x7b, 0x6a + (0x10 * k), 1);
@@ -607,7 +607,7 @@ namespace form
                     g.SetClip(20, 0x57, 0xc7, 0x6b);
                     apdat_.frmGame_.DrawHuman(g, 0x22, 0xac, 10, 15, 4);
                     apdat_.frmGame_.DrawHuman(g, 0x34, 0xac, (int)GameForm.SyainFaceG[0], (int)GameForm.SyainBodyG[0], 4);
-                    int num = 0;
+                    int staffDrawn = 0;
                     // Slot 0 is drawn separately, so the loop starts at slot 1. Negative
                     // ZisyaSyain entries are empty slots and are skipped. Staff are placed right
                     // to left, 16 px apart.
@@ -615,8 +615,8 @@ namespace form
                     {
                         if (GameForm.ZisyaSyain[j] >= 0)
                         {
-                            apdat_.frmGame_.DrawHuman(g, 0xbf - (0x10 * num), 0xac, (int)GameForm.SyainFaceG[GameForm.ZisyaSyain[j]], (int)GameForm.SyainBodyG[GameForm.ZisyaSyain[j]], 8);
-                            num++;
+                            apdat_.frmGame_.DrawHuman(g, 0xbf - (0x10 * staffDrawn), 0xac, (int)GameForm.SyainFaceG[GameForm.ZisyaSyain[j]], (int)GameForm.SyainBodyG[GameForm.ZisyaSyain[j]], 8);
+                            staffDrawn++;
                         }
                     }
                     g.SetClip(0, 0, 240, 240);
@@ -631,10 +631,10 @@ namespace form
                     {
                         g.SetColor(Graphics.GetColorOfRGB(0xff, 30, 30));
                     }
-                    int num2 = 0;
+                    int labelShiftX = 0;
                     if (Language.Japanese())
                     {
-                        num2 = 0;
+                        labelShiftX = 0;
                         apdat_.frmGame_.DrawString(g, YEN("万", (long)aKaihatuHi), 0xd0, 0x52, 1);
                     }
                     else
@@ -642,7 +642,7 @@ namespace form
                         apdat_.frmGame_.DrawString(g, YEN("万", (long)aKaihatuHi), 0xd6, 0x52, 1);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-                    g.DrawString(LT(str: "開発費"), (float)(0x72 + num2 + 35), (float)70f, 4);
+                    g.DrawString(LT(str: "開発費"), (float)(0x72 + labelShiftX + 35), (float)70f, 4);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 0x5b, 0, 0x6d, 0xa5, 0x12);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 110, 0, 0x6d, 0xa5, 0x12);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 0x81, 0, 0x6d, 0xa5, 0x12);
@@ -654,16 +654,16 @@ namespace form
                     g.SetColor(Graphics.GetColorOfRGB(0xe4, 0xed, 0xfc));
                     if (Language.Japanese())
                     {
-                        num2 = 0;
+                        labelShiftX = 0;
                     }
                     else
                     {
-                        num2 = -12;
+                        labelShiftX = -12;
                     }
-                    apdat_.frmGame_.DrawString(g, LT(str: "ﾊｰﾄﾞ"), 0x38 + num2, 0x69);
-                    apdat_.frmGame_.DrawString(g, LT(str: "ｼﾞｬﾝﾙ"), 0x38 + num2, 0x7c);
-                    apdat_.frmGame_.DrawString(g, LT(str: "内容"), 0x38 + num2, 0x8f);
-                    apdat_.frmGame_.DrawString(g, LT(str: "方針"), 0x38 + num2, 0xa2);
+                    apdat_.frmGame_.DrawString(g, LT(str: "ﾊｰﾄﾞ"), 0x38 + labelShiftX, 0x69);
+                    apdat_.frmGame_.DrawString(g, LT(str: "ｼﾞｬﾝﾙ"), 0x38 + labelShiftX, 0x7c);
+                    apdat_.frmGame_.DrawString(g, LT(str: "内容"), 0x38 + labelShiftX, 0x8f);
+                    apdat_.frmGame_.DrawString(g, LT(str: "方針"), 0x38 + labelShiftX, 0xa2);
                     g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
                     // StatusY 0..3 are the four setting rows at a 19 px pitch, and 4 is the
                     // confirm button.
