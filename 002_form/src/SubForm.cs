@@ -97,13 +97,13 @@ namespace form
         private static MainPanel.OnFinishMethod ee;
 
         public SubForm()
-            : base(f.FORM_SUB)
+            : base(FormId.FORM_SUB)
         {
             untilActiveHide_ = true;
         }
 
         public SubForm(int type)
-            : base(f.FORM_SUB)
+            : base(FormId.FORM_SUB)
         {
             type_ = type;
             select_ = 0;
@@ -111,7 +111,7 @@ namespace form
         }
 
         public SubForm(int type, int x, int y)
-            : base(f.FORM_SUB)
+            : base(FormId.FORM_SUB)
         {
             type_ = type;
             x_ = x;
@@ -326,7 +326,7 @@ namespace form
                 if (!apdat_.IsTopForm(this))
                 {
                     FormBase top = formMan_.GetTopForm();
-                    if (top.GetId() != f.FORM_SUB) return;
+                    if (top.GetId() != FormId.FORM_SUB) return;
                     SubForm topSub = (SubForm)top;
                     if ((!topSub.IsMenu()) && (topSub.type_ != type_)) return;
 
@@ -336,7 +336,7 @@ namespace form
                     {
                         top = formMan_.GetForm(i);
                         if (top == this) break;
-                        if ((top.GetId() != f.FORM_SUB) || (!((SubForm)top).IsMenu())) return;
+                        if ((top.GetId() != FormId.FORM_SUB) || (!((SubForm)top).IsMenu())) return;
                     }
                 }
             }

@@ -448,7 +448,7 @@ namespace main
 		{
 			FormManager fm = FormManager.GetInstance();
 			FormBase top = fm.GetTopForm();
-			while (top != null && top.GetId() == form.f.FORM_SUB)
+			while (top != null && top.GetId() == form.FormId.FORM_SUB)
 			{
 				fm.Pop();
 				top = fm.GetTopForm();
