@@ -15,7 +15,7 @@ namespace form
     /// areas. It also moves the animation counters (FormTime, FormTime2, EventTextTime) and sets
     /// FormUnload, so it changes state as well as drawing.
     /// </summary>
-    public void _draw4(Graphics g)
+    public void _drawInfoScreens(Graphics g)
     {
       int i, ub, x, y;
       string h = string.Empty;

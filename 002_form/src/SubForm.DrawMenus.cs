@@ -14,10 +14,11 @@ namespace form
 
 		/// <summary>
 		/// Draws one frame of the form layer for the current GameForm.ModeForm, then chains to
-		/// _draw3.._draw6. Each mode block adds its own touch regions while drawing, so a region
-		/// exists only in the frames where its block is drawn.
+		/// _drawPopups, _drawInfoScreens, _drawOfficeScreens and _drawResultScreens. Each mode
+		/// block adds its own touch regions while drawing, so a region exists only in the frames
+		/// where its block is drawn.
 		/// </summary>
-		public void _draw2(Graphics g)
+		public void _drawMenus(Graphics g)
 		{
 
 			JRuntime jRuntimeInstance = JRuntime.GetRuntime();
@@ -701,10 +702,10 @@ namespace form
 
                 // These sub-draws run after this method's own blocks, so their output draws on
                 // top.
-                _draw3(g);
-                _draw4(g);
-                _draw5(g);
-                _draw6(g);
+                _drawPopups(g);
+                _drawInfoScreens(g);
+                _drawOfficeScreens(g);
+                _drawResultScreens(g);
                 // The current modes are recorded only after a full paint, so later code can detect
                 // a mode change since the last painted frame.
                 GameForm.ModeFormZenkai = GameForm.ModeForm;

@@ -12,7 +12,7 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		public void _draw5(bririlin.unity.ui.Graphics g)
+		public void _drawOfficeScreens(bririlin.unity.ui.Graphics g)
 		{
 			
 			if (GameForm.ModeForm == 30)

@@ -13,7 +13,7 @@ namespace form{
 		/// prompt, 16 paged selection list, 17 development progress, 18 sub-menu. Each block tests
 		/// ModeForm on its own, so only one draws per call.
 		/// </summary>
-		public void _draw3(Graphics g){
+		public void _drawPopups(Graphics g){
 			int i, b, c, d;
 
 			if(GameForm.ModeForm == 14){

@@ -8,7 +8,7 @@ namespace form
 
     public partial class SubForm : MyFormBase
     {
-		public  void _draw6(Graphics g)
+		public  void _drawResultScreens(Graphics g)
 		{
 			int count;
 			int i;

@@ -450,7 +450,7 @@ namespace form
             }
             else if (type_ == TYPE_FORMS)
             {
-                _draw2(g);
+                _drawMenus(g);
             }
 
             // While the share confirmation is pending, it is drawn over whatever this form shows.
