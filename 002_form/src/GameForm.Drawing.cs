@@ -58,7 +58,7 @@ namespace form
  		else{
  			// The ceremony count is the elapsed year plus one, using the same year division as the
  			// top bar date.
- 			DrawString(g,StringUtil.Replace(MyFormBase.LT("第 <0>回 日本ゲーム発展大賞"),""+((int)(TimeDay / WEEKS_PER_YEAR) + 1)), 120, 24, -1);
+ 			DrawString(g,StringUtil.Replace(MyFormBase.LT("第 <0>回 日本ゲーム発展大賞"),""+(TimeDay / WEEKS_PER_YEAR + 1)), 120, 24, -1);
  		}
  		// Counters advance only on frames flagged for update, so repainting without an update step
  		// never speeds the animation up.
@@ -214,7 +214,7 @@ namespace form
 
 		g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
 
-		DrawString(g,StringUtil.Replace(MyFormBase.LT("第<0>回 ゲームデックス"),""+((int)(TimeDay / WEEKS_PER_YEAR) + 1)), 120, 24, -1);
+		DrawString(g,StringUtil.Replace(MyFormBase.LT("第<0>回 ゲームデックス"),""+(TimeDay / WEEKS_PER_YEAR + 1)), 120, 24, -1);
 
  		// For 60 frames after a new attendance record, a banner blinks every 10 frames in place of
  		// the booth caption.
@@ -554,12 +554,12 @@ namespace form
  			g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(51, 26, 89));
  			g.ClearClip();
 
-	 		str = (int)(TimeDay / WEEKS_PER_YEAR) + 1 + "\t";
+	 		str = TimeDay / WEEKS_PER_YEAR + 1 + "\t";
 	 		// Derives the date from TimeDay: four weeks per month, so the month is TimeDay/4 minus
 	 		// twelve for each completed year, and the week is TimeDay%4. All three are shown
 	 		// 1-based.
-	 		str = str + ((int)((TimeDay / 4) - (((int)(TimeDay / WEEKS_PER_YEAR)) * 12)) + 1 + "\t");
-	 		str = str + ((int)(TimeDay % 4) + 1 + "");
+	 		str = str + ((TimeDay / 4) - ((TimeDay / WEEKS_PER_YEAR) * 12) + 1 + "\t");
+	 		str = str + ((TimeDay % 4) + 1 + "");
 
 
 	 		// <0>:年 <1>:月 <2>:週

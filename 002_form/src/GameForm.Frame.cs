@@ -10,7 +10,7 @@ namespace form {
         
         public override bool Update() {
             base.Update();
-            if (((int)(this.apdat_.sysSave_.ints[18])) == 1) {
+            if ((this.apdat_.sysSave_.ints[18]) == 1) {
                 form.GameForm.review_Frame_ = (form.GameForm.review_Frame_ + 1);
                 // review_Frame_ and reviewStep_ are static, so the review sequence's progress is
                 // shared across GameForm instances; both reset to 0 only when step 2 completes.

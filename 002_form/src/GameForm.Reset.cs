@@ -15,41 +15,41 @@ namespace form
         /// not matter.
         /// </summary>
         public void ResetInstance(){
-            ScratchpadKeyDown		=(int)0;
-            ScratchChangeMode		=(int)0;
+            ScratchpadKeyDown		=0;
+            ScratchChangeMode		=0;
             ErrorMessage	= string.Empty;
-            ErrorTime		=(int)0;
+            ErrorTime		=0;
             KisyuName	= string.Empty;
             // Starts at 1, unlike the other debug fields, which reset to 0.
-            DebugVisKage				=(int)1;				/* 先行マップ描画フラグ（デバッグ用） */
-            PaintNow				=(int)0;				/* 描画中フラグ */
-            DebugBodyIndex			=(int)0;				/* 体番号（デバッグ用） */
-            DebugFaceIndex			=(int)0;				/* 顔番号（デバッグ用） */
-            DebugVisNumber			=(int)0;				/* 描画有効ナンバー（デバッグ用） */
-            DebugVisSyurui			=(int)0;				/* 描画種類（デバッグ用） */
+            DebugVisKage				=1;				/* 先行マップ描画フラグ（デバッグ用） */
+            PaintNow				=0;				/* 描画中フラグ */
+            DebugBodyIndex			=0;				/* 体番号（デバッグ用） */
+            DebugFaceIndex			=0;				/* 顔番号（デバッグ用） */
+            DebugVisNumber			=0;				/* 描画有効ナンバー（デバッグ用） */
+            DebugVisSyurui			=0;				/* 描画種類（デバッグ用） */
             // Starts at 1, unlike the other debug fields, which reset to 0.
-            DebugHumanDirec			=(int)1;				/* 方向（人間の方向など、本当に管理ねぇ…） */
-            DebugHumanMode			=(int)0;				/* 方向（人間の方向（実験用） */
-            DebugTargetPaint		=(int)0;				/* 表示割合（０〜８） */
-            DebugDrawMax            =(int)0;                /* マップ描画から見えない場所は外す */
+            DebugHumanDirec			=1;				/* 方向（人間の方向など、本当に管理ねぇ…） */
+            DebugHumanMode			=0;				/* 方向（人間の方向（実験用） */
+            DebugTargetPaint		=0;				/* 表示割合（０〜８） */
+            DebugDrawMax            =0;                /* マップ描画から見えない場所は外す */
 
-            BodyFaceMax				=(int)0;
+            BodyFaceMax				=0;
             // Jagged array of 64 rows of 14 ints; BodyFaceMax restarts at 0 because no row holds
             // data yet.
             BodyFace= JTool.MakeArray<int[][]>(new int[]{64,14});
-            SaveVersion				=(int)0;				/* セーブファイルバージョン */
-            ResourceVersion			=(int)0;				/* リソースバージョン（ダウンロード指示用） */
-            GameSpeed				=(int)0;				/* ゲーム速度(0-4) */
-            DebugBackForm			=(int)0;				/* すぐ戻る(0-3) */
-            DebugEventX				=(int)0;				/* 表示位置ハミ出し量X */
-            DebugHikkosiX			=(int)0;				/* 引っ越しX位置 */
-            DebugFormY				=(int)0;				/* プロジェクトウィンドウY座標 */
-            DebugStatusY			=(int)0;				/* ステータス表示座標 */
-            DebugZougakuX			=(int)0;				/* 増額表示X座標 */
-            DebugNextDendo			=(int)0;				/* 再次回転1以上の場合、0で再初期化 */
-            DebugKumiX				=(int)0;				/* 開発指示前の初期位置X */
-            DebugKumiY				=(int)0;				/* 開発指示前の初期位置Y */
-            DebugKumiFormY			=(int)0;				/* 開発指示前のフォームY */
+            SaveVersion				=0;				/* セーブファイルバージョン */
+            ResourceVersion			=0;				/* リソースバージョン（ダウンロード指示用） */
+            GameSpeed				=0;				/* ゲーム速度(0-4) */
+            DebugBackForm			=0;				/* すぐ戻る(0-3) */
+            DebugEventX				=0;				/* 表示位置ハミ出し量X */
+            DebugHikkosiX			=0;				/* 引っ越しX位置 */
+            DebugFormY				=0;				/* プロジェクトウィンドウY座標 */
+            DebugStatusY			=0;				/* ステータス表示座標 */
+            DebugZougakuX			=0;				/* 増額表示X座標 */
+            DebugNextDendo			=0;				/* 再次回転1以上の場合、0で再初期化 */
+            DebugKumiX				=0;				/* 開発指示前の初期位置X */
+            DebugKumiY				=0;				/* 開発指示前の初期位置Y */
+            DebugKumiFormY			=0;				/* 開発指示前のフォームY */
 
             DebugMode= new int[5];				/* デバッグ用モードメニューを表示しておくモード設定 */
             DM_On= new int[10];					/* 追加変数１ｂｙ問い合わせ */
@@ -59,7 +59,7 @@ namespace form
             KirokuName = new String[] { "なし", "なし" };	/* 本倉記録　社名 */
             KirokuSuzi = new int[]{0,0};		/* 本倉記録　数字(千人) */
             KirokuTouroku = new int[]{0,0};	/* 本倉記録　登録年月 */
-            KirokuHoukouPoint		=(int)0;				/* 本倉記録　汎用ポイント */
+            KirokuHoukouPoint		=0;				/* 本倉記録　汎用ポイント */
             KirokuZyanruLevel= new int[24];		/* 本倉記録　ジャンルレベル */
             KirokuNaiyoLevel= new int[96];		/* 本倉記録　ゲーム内容レベル */
 
@@ -68,21 +68,21 @@ namespace form
             /*--------------------------------------------------------------------*/
 
 
-            PanelMode				=(int)0;				/* インフォメーション呼び出しＰＡＮＥＬモード */
-            KeyAnimeT				=(int)0;				/* キー描写用アニメーションカウンタ */
-            KeyNext107				=(int)0;				/* 確認キー２回だと強制２個飛ばし */
+            PanelMode				=0;				/* インフォメーション呼び出しＰＡＮＥＬモード */
+            KeyAnimeT				=0;				/* キー描写用アニメーションカウンタ */
+            KeyNext107				=0;				/* 確認キー２回だと強制２個飛ばし */
 
-            TextMax					=(int)0;				/* 今現在のテキスト最大 */
+            TextMax					=0;				/* 今現在のテキスト最大 */
             SoftLabel1				= string.Empty;	/* ソフトキーラベル１番のテキスト */
             SoftLabel2				= string.Empty;	/* ソフトキーラベル２番のテキスト */
             // Frame index sequence 0,1,0,2 for walking, so the middle frame returns between the
             // two stride frames.
             WalkGraphList= new int[]{0,1,0,2};	/* 歩行グラフ登録 */
 
-            FormTime				=(int)0;
-            FormTime2				=(int)0;
-            FormUnload				=(int)0;
-            FukiMax					=(int)0;				/* 吹き出しの数 */
+            FormTime				=0;
+            FormTime2				=0;
+            FormUnload				=0;
+            FukiMax					=0;				/* 吹き出しの数 */
             // The three balloon arrays hold 64 entries each and share the index counted by
             // FukiMax.
             FukiCX= new int[64];					/* 位置（月日） */
@@ -90,43 +90,43 @@ namespace form
             FukiWX= new int[64];					/* 位置（内容） */
 
             // Day counter starts at 12 rather than 0.
-            TimeDay					=(int)12;				/* ３ヶ月は90日 */
-            TimeHour				=(int)0;				/* 24で日付が変わる */
+            TimeDay					=12;				/* ３ヶ月は90日 */
+            TimeHour				=0;				/* 24で日付が変わる */
             // Width value 140 is kept next to the day counter.
-            TimeDayWidth			=(int)140;				/* ３ヶ月の１部分の長さ */
-            TimeWeekHanbai			=(int)10;				/* 週に一度ソフト発売日が回ってくる */
+            TimeDayWidth			=140;				/* ３ヶ月の１部分の長さ */
+            TimeWeekHanbai			=10;				/* 週に一度ソフト発売日が回ってくる */
             // The ending is reached after 20 years.
-            GameEndYear				=(int)20;				/* エンディングになる年数				*/
-            NewsDay					=(int)0;				/* ニュース表示の日付 */
+            GameEndYear				=20;				/* エンディングになる年数				*/
+            NewsDay					=0;				/* ニュース表示の日付 */
             NewsTitle				= string.Empty;	/* ニュース表示の文章 */
-            NewsMode				=(int)0;				/* ニュース表示モード */
-            NewsNextMode			=(int)0;				/* ニュース表示モードゼンカイキオク */
+            NewsMode				=0;				/* ニュース表示モード */
+            NewsNextMode			=0;				/* ニュース表示モードゼンカイキオク */
 
-            KaiwaHumanSetIndex		=(int)0;				/* キャラクターコピーバッファ設定場所 */
-            KaiwaHumanSetMax		=(int)0;
+            KaiwaHumanSetIndex		=0;				/* キャラクターコピーバッファ設定場所 */
+            KaiwaHumanSetMax		=0;
             KaiwaHumanSetName= new string[16];		/* キャラクター名 */
             KaiwaHumanSetFaceG= new int[16];		/* 顔グラフ */
             KaiwaHumanSetBodyG= new int[16];		/* 体グラフ */
-            KaiwaMax				=(int)0;				/* 会話の行数 */
-            KaiwaTime				=(int)0;				/* 会話のフレームタイマー */
-            KaiwaPage				=(int)0;				/* 表示する行 */
-            KaiwaFaceG				=(int)0;				/* 顔グラフ */
-            KaiwaBodyG				=(int)0;				/* 体グラフ */
-            KaiwaMoforiForm			=(int)0;				/* もとに戻るフォーム */
-            KaiwaNextAction			=(int)0;				/* 会話の次行動 */
+            KaiwaMax				=0;				/* 会話の行数 */
+            KaiwaTime				=0;				/* 会話のフレームタイマー */
+            KaiwaPage				=0;				/* 表示する行 */
+            KaiwaFaceG				=0;				/* 顔グラフ */
+            KaiwaBodyG				=0;				/* 体グラフ */
+            KaiwaMoforiForm			=0;				/* もとに戻るフォーム */
+            KaiwaNextAction			=0;				/* 会話の次行動 */
             // -1 marks that no news is queued; 0 would be a valid news index.
-            KaiwaNextNews			=(int)-1;				/* 次に進行するニュース */
-            KaiwaNextShikin			=(int)0;				/* 次に進行する資金変動 */
-            KaiwaNextShikinMode		=(int)0;				/* 次に進行する資金変動モード */
+            KaiwaNextNews			=-1;				/* 次に進行するニュース */
+            KaiwaNextShikin			=0;				/* 次に進行する資金変動 */
+            KaiwaNextShikinMode		=0;				/* 次に進行する資金変動モード */
             KaiwaName				= string.Empty;	/* 話者名 */
             KaiwaLine= new string[64];				/* 話文章 */
 
             /*--------------------------------------------------------------------*/
             /* ゲーム世界宣言   													*/
             /*--------------------------------------------------------------------*/
-            ObjecMax				=(int)0;				/* 今現在のオブジェクト総数 */
-            ObjecRefresh			=(int)0;
-            ObjecIndex				=(int)0;				/* リスト登録場所検索用 */
+            ObjecMax				=0;				/* 今現在のオブジェクト総数 */
+            ObjecRefresh			=0;
+            ObjecIndex				=0;				/* リスト登録場所検索用 */
             // All Objec and Target arrays are 128 long and indexed together by object number, so
             // ObjecMax must stay at or below 128.
             ObjecX= new int[128];					/* マップオブジェクト座標 */
@@ -152,34 +152,34 @@ namespace form
             OfficeZisyaMax= new int[]{5,7,9};			/* 物件毎の座席配置可能数 */
             // Moving costs for each office type; the last type has cost 0.
             OfficeHikkosiHiyou= new int[]{ 6000,25000,0};		/* 引っ越し費用の値段 */
-            OfficeObjecMax			=(int)0;				/* 物件にあるオブジェクトの数 */
+            OfficeObjecMax			=0;				/* 物件にあるオブジェクトの数 */
             OfficeObjecList= new int[64];
-            HoukouPointNow			=(int)0;				/* 汎用ポイント現在値 */
+            HoukouPointNow			=0;				/* 汎用ポイント現在値 */
             // The general-point maximum starts at 12 while the current value starts at 0.
-            HoukouPointMax			=(int)12;				/* 汎用ポイント最大値 */
+            HoukouPointMax			=12;				/* 汎用ポイント最大値 */
             HoukouPoint= new int[8];
-            DexIndex				=(int)0;				/* 管理ルーチン */
-            DexGuest				=(int)0;				/* ゲストパネル表示 */
-            DexSaikoTime			=(int)0;				/* 最高人気調査タイマー */
-            DexTaisyoMode			=(int)0;
-            DexPanelMode			=(int)0;				/* 大会パネル表示モード */
-            DexRndIndex				=(int)0;				/* ランダムインデックス（順番固定） */
-            DexPanelTime			=(int)0;				/* 大会パネルホームに戻る時間 */
+            DexIndex				=0;				/* 管理ルーチン */
+            DexGuest				=0;				/* ゲストパネル表示 */
+            DexSaikoTime			=0;				/* 最高人気調査タイマー */
+            DexTaisyoMode			=0;
+            DexPanelMode			=0;				/* 大会パネル表示モード */
+            DexRndIndex				=0;				/* ランダムインデックス（順番固定） */
+            DexPanelTime			=0;				/* 大会パネルホームに戻る時間 */
             DexZyusyoGame= new int[5];					/* 受賞作品 */
 
-            TaisyoCorpMax			=(int)0;				/* 現在の現行機メーカー数  */
-            TaisyoMotoCorpMax		=(int)0;				/* 現行機メーカー数  */
+            TaisyoCorpMax			=0;				/* 現在の現行機メーカー数  */
+            TaisyoMotoCorpMax		=0;				/* 現行機メーカー数  */
             TaisyoCorpName= new string[64];		/* 社名  */
             TaisyoCorpMaker= new string[64];		/* 本体名  */
-            GameDexTime				=(int)0;				/* ゲームショー用タイマー */
-            GameDexEndTime			=(int)0;				/* ゲームショー用終了予定タイマー */
-            GameDexHuman			=(int)0;				/* ゲームショー用人人 */
-            GameDexNinki			=(int)0;				/* ゲームショー用人気 */
-            GameDexTimeido			=(int)0;				/* ゲームショー用納期 */
-            GameDexSaiko			=(int)0;				/* ゲームショー用納期 */
+            GameDexTime				=0;				/* ゲームショー用タイマー */
+            GameDexEndTime			=0;				/* ゲームショー用終了予定タイマー */
+            GameDexHuman			=0;				/* ゲームショー用人人 */
+            GameDexNinki			=0;				/* ゲームショー用人気 */
+            GameDexTimeido			=0;				/* ゲームショー用納期 */
+            GameDexSaiko			=0;				/* ゲームショー用納期 */
             GameDexSpot= new int[4];
 
-            HumanDexMax				=(int)0;
+            HumanDexMax				=0;
             // 32 sizes every per-visitor array here and in several later blocks; those
             // arrays must keep the same length because they share one index.
             HumanDexX= new int[32];			/* 人物座標 */
@@ -197,8 +197,8 @@ namespace form
             HumanDexWalk= new int[32];		/* 歩行距離 */
             HumanDexSpot= new int[32];		/* 観覧スポットインデックス */
 
-            DeskMoto				=(int)0;				/* もとの机 */
-            DeskSaki				=(int)0;				/* 異動後の机 */
+            DeskMoto				=0;				/* もとの机 */
+            DeskSaki				=0;				/* 異動後の机 */
             // Desk, chair and PC arrays hold 50 entries each, one per desk slot, and share the
             // desk index.
             DeskSyain= new int[50];
@@ -207,23 +207,23 @@ namespace form
             ChairSubObjec= new int[50];				/* 背もたれ */
             PCObjec= new int[50];					/* マシン類 */
 
-            InfoMax					=(int)0;				/* 登録されたメッセージ数 */
-            InfoTime				=(int)0;
-            InfoLock				=(int)0;				/* ロック(1以上でロック) */
-            InfoKeyFlag				=(int)0;				/* 表示更新フラグ */
-            InfoIndex				=(int)0;
+            InfoMax					=0;				/* 登録されたメッセージ数 */
+            InfoTime				=0;
+            InfoLock				=0;				/* ロック(1以上でロック) */
+            InfoKeyFlag				=0;				/* 表示更新フラグ */
+            InfoIndex				=0;
             InfoMode= new int[32];
             InfoList= new int[32];
 
-            KaikoMode				=(int)0;				/* 有効（０）か廃止（１）か */
-            KoyoSyainIndex			=(int)0;				/* 採用処理中の社員場所 */
-            KoyoListMax				=(int)0;				/* 社員リストの数 */
+            KaikoMode				=0;				/* 有効（０）か廃止（１）か */
+            KoyoSyainIndex			=0;				/* 採用処理中の社員場所 */
+            KoyoListMax				=0;				/* 社員リストの数 */
             KoyoList= new int[64];					/* 社員リスト */
 
-            BosyuMax				=(int)0;				/* 募集求人情報の数 */
-            BosyuIndex				=(int)0;
-            BosyuKetteiIndex		=(int)0;
-            BosyuKetteiDay			=(int)0;				/* 募集合格期日 */
+            BosyuMax				=0;				/* 募集求人情報の数 */
+            BosyuIndex				=0;
+            BosyuKetteiIndex		=0;
+            BosyuKetteiDay			=0;				/* 募集合格期日 */
             BosyuName= new string[10];			/* 募集区分名称 */
             BosyuMemo= new string[10];				/* メモ */
             BosyuEnabled= new int[10];				/* ポイント */
@@ -232,32 +232,32 @@ namespace form
 
             /*--------------------------------------------------------------------*/
 
-            JobTypeMax				=(int)0;				/* 役職種類の数 */
+            JobTypeMax				=0;				/* 役職種類の数 */
             JobTypeName= new string[10];			/* 役職名称 */
             JobTypePoint= new int[10];				/* 役職ポイント */
             JobTypeLevel= JTool.MakeArray<int[][]>(new int[]{10,6});	/* 必要ジョブレベル */
             JobTypeParaPer= JTool.MakeArray<int[][]>(new int[]{10,4});	/* 役職補正級 */
 
-            JobLevelMax				=(int)0;				/* ジョブレベルの種類数 */
+            JobLevelMax				=0;				/* ジョブレベルの種類数 */
             JobLevelPoint= JTool.MakeArray<int[][][]>(new int[]{8,4,4});
 
             LevelUpData= new int[6];				/* 上昇した時に出るデータ */
-            LevelSuperUp			=(int)0;				/* 上昇幅拡大中フラグ */
+            LevelSuperUp			=0;				/* 上昇幅拡大中フラグ */
 
             /*--------------------------------------------------------------------*/
 
-            ChosenHiyou				=(int)0;				/* 抽選費用増大分 */
-            ChosenData				=(int)0;				/* サイコロ結果 */
-            ChosenMode				=(int)0;				/* 抽選モード */
-            ChosenSuccessOK			=(int)0;				/* 抽選成功ok */
-            ChosenSuccessPer		=(int)0;				/* 抽選成功確立 */
-            ChosenPoint				=(int)0;				/* 抽選用パラメータ */
-            ChosenBomb				=(int)0;				/* 抽選 爆発度 */
+            ChosenHiyou				=0;				/* 抽選費用増大分 */
+            ChosenData				=0;				/* サイコロ結果 */
+            ChosenMode				=0;				/* 抽選モード */
+            ChosenSuccessOK			=0;				/* 抽選成功ok */
+            ChosenSuccessPer		=0;				/* 抽選成功確立 */
+            ChosenPoint				=0;				/* 抽選用パラメータ */
+            ChosenBomb				=0;				/* 抽選 爆発度 */
 
             /*--------------------------------------------------------------------*/
 
-            SyainMax				=(int)0;				/* 社員(兼ワーク)の数 */
-            SyainIndex				=(int)0;
+            SyainMax				=0;				/* 社員(兼ワーク)の数 */
+            SyainIndex				=0;
             // Staff arrays are all 96 long and indexed by staff number; the Gaichu arrays below
             // also use 96, so outsourced entries can copy staff names and memos at the same index.
             SyainPoint= new int[96];
@@ -293,10 +293,10 @@ namespace form
             /* 外注宣言 */
             /*--------------------------------------------------------------------*/
 
-            GaichuUpEnd				=(int)0;				/* 上昇アニメ終了フラグ */
-            GaichuColorRed			=(int)0;				/* 赤色フッキアニメーションフラグ */
-            GaichuSyurui			=(int)0;				/* 処理内容（供与・回収・養成） */
-            GaichuFuki				=(int)0;				/* 吹き出し発言 */
+            GaichuUpEnd				=0;				/* 上昇アニメ終了フラグ */
+            GaichuColorRed			=0;				/* 赤色フッキアニメーションフラグ */
+            GaichuSyurui			=0;				/* 処理内容（供与・回収・養成） */
+            GaichuFuki				=0;				/* 吹き出し発言 */
             GaichuComment			= string.Empty;	/* ステータスバーに表示する */
 
             GaichuUpY= new int[32];
@@ -306,7 +306,7 @@ namespace form
             GaichuParaPlus= new int[32];
             GaichuParaTime= new int[32];
 
-            GaichuMax				=(int)0;				/* 外注登録 */
+            GaichuMax				=0;				/* 外注登録 */
             GaichuNinki= new int[96];				/* 人気 */
             GaichuName= new string[96];				/* 名前(copy SyainName) */
             GaichuHiyou= new int[96];				/* 費用のバックアップ */
@@ -314,7 +314,7 @@ namespace form
             GaichuTimeido= new int[96];				/* 時間度 */
             GaichuMemo= new string[96];				/* メモ(copy SyainMemo) */
 
-            ZisyaIndex				=(int)0;				/* 計算用 */
+            ZisyaIndex				=0;				/* 計算用 */
             // Twelve seat reservations, which covers the largest seat count of 9 in
             // OfficeZisyaMax.
             ZisyaSyain= new int[12];				/* 座席予約用自社社員 */
@@ -323,38 +323,38 @@ namespace form
             VisitorMode= new int[2];				/* 来客者用 */
             VisitorTime= new int[2];				/* 来客者用 */
 
-            ZinkoBackForm			=(int)0;				/* 陣工本倉元形態 */
-            GameKakoZinko			=(int)0;				/* 本倉記録 */
+            ZinkoBackForm			=0;				/* 陣工本倉元形態 */
+            GameKakoZinko			=0;				/* 本倉記録 */
             // Six rows of two values, the same shape as ZinkoHenka below, so the two tables can be
             // compared entry by entry.
             GameZinko= JTool.MakeArray<int[][]>(new int[]{6,2});	/* ゲーム開始時陣工 */
-            HenkaMode				=(int)0;				/* 陣工報告書オープンフラグ */
+            HenkaMode				=0;				/* 陣工報告書オープンフラグ */
             ZinkoHenka = JTool.MakeArray<int[][]>(new int[] { 6, 2 });	/* 陣工変化モード（増増増減増増半） */
 
-            FanHenkaMax				=(int)0;				/* リスト数 */
+            FanHenkaMax				=0;				/* リスト数 */
             FanHenkaPlus = JTool.MakeArray<int[][][]>(new int[] { 32, 5, 2 });
 
             KaishaName				= string.Empty;	/* 会社名 */
-            KaishaZisyaMax			=(int)0;				/* 現在の座席数 */
-            KaishaProjectMax		=(int)0;				/* 現在のソフト本数 */
-            KaishaNinki				=(int)0;				/* 現在の会社観察者数 */
-            KaishaOffice			=(int)0;				/* オフィス種類 */
-            KaishaPC				=(int)0;				/* PC種類 */
-            KaishaDesk				=(int)0;				/* 机種類 */
-            KaishaChair				=(int)0;				/* イス種類 */
-            KaishaData				=(int)0;				/* 開発データ */
-            KaishaHardMax			=(int)0;				/* ゲーム機発売数 */
-            KaishaFanMax			=(int)0;				/* 登録者数 */
-            KaishaUriage			=(int)0;				/* 総売上 */
+            KaishaZisyaMax			=0;				/* 現在の座席数 */
+            KaishaProjectMax		=0;				/* 現在のソフト本数 */
+            KaishaNinki				=0;				/* 現在の会社観察者数 */
+            KaishaOffice			=0;				/* オフィス種類 */
+            KaishaPC				=0;				/* PC種類 */
+            KaishaDesk				=0;				/* 机種類 */
+            KaishaChair				=0;				/* イス種類 */
+            KaishaData				=0;				/* 開発データ */
+            KaishaHardMax			=0;				/* ゲーム機発売数 */
+            KaishaFanMax			=0;				/* 登録者数 */
+            KaishaUriage			=0;				/* 総売上 */
             KaishaHoukouData= new int[8];			/* 汎用データ */
-            KaishaHatubai			=(int)0;				/* 次の決算時に発売予定だった数 */
-            KaishaDendou			=(int)0;				/* 伝道 */
+            KaishaHatubai			=0;				/* 次の決算時に発売予定だった数 */
+            KaishaDendou			=0;				/* 伝道 */
             // Starts with a placeholder title so the best-seller display has text before any game
             // is released.
             KaishaBestGameName		= "発売ｹﾞｰﾑなし";	/* 最高売上ゲーム */
-            KaishaBestGameHonsu		=(int)0;				/* 最高売上本数 */
-            KaishaBestMax			=(int)0;				/* 受賞名簿 */
-            BestListMax				=(int)0;				/* 受賞ランキング数 */
+            KaishaBestGameHonsu		=0;				/* 最高売上本数 */
+            KaishaBestMax			=0;				/* 受賞名簿 */
+            BestListMax				=0;				/* 受賞ランキング数 */
             KaishaBestName= new string[10];			/* 受賞ゲーム名 */
             KaishaBestHonsu= new int[10];			/* 受賞本数 */
             KaishaBestProject = new int[10];			/* 受賞ランキング番号 */
@@ -371,7 +371,7 @@ namespace form
             /**************************************************************/
             /* 補正マシン保持							*/
 
-            HousinMax				=(int)0;
+            HousinMax				=0;
             HousinNameOLD= new string[6];
             HousinMemo= new string[6];
             HousinHiyou= new int[6];
@@ -379,7 +379,7 @@ namespace form
             /**************************************************************/
             /* ＣＰＵ保持							*/
 
-            CPUMax					=(int)0;
+            CPUMax					=0;
             CPUName= new string[6];
             CPUHiyou= new int[6];
             CPUDevPoint= new int[6];
@@ -388,7 +388,7 @@ namespace form
             /**************************************************************/
             /* メディア保持							*/
 
-            MediaMax				=(int)0;
+            MediaMax				=0;
             MediaName= new string[6];
             MediaHiyou= new int[6];
             MediaDevPoint= new int[6];
@@ -397,7 +397,7 @@ namespace form
             /**************************************************************/
             /* マシン形態保持							*/
 
-            KeitaiMax				=(int)0;
+            KeitaiMax				=0;
             KeitaiName= new string[6];
             KeitaiHiyou= new int[6];
             KeitaiDevPoint= new int[6];
@@ -407,49 +407,49 @@ namespace form
             /* 開発指示の宣言   */
             /**************************************************************/
 
-            KikakuMax				=(int)0;
-            KikakuHiyou				=(int)0;
-            KikakuHard				=(int)0;
-            KikakuZyanru			=(int)0;
-            KikakuNaiyo				=(int)0;
-            KikakuCPU				=(int)0;
-            KikakuMedia				=(int)0;
-            KikakuKeitai			=(int)0;
-            KikakuSigotoNow			=(int)0;
+            KikakuMax				=0;
+            KikakuHiyou				=0;
+            KikakuHard				=0;
+            KikakuZyanru			=0;
+            KikakuNaiyo				=0;
+            KikakuCPU				=0;
+            KikakuMedia				=0;
+            KikakuKeitai			=0;
+            KikakuSigotoNow			=0;
             // The maximum starts at 1, not 0, so a ratio of the current value over the maximum
             // never divides by zero.
-            KikakuSigotoMax			=(int)1;
-            KikakuProject			=(int)0;
-            KikakuStartDay			=(int)0;
-            KikakuMode				=(int)0;				/* プロジェクト状態（企画開始・企画終了・発売延期）*/
-            KikakuSeries			=(int)0;				/* シリーズ続編かオリジナルか */
-            KikakuZyuchu			=(int)0;				/* 受注かどうか */
-            KikakuNobitaZyuchu		=(int)0;				/* のび太だから受注かどうか */
-            KikakuHousin			=(int)0;
-            KikakuStopTime			=(int)0;				/* プロジェクトを止めてる時間 */
+            KikakuSigotoMax			=1;
+            KikakuProject			=0;
+            KikakuStartDay			=0;
+            KikakuMode				=0;				/* プロジェクト状態（企画開始・企画終了・発売延期）*/
+            KikakuSeries			=0;				/* シリーズ続編かオリジナルか */
+            KikakuZyuchu			=0;				/* 受注かどうか */
+            KikakuNobitaZyuchu		=0;				/* のび太だから受注かどうか */
+            KikakuHousin			=0;
+            KikakuStopTime			=0;				/* プロジェクトを止めてる時間 */
             KikakuNewHardPara= new int[4];
             KikakuEventTime= new int[20];				/* 現在のパラメータ変化値 */
             KikakuZenkaiTime= new int[20];			/* 前回のパラメータ変化値 */
 
-            KikakuDevelop				=(int)0;			/* 開発ポイント */
-            KikakuHonouYoyaku			=(int)0;			/* 本倉最初から希望かどうか */
+            KikakuDevelop				=0;			/* 開発ポイント */
+            KikakuHonouYoyaku			=0;			/* 本倉最初から希望かどうか */
             KikakuPara= new int[16];					/* 活かされる能力値 */
             // A 3 by 3 table of developer counts.
             KikakuDevSyain= JTool.MakeArray<int[][]>(new int[]{3,3});				/* 開発人数 */
 
-            KikakuRenzokuZyanru				=(int)0;
-            KikakuRenzokuNaiyo				=(int)0;
-            KikakuRenzokuSyain				=(int)0;	/* 企画連続継続モードは（記憶しておく） */
+            KikakuRenzokuZyanru				=0;
+            KikakuRenzokuNaiyo				=0;
+            KikakuRenzokuSyain				=0;	/* 企画連続継続モードは（記憶しておく） */
 
-            KikakuUpPara				=(int)0;			/* 上昇パラメータ種類 */
-            KikakuUpTime				=(int)0;			/* 上昇フレームカウンタ */
-            KikakuUpRizumu				=(int)0;			/* リズム（連打の限界時間） */
-            KikakuUpWait				=(int)0;			/* 最初のキー反応を受け付ける時間 */
-            KikakuUpEnd					=(int)0;			/* 汎用終了フラグ */
-            KikakuUpKaisu				=(int)0;			/* 上昇に必要なキー回数 */
-            KikakuUpNext				=(int)0;			/* 上昇済みポイント */
-            KikakuUpMode				=(int)0;			/* On成功失敗On Off表示（-1なら表示無し） */
-            KikakuUpPower				=(int)0;			/* 上昇力（キー成功に従って上がっていく) */
+            KikakuUpPara				=0;			/* 上昇パラメータ種類 */
+            KikakuUpTime				=0;			/* 上昇フレームカウンタ */
+            KikakuUpRizumu				=0;			/* リズム（連打の限界時間） */
+            KikakuUpWait				=0;			/* 最初のキー反応を受け付ける時間 */
+            KikakuUpEnd					=0;			/* 汎用終了フラグ */
+            KikakuUpKaisu				=0;			/* 上昇に必要なキー回数 */
+            KikakuUpNext				=0;			/* 上昇済みポイント */
+            KikakuUpMode				=0;			/* On成功失敗On Off表示（-1なら表示無し） */
+            KikakuUpPower				=0;			/* 上昇力（キー成功に従って上がっていく) */
 
             ParaTime = JTool.MakeArray<int[][]>(new int[] { 7, 3 });			/* 通常・拡大中・強力中 */
             ParaHonou= new int[7];				/* パラメータ本来数値 */
@@ -460,7 +460,7 @@ namespace form
             /* 案件の宣言   */
             /**************************************************************/
 
-            AnkenMax				=(int)0;
+            AnkenMax				=0;
             AnkenName= new string[64];				/* 案件の名称 */
             AnkenMemo= new string[64];				/* メモ */
             AnkenPoint= new int[64];				/* 有無 */
@@ -480,8 +480,8 @@ namespace form
             /* 宣伝の宣言   */
             /**************************************************************/
 
-            SendenMax				=(int)0;
-            SendenIndex				=(int)0;
+            SendenMax				=0;
+            SendenIndex				=0;
             SendenName= new string[16];				/* 名称 */
             SendenPoint= new int[16];				/* ポイント */
             SendenOffice= new int[16];				/* オフィス関連ポイント */
@@ -499,8 +499,8 @@ namespace form
             /**************************************************************/
 
             EduNewNaiyo				= string.Empty;		/* 教育の新章区切り(最大256個) */
-            EduMax					=(int)0;
-            EduIndex				=(int)0;
+            EduMax					=0;
+            EduIndex				=0;
             EduName= new string[16];				/* 名称 */
             EduPoint= new int[16];					/* ポイント */
             EduOffice= new int[16];				/* オフィス関連ポイント */
@@ -514,10 +514,10 @@ namespace form
             /* 設備の購買の宣言   */
             /**************************************************************/
 
-            ItemMax					=(int)0;
-            ItemIndex				=(int)0;				/* 購入予定リスト */
-            ItemRaikyakuRndGo			=(int)0;				/* 来年企画の会社ランダム */
-            ItemKounyuMax				=(int)0;				/* 購入中の設備数（回転用） */
+            ItemMax					=0;
+            ItemIndex				=0;				/* 購入予定リスト */
+            ItemRaikyakuRndGo			=0;				/* 来年企画の会社ランダム */
+            ItemKounyuMax				=0;				/* 購入中の設備数（回転用） */
             ItemName= new string[16];				/* 名称 */
             ItemMemo= new string[16];				/* メモ */
             ItemPoint= new int[16];				/* ポイント */
@@ -532,8 +532,8 @@ namespace form
             /* 受注の宣言   */
             /**************************************************************/
 
-            ZyuchuMax				=(int)0;
-            ZyuchuIndex				=(int)0;
+            ZyuchuMax				=0;
+            ZyuchuIndex				=0;
             ZyuchuEnabled= new int[32];				/* 有無 */
             ZyuchuAnken= new int[32];					/* 案件NO */
             ZyuchuHousyu= new int[32];				/* 募集方法 （以下処理系は、案件から流用）*/
@@ -554,14 +554,14 @@ namespace form
             /* マシン配分決定の宣言   */
             /**************************************************************/
 
-            MyHardEnabled			=(int)0;		/* 消費率　ｘ　発売予定数　＋　余剰（ｘ　定価　＋　ソフト）＝　価格 */
-            MyHardHanbai			=(int)0;		/* ハード人気の強い所の発売数 */
-            MyHardNinkiLong			=(int)0;		/* 人気の集計度合い */
-            MyHardBonus				=(int)0;		/* ボーナス制度ありの場合の修正値 */
-            MyHardNinki				=(int)0;		/* 無しの場合は強制減少が起こってしまう */
-            MyHardLong				=(int)0;		/* 売上の集計度合い（１位の場合は強制ＵＰ） */
-            MyHardKingaku			=(int)0;		/* 現在集計中の売上高 */
-            MyHardMaxSyukka			=(int)0;		/* 社員ポイント目標値算出 */
+            MyHardEnabled			=0;		/* 消費率　ｘ　発売予定数　＋　余剰（ｘ　定価　＋　ソフト）＝　価格 */
+            MyHardHanbai			=0;		/* ハード人気の強い所の発売数 */
+            MyHardNinkiLong			=0;		/* 人気の集計度合い */
+            MyHardBonus				=0;		/* ボーナス制度ありの場合の修正値 */
+            MyHardNinki				=0;		/* 無しの場合は強制減少が起こってしまう */
+            MyHardLong				=0;		/* 売上の集計度合い（１位の場合は強制ＵＰ） */
+            MyHardKingaku			=0;		/* 現在集計中の売上高 */
+            MyHardMaxSyukka			=0;		/* 社員ポイント目標値算出 */
             // Starts from 25 rather than a literal zero.
             MyHardPoint				=25;		/* お勧めは２００万台　でも低いと発売停止　でもすると減 */
 
@@ -569,8 +569,8 @@ namespace form
             /* ゲーム配分決定の宣言   */
             /**************************************************************/
 
-            GameMax				=(int)0;
-            GameIndex				=(int)0;
+            GameMax				=0;
+            GameIndex				=0;
             GameBestListGame= new int[32];
             GameDayListGame= new int[32];
             GameTitle= new string[32];
@@ -622,14 +622,14 @@ namespace form
 
             KumiZyanruNaiyo = JTool.MakeArray<sbyte[][]>(new int[] { 32, 128 });				/* 対象会社ジャンル・内容メモリ     */
             KumiKakoZyanruNaiyo = JTool.MakeArray<sbyte[][]>(new int[] { 32, 128 });            /* 対象会社対象作品メモリ     */
-            ZyanruNaiyoNextCheck	=(int)0;						/* 上書き情報のため次は確認 	*/
+            ZyanruNaiyoNextCheck	=0;						/* 上書き情報のため次は確認 	*/
 
             /**************************************************************/
             /* ジャンルの宣言   */
             /**************************************************************/
 
-            ZyanruMax				=(int)0;
-            ZyanruIndex				=(int)0;
+            ZyanruMax				=0;
+            ZyanruIndex				=0;
             ZyanruName= new string[24];
             ZyanruEnabled= new int[24];
             ZyanruPoint= new int[24];
@@ -651,8 +651,8 @@ namespace form
             /* ゲーム内容の宣言   */
             /**************************************************************/
 
-            NaiyoMax				=(int)0;
-            NaiyoIndex				=(int)0;
+            NaiyoMax				=0;
+            NaiyoIndex				=0;
             NaiyoName= new string[96];
             NaiyoEnabled= new int[96];
             NaiyoPoint= new int[96];
@@ -673,24 +673,24 @@ namespace form
             /* メーカーの宣言   */
             /**************************************************************/
 
-            MakerMax				=(int)0;
+            MakerMax				=0;
             MakerName_= new string[16];
 
             /**************************************************************/
             /* ハードの宣言   */
             /**************************************************************/
 
-            HardMax					=(int)0;
-            HardIndex				=(int)0;
-            HardHappyouMode			=(int)0;				/* 発表所がオープンするか */
-            HardHappyouOpen			=(int)0;				/* オープン演出が終わるまでは触れない */
-            HardHappyouHand			=(int)0;				/* ハード発表所カーソルポイント */
+            HardMax					=0;
+            HardIndex				=0;
+            HardHappyouMode			=0;				/* 発表所がオープンするか */
+            HardHappyouOpen			=0;				/* オープン演出が終わるまでは触れない */
+            HardHappyouHand			=0;				/* ハード発表所カーソルポイント */
             HardHappyouMemo			= string.Empty;	/* ハードメモ */
 
             HardName= new string[30];
             HardCompany= new string[30];
             HardEnabled= new int[30];
-            HardListMax				=(int)0;					/* ハードリストの数 */
+            HardListMax				=0;					/* ハードリストの数 */
             HardList= new int[30];
             HardPoint= new int[30];
             HardPointIndex= new int[30];				/* ポイント位置 */
@@ -713,10 +713,10 @@ namespace form
             HardLiceShikin= new int[30];				/* ロイヤリティ支払額 */
 
             /**************************************************************/
-            HumanMax				=(int)0;		/* 人間登録数 */
-            HumanKaburanai			=(int)0;		/* 人間ダブらないインデックス */
-            HumanIndex				=(int)0;		/* 管理ルーチン */
-            HumanDebugIndex			=(int)0;		/* デバッグルーチン */
+            HumanMax				=0;		/* 人間登録数 */
+            HumanKaburanai			=0;		/* 人間ダブらないインデックス */
+            HumanIndex				=0;		/* 管理ルーチン */
+            HumanDebugIndex			=0;		/* デバッグルーチン */
             HumanEnabled= new int[20];		/* 人間状態（０無し・１アリ・５３９処理対象外）*/
             HumanDegree= new int[20];		/* 右向き・左向き（上向き・下向き） */
             HumanObjec= new int[20];		/* カーソルがいるオブジェクト記録 */
@@ -767,52 +767,52 @@ namespace form
             /**************************************************************/
 
             SoundVolume= new int[2];			/* ＢＧＭ　ＳＥ　ボリューム */
-            SoundBGM				=(int)0;		/* 今現在の音楽 */
-            SoundNextBGM			=(int)0;		/* 次鳴らす音楽 */
-            SoundOffBGM				=(int)0;		/* BGMをＯＦＦにして、ＳＥは流すフラグ */
+            SoundBGM				=0;		/* 今現在の音楽 */
+            SoundNextBGM			=0;		/* 次鳴らす音楽 */
+            SoundOffBGM				=0;		/* BGMをＯＦＦにして、ＳＥは流すフラグ */
             /**************************************************************/
 
-            KirokuLoadGame			=(int)0;		/* ゲーム中のアプリで出来る最新データ記録 */
+            KirokuLoadGame			=0;		/* ゲーム中のアプリで出来る最新データ記録 */
             KirokuLoadGameName		= string.Empty;
-            KirokuLoadGameDay		=(int)0;
+            KirokuLoadGameDay		=0;
             KirokuLoadGameMoney		= 0;
-            KirokuLoadAuto			=(int)0;
+            KirokuLoadAuto			=0;
             KirokuLoadAutoName		= string.Empty;
-            KirokuLoadAutoDay		=(int)0;
+            KirokuLoadAutoDay		=0;
             KirokuLoadAutoMoney		= 0;
-            KidouKaisuu				=(int)0;		/* 起動回数 */
-            SaveNowLoad				=(int)0;		/* リード中 */
-            ResourseDownload		=(int)0;		/* リソースダウンロード動作中 */
+            KidouKaisuu				=0;		/* 起動回数 */
+            SaveNowLoad				=0;		/* リード中 */
+            ResourseDownload		=0;		/* リソースダウンロード動作中 */
             /**************************************************************/
 
-            HelpX					=(int)0;
+            HelpX					=0;
             HelpTalk= new short[30];				/* TALKALL/POPの２パターンあるデータベース */
             NewsTalk= new short[80];				/* ニュースデータベース */
             EventCall= new int[200];
-            EventSuzi				=(int)0;
-            EventSuzi2				=(int)0;
-            EventMax				=(int)0;
+            EventSuzi				=0;
+            EventSuzi2				=0;
+            EventMax				=0;
             EventMode= new int[32];
             EventTemp= new int[32];
             EventTemp2= new int[32];
-            EventModoriForm			=(int)0;
-            EventTextTime			=(int)0;
-            EventNextGraph			=(int)0;
-            EventNextShikin			=(int)0;
-            EventNextShikinMode		=(int)0;
-            EventNextLoad			=(int)0;
-            EventActionMode			=(int)0;
-            EventHyouzyou			=(int)0;
+            EventModoriForm			=0;
+            EventTextTime			=0;
+            EventNextGraph			=0;
+            EventNextShikin			=0;
+            EventNextShikinMode		=0;
+            EventNextLoad			=0;
+            EventActionMode			=0;
+            EventHyouzyou			=0;
             // -1 means no yes/no answer has been given; 0 and 1 are real answers.
-            EventYesNo				=(int)-1;
-            EventJumpPower			=(int)0;
-            EventJumpY				=(int)0;
-            EventGraphic			=(int)0;
-            EventStringCenter		=(int)0;
+            EventYesNo				=-1;
+            EventJumpPower			=0;
+            EventJumpY				=0;
+            EventGraphic			=0;
+            EventStringCenter		=0;
             EventGraphAnime= new int[4];
             /**************************************************************/
 
-            Shikin					=(int)5000;			/* 資金 */
+            Shikin					=5000;			/* 資金 */
 
             SyusiList = JTool.MakeArray<int[][][]>(new int[] { 7, 2, 3 });	    /* 給料支払額（２か月おき） */
             SyukkaList = new int[3];				/* ３か月の最後に出た出費 */
@@ -821,11 +821,11 @@ namespace form
             /* キー関連の宣言													*/
             /*--------------------------------------------------------------------*/
 
-            KeyFlag					=(int)0;				/* 管理ルーチン用キーフラグ */
-            KeyTime					=(int)0;					/* 連続入力判断用のフレームタイマー */
-            KeyCameraTime			=(int)0;					/* 画面を旋回させてから元に戻るまで */
-            KeyPress				=(int)0;				/* キーが長押しされているかどうかフラグ */
-            KeyRunOK				=(int)0;					/* 5以上で走る */
+            KeyFlag					=0;				/* 管理ルーチン用キーフラグ */
+            KeyTime					=0;					/* 連続入力判断用のフレームタイマー */
+            KeyCameraTime			=0;					/* 画面を旋回させてから元に戻るまで */
+            KeyPress				=0;				/* キーが長押しされているかどうかフラグ */
+            KeyRunOK				=0;					/* 5以上で走る */
             KeyDown= new int[10];						/* 長押し押していること判断用 */
             /*--------------------------------------------------------------------*/
             /* 本体制御														*/
@@ -838,12 +838,12 @@ namespace form
             /* イニシャライズのフラグ													*/
             /*--------------------------------------------------------------------*/
 
-            GameStart				=(int)0;				/* スタートボタンが押されたフラグ（１でセレクト２で内容） */
-            GamenInstall			=(int)0;				/* セーブする時にイメージを作るフラグ */
-            GameInstall				=(int)0;				/* 本体起動時に画像作搭載するフラグ（フリーズ防止用） */
-            GameDownload			=(int)0;				/* サーバよりデータダウンしたフラグ */
+            GameStart				=0;				/* スタートボタンが押されたフラグ（１でセレクト２で内容） */
+            GamenInstall			=0;				/* セーブする時にイメージを作るフラグ */
+            GameInstall				=0;				/* 本体起動時に画像作搭載するフラグ（フリーズ防止用） */
+            GameDownload			=0;				/* サーバよりデータダウンしたフラグ */
 
-            NewGameSet				=(int)0;
+            NewGameSet				=0;
 
             /*--------------------------------------------------------------------*/
             /* フォームDRAW用の関数															*/
@@ -859,14 +859,14 @@ namespace form
             FormPageX					= new int[64];			/* 動作範囲 */
             FormPageY					= new int[64];
 
-            StatusX						=(int)0;		/* ステータスウインドウの座標 */
-            StatusY						=(int)0;
-            MainStatusTime				=(int)0;		/* フォームを切り替える時に先行して切り替わるとよし */
-            ListMax						=(int)0;			/* リストに描画する文字数配列用 */
+            StatusX						=0;		/* ステータスウインドウの座標 */
+            StatusY						=0;
+            MainStatusTime				=0;		/* フォームを切り替える時に先行して切り替わるとよし */
+            ListMax						=0;			/* リストに描画する文字数配列用 */
             List						= new int[256];
-            JobListMax					=(int)0;			/* 専門リストに描画する文字数配列用 */
+            JobListMax					=0;			/* 専門リストに描画する文字数配列用 */
             JobList						= new int[256];
-            TitleTime					=(int)0;
+            TitleTime					=0;
             imgBririlin =null;
             imgBihin_=new bririlin.unity.ui.Image[3];
             bugEff_=null;
@@ -902,28 +902,28 @@ namespace form
             /* フォームワーク																*/
             /*--------------------------------------------------------------------*/
 
-            ModeFormBack				=(int)0;		/* 戻るフォーム対象	 */
-            MainForm					=(int)0;				/* メインメニューフォームモード */
-            ModeForm					=(int)0;				/* ４００種類 */
-            ModeNoAlpha					=(int)0;			/* フォームのアルファをかけない */
+            ModeFormBack				=0;		/* 戻るフォーム対象	 */
+            MainForm					=0;				/* メインメニューフォームモード */
+            ModeForm					=0;				/* ４００種類 */
+            ModeNoAlpha					=0;			/* フォームのアルファをかけない */
             // -1 means there is no earlier form for the back key to return to.
-            ModeFormZenkai				=(int)-1;		/* 戻るキー対象 */
-            MainModeZenkai				=(int)-1;	/* 戻るキー対象 */
+            ModeFormZenkai				=-1;		/* 戻るキー対象 */
+            MainModeZenkai				=-1;	/* 戻るキー対象 */
 
             RefreshEvent				= new int[8];		/* 状態を保存しておく */
-            FormPageMax					=(int)0;			/* フォームページ数 */
-            FormPageNow					=(int)0;			/* フォーム内現在ページ */
-            FormX						=(int)0;			/* フォームアクセス場所 */
-            FormY						=(int)0;
-            FormBackY					=(int)0;			/* フォームバックの動作用 */
-            MenuSubY					=(int)0;
-            ModeMenu					=(int)0;		/* メニュー動作状態 */
+            FormPageMax					=0;			/* フォームページ数 */
+            FormPageNow					=0;			/* フォーム内現在ページ */
+            FormX						=0;			/* フォームアクセス場所 */
+            FormY						=0;
+            FormBackY					=0;			/* フォームバックの動作用 */
+            MenuSubY					=0;
+            ModeMenu					=0;		/* メニュー動作状態 */
             MenuTime					= new int[5];		/* メニュー動作終了フラグ */
-            MenuSubTime					=(int)0;		/* メニュー動作切り替え用（ＭＥＮＵＴＩＭＥが０の時点で１以降になったら終了フラグ発動） */
-            ModeCaption					=(int)0;			/* ゲームキャプチャー */
-            YesNoX						=(int)0;	/* ＹＥＳ・ＮＯ確認ウインドウ位置（書き込み/読み込み用、メインで使用) */
-            YesNoX_						=(int)0;	/* ＹＥＳ・ＮＯ確認ウインドウ位置（削除用） */
-            MainMode					=(int)0;				/* 宣言付き読み込み時用 */
+            MenuSubTime					=0;		/* メニュー動作切り替え用（ＭＥＮＵＴＩＭＥが０の時点で１以降になったら終了フラグ発動） */
+            ModeCaption					=0;			/* ゲームキャプチャー */
+            YesNoX						=0;	/* ＹＥＳ・ＮＯ確認ウインドウ位置（書き込み/読み込み用、メインで使用) */
+            YesNoX_						=0;	/* ＹＥＳ・ＮＯ確認ウインドウ位置（削除用） */
+            MainMode					=0;				/* 宣言付き読み込み時用 */
 
             MessageText					= new string[16];	/* 社員からのメッセージ内容 */
             MessageTime					= new int[16];		/* メッセージ表示時間 */
@@ -931,31 +931,31 @@ namespace form
             MessageGraph				= new int[16];		/* 表示する（社員・自分）0-95:71-95はハード */
 
             NetRank						= string.Empty;		/* 表示するランキング */
-            NetTime						=(int)0;		/* 通信速度 */
-            NetPage						=(int)0;		/* ページ数 */
-            NetMode						=(int)0;		/* 通常:1/獲得:2/ピック:3 */
-            NetPageNow					=(int)0;		/* 何ページ目か */
-            NetPageNext					=(int)0;		/* 次表示するページ */
-            NetPageZibun				=(int)0;		/* 自分ページに戻る */
-            NetPageOnZibun				=(int)0;		/* 自分ページではじめから表示している場合（フラグ立てます） */
-            NetPageBackNow				=(int)0;		/* 何ページ目か（追いかける用） */
-            NetPageBackNext				=(int)0;		/* 次表示するページ（追いかける用） */
-            NetPageBackZibun			=(int)0;		/* 自分ページ（追いかける用） */
+            NetTime						=0;		/* 通信速度 */
+            NetPage						=0;		/* ページ数 */
+            NetMode						=0;		/* 通常:1/獲得:2/ピック:3 */
+            NetPageNow					=0;		/* 何ページ目か */
+            NetPageNext					=0;		/* 次表示するページ */
+            NetPageZibun				=0;		/* 自分ページに戻る */
+            NetPageOnZibun				=0;		/* 自分ページではじめから表示している場合（フラグ立てます） */
+            NetPageBackNow				=0;		/* 何ページ目か（追いかける用） */
+            NetPageBackNext				=0;		/* 次表示するページ（追いかける用） */
+            NetPageBackZibun			=0;		/* 自分ページ（追いかける用） */
             NetListName= new string[6];			/* ３＊２行名前 */
             NetListKazu= new string[6];			/* ３＊２行項目 */
 
             touchPanel_					=null;
             imgButtonEffect_			=null;
             DrawScrollBarY_tmp			= new int[2];
-            loadAnimeCount_				=(int)0;
+            loadAnimeCount_				=0;
             sleepTime_					= 0L;
             // The sleep wait is set to 20 here; what the value means depends on code that reads
             // it.
-            sleepWait_					=(int)20;
-            debugProCheck_				=(int)0;
+            sleepWait_					=20;
+            debugProCheck_				=0;
             TGameUpDown_				= new int[128];
-            paintCount_					=(int)0;
-            sendState_					=(int)0;
+            paintCount_					=0;
+            sendState_					=0;
         }
 
         /// <summary>
@@ -973,12 +973,12 @@ namespace form
             int w = view_.GetGameWidth() * 100 / 60 + 1;
             int h = view_.GetGameHeight() * 100 / 60 + 1;
             // Restores the screen orientation from system save slot 11.
-            app_.SetOrientation((int)(apdat_.sysSave_.ints[11]));
+            app_.SetOrientation(apdat_.sysSave_.ints[11]);
             ChangeState(0);
             touchPanel_ = surface.GameView.GetInstance();
             // The offscreen draws through RenderGameScreen and takes its size from
             // GameScreenLayout, so the layout is computed again each time a size is needed.
-            offGameScreen_ = bririlin.unity.graphics.Offscreen.CreateOffscreen(RenderGameScreen, null, GameScreenLayout, (int)0, (int)1);
+            offGameScreen_ = bririlin.unity.graphics.Offscreen.CreateOffscreen(RenderGameScreen, null, GameScreenLayout, 0, 1);
             DisplayX = view_.GetGameWidth();
             DisplayY = view_.GetGameHeight();
             // Save flag 18 is cleared when the fifth award slot has no entries, so the flag is not

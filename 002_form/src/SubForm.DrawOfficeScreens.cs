@@ -443,10 +443,10 @@ namespace form
 					int maxSales = 0;
 					for (int i = 0; i < GameForm.HardListMax; i++)
 					{
-						total += (int)GameForm.HardSyukka[GameForm.HardList[i]];
-						if (maxSales < (int)GameForm.HardSyukka[GameForm.HardList[i]])
+						total += GameForm.HardSyukka[GameForm.HardList[i]];
+						if (maxSales < GameForm.HardSyukka[GameForm.HardList[i]])
 						{
-							maxSales = (int)GameForm.HardSyukka[GameForm.HardList[i]];
+							maxSales = GameForm.HardSyukka[GameForm.HardList[i]];
 						}
 					}
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(180, 200, 255));
