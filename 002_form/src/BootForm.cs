@@ -874,9 +874,9 @@ namespace form
 							bririlin.unity.ui.SoundPlayer s = bririlin.unity.ui.SoundPlayer.GetInstance();
                             // Volume steps 0 to 5 map to 0 to 255 (step * 51); step 0 also mutes
                             // the channel.
-                            bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * 51);
+                            bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * main.AppData.VOLUME_UNIT);
                             bririlin.unity.ui.SoundPlayer.GetInstance().SetMute(0, GameForm.SoundVolume[0] == 0);
-                            bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(1, GameForm.SoundVolume[1] * 51);
+                            bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(1, GameForm.SoundVolume[1] * main.AppData.VOLUME_UNIT);
                             bririlin.unity.ui.SoundPlayer.GetInstance().SetMute(1, GameForm.SoundVolume[1] == 0);
 
                             if (GameForm.DebugTitleSkip == 0)

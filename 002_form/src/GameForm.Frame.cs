@@ -143,7 +143,7 @@ namespace form {
                 java.lang.JRuntime rt = java.lang.JRuntime.GetRuntime();
                 canvas.UpdateSoftLabel();
                 int num = 1;
-                if ((this.state_ == 0)) {
+                if ((this.state_ == STATE_MAIN)) {
                     if ((cfg.MyConfig.DEBUG 
                                 && cfg.MyConfig.debugFlag_[8])) {
                         // In debug builds, flag 8 doubles the game speed and a held KeyDown[4]
@@ -164,14 +164,14 @@ namespace form {
                     this.apdat_.captchaFlag2 = false;
                 }
                 else {
-                    if ((this.state_ == 1)) {
+                    if ((this.state_ == STATE_CAPTURE)) {
                         if (this.captured_) {
                             return true;
                         }
                         this.ChangeState(2);
                         return true;
                     }
-                    if ((this.state_ == 2)) {
+                    if ((this.state_ == STATE_CAPTURE_EXE)) {
                         this.apdat_.Capture();
                         return true;
                     }

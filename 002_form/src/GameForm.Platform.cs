@@ -642,7 +642,7 @@ namespace form {
                     if (SoundVolume[0] != value) {
                         SoundVolume[0] = value;
                         // Levels scale by 51, so 5 maps to 255, and 0 mutes.
-                        SoundPlayer.GetInstance().SetVolume(0, SoundVolume[0] * 51);
+                        SoundPlayer.GetInstance().SetVolume(0, SoundVolume[0] * main.AppData.VOLUME_UNIT);
                         SoundPlayer.GetInstance().SetMute(0, SoundVolume[0] == 0);
                         SoundPlayer.GetInstance().ReflectVolumeAndMute();
                     }
@@ -650,7 +650,7 @@ namespace form {
                 case 1441792:
                     if (SoundVolume[1] != value) {
                         SoundVolume[1] = value;
-                        SoundPlayer.GetInstance().SetVolume(1, SoundVolume[1] * 51);
+                        SoundPlayer.GetInstance().SetVolume(1, SoundVolume[1] * main.AppData.VOLUME_UNIT);
                         SoundPlayer.GetInstance().SetMute(1, SoundVolume[1] == 0);
                         SoundPlayer.GetInstance().ReflectVolumeAndMute();
                         // Plays a sample sound so the new effect volume can be heard.
@@ -690,7 +690,7 @@ namespace form {
 
         private bool isCaptureState() {
             // States 1 and 2 both count as capturing; CaptureMode enters state 1.
-            return state_ == 1 || state_ == 2;
+            return state_ == STATE_CAPTURE || state_ == STATE_CAPTURE_EXE;
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace form
 				if (nowMs - this.se_happy_time > 8560L)
 				{
 					this.se_happy_start = 0;
-					SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * 51);
+					SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * AppData.VOLUME_UNIT);
 					SoundPlayer.GetInstance().SetMute(0, GameForm.SoundVolume[0] == 0);
 				}
 			}
@@ -77,7 +77,7 @@ namespace form
 				if (nowMs - this.se_sad_time > 6060L)
 				{
 					this.se_sad_start = 0;
-					SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * 51);
+					SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * AppData.VOLUME_UNIT);
 					SoundPlayer.GetInstance().SetMute(0, GameForm.SoundVolume[0] == 0);
 				}
 			}
