@@ -417,7 +417,7 @@ namespace form
                         DrawString(g, "点击前往", VIEW_W / 2, y + 10 - 2,
                               Graphics.GetColorOfRGB(0, 0, 0), 2, 9);
 
-                        GameView.AddTouch(g, SOFTKEY_HEIGHT, VIEW_W / 2 - 27, y, 60, interval, 131072, TouchOption.Create().Margin(0, 0, 0, 0));
+                        GameView.AddTouch(g, 42, VIEW_W / 2 - 27, y, 60, interval, 131072, TouchOption.Create().Margin(0, 0, 0, 0));
 
                     }
 
