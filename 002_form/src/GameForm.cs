@@ -102,10 +102,6 @@ namespace form
 		internal static int ScratchChangeMode;
 		internal static int ErrorTime;
 		internal static string KisyuName;
-		/// <summary>
-		/// Upper bound for the debug body index; the face index has its own bound of 48.
-		/// </summary>
-		public const int DebugBodyMax = 25;
 		internal static int PaintNow;
 		public static int DebugBodyIndex;
 		public static int DebugFaceIndex;
@@ -466,14 +462,6 @@ namespace form
 			// this text relies on that order.
 			return "GameForm:" + this.state_ + "," + this.errFunc_ + "," + this.errLine_;
 		}
-
-		/// <summary>
-		/// The main menu area is 78 wide and 26 high; hit tests and layout that use it take these
-		/// sizes as given.
-		/// </summary>
-		public const int MAINMENU_SIZE_W = 78;
-
-		public const int MAINMENU_SIZE_H = 26;
 
 		private int debugProCheck_;
 
