@@ -1354,10 +1354,15 @@ namespace bririlin.unity.native
         /// <param name="key">削除するキーパス</param>
         public static void RemovePreference(string key)
         {
-            // Unlike Put and Get, removal prefixes only ROOT_FOLDER, not the user ID. A key
-            // written by PutPreference therefore has to be passed here with the user ID already
-            // included to reach the same entry.
-            key = Config.ROOT_FOLDER + key;
+            // As in Put and Get, the key is prefixed with ROOT_FOLDER and the current server user ID,
+            // so the key given to PutPreference removes the same entry.
+            string pn = "";
+            bririlin.unity.ui.IServerData rdat = bririlin.unity.ui.IServerData.GetCurrentServer();
+            if (rdat != null)
+            {
+                pn = rdat.GetUserID();
+            }
+            key = Config.ROOT_FOLDER + pn + key;
             app_.RunOnUiThread(() =>
             {
                 if (Config.APPLI_TYPE == APPLITYPE_ANDROID && !Config.UNITY_EDITOR)
